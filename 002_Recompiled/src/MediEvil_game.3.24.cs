@@ -1,0 +1,55 @@
+using ZalriVel.Runtime;
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Delay;
+using ZalriVel.Runtime.Dispatch;
+using ZalriVel.Runtime.Memory;
+using System.Diagnostics.CodeAnalysis;
+using System.Diagnostics.SymbolStore;
+using System.Numerics;
+using System.Runtime.CompilerServices;
+using Vec2s = Recompiled.N64Structs.Vec2s;
+using Vec3s = Recompiled.N64Structs.Vec3s;
+using Vec4s = Recompiled.N64Structs.Vec4s;
+using Vec3i = Recompiled.N64Structs.Vec3i;
+using Vec4i = Recompiled.N64Structs.Vec4i;
+using Vec3f = Recompiled.N64Structs.Vec3f;
+using Vec4f = Recompiled.N64Structs.Vec4f;
+using TriangleSet = Recompiled.N64Structs.TriangleSet;
+using QuadSet = Recompiled.N64Structs.QuadSet;
+
+namespace Recompiled {
+    public static partial class MediEvil_game {
+        /// <summary>
+        /// Skips T0 records of 24 bytes at T1 without touching them and takes them off T2. It then
+        /// continues or ends the list like func_800B3D1C.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void func_800B3F54(CpuContext ctx, IMemory model) {
+            PSMemory mem = (PSMemory)model;
+            // The skip is (T0&0xFFFF)*3*8 bytes, so T0=5 moves T1 by 120. T2 drops by the full T0,
+            // not just its low 16 bits.
+            ctx.V1 = (ctx.T0 & 0xFFFFu);
+            ctx.V0 = (ctx.V1 << 1);
+            ctx.V0 = (ctx.V0 + ctx.V1);
+            ctx.V0 = (ctx.V0 << 3);
+            ctx.T1 = (ctx.T1 + ctx.V0);
+            ctx.T2 = (ctx.T2 - ctx.T0);
+            ctx.V0 = (ctx.T2 & 0xFFFFu);
+            if (ctx.V0 != 0) {
+                func_800B370C(ctx, model);
+                return;
+            }
+            ctx.T5 = (ctx.T5 + 1u);
+            ctx.V1 = mem.ReadU32(ctx.T6 + 0xCu);
+            ctx.V0 = (ctx.T5 & 0xFFFFu);
+            ctx.V0 = ((ctx.V0 < ctx.V1) ? 1u : 0u);
+            if (ctx.V0 != 0) {
+                ctx.T4 = (ctx.T4 + 0x2Cu);
+                func_800B36FC(ctx, model);
+                return;
+            }
+            ctx.T4 = (ctx.T4 + 0x2Cu);
+            ctx.SP = (ctx.SP + 0x70u);
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using System.Runtime.CompilerServices;
+using ZalriVel.Runtime;
+using ZalriVel.Runtime.Memory;
+using ZalriVel.Runtime.Context;
+
+namespace Recompiled;
+
+public static partial class MediEvil_game {
+    /// <summary>
+    /// Entry for three-vertex primitives in 28-byte records. It points T6, T1, T0 and A3 into the
+    /// record at A0.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void func_800B4088(CpuContext c, IMemory m) {
+        var memory = (PSMemory)m;
+        // With T5 = 3, the T4 block never runs, so T4 is not set here.
+        c.T5 = 3u;
+        // The 16-bit index is read from offset 22. The cleared fields start at offsets 12, 16 and
+        // 20.
+        c.T6 = c.A0 + 22u;
+        c.T1 = c.A0 + 12u;
+        c.T0 = c.A0 + 16u;
+        c.A3 = c.A0 + 20u;
+        c.A2 = 28u;
+        if ((int)c.T5 <= 0) {
+            c.V0 = c.T8 & 65535u;
+        } else {
+            c.V0 = c.T8 & 65535u;
+            c.T2 = c.T8 & 65535u;
+            if ((int)c.T2 < 0) {
+                c.V0 = c.A2 << 1;
+            } else {
+                c.V0 = c.A2 << 1;
+                // With A2 = 28, T6 moves 54 bytes per primitive and each cleared pointer moves 28.
+                c.T7 = c.V0 - 2u;
+                c.A1 = c.A2 - 1u;
+                // This runs (T8 & 0xFFFF) + 1 times, counting T2 down to −1.
+                do {
+                    // Polled once per primitive so interrupts are serviced during long lists.
+                    Interrupts.Poll(c, m);
+                    c.V0 = memory.ReadU16(c.T6);
+                    c.V1 = memory.ReadU32(c.GP + 1984u);
+                    c.V0 = c.V0 << 2;
+                    c.V0 = c.V0 + c.V1;
+                    c.V1 = memory.ReadU32(c.V0);
+                    c.T6 = c.T6 + c.T7;
+                    // Two zero writes per byte, then +1 and +A1. Bytes 12–13, 16–17 and 20–21 are
+                    // cleared in each record.
+                    memory.WriteU8((uint)c.T1, (byte)0x00);
+                    memory.WriteU8((uint)c.T1, (byte)0x00);
+                    c.T1 = c.T1 + 1;
+                    memory.WriteU8((uint)c.T1, (byte)0x00);
+                    memory.WriteU8((uint)c.T1, (byte)0x00);
+                    c.T1 = c.T1 + c.A1;
+                    memory.WriteU8((uint)c.T0, (byte)0x00);
+                    memory.WriteU8((uint)c.T0, (byte)0x00);
+                    c.T0 = c.T0 + 1;
+                    memory.WriteU8((uint)c.T0, (byte)0x00);
+                    memory.WriteU8((uint)c.T0, (byte)0x00);
+                    c.T0 = c.T0 + c.A1;
+                    memory.WriteU8((uint)c.A3, (byte)0x00);
+                    memory.WriteU8((uint)c.A3, (byte)0x00);
+                    c.A3 = c.A3 + 1;
+                    memory.WriteU8((uint)c.A3, (byte)0x00);
+                    memory.WriteU8((uint)c.A3, (byte)0x00);
+                    c.V0 = 4u;
+                    if (c.T5 != c.V0) {
+                        c.A3 = c.A3 + c.A1;
+                    } else {
+                        c.A3 = c.A3 + c.A1;
+                        memory.WriteU8((uint)c.T4, (byte)0x00);
+                        memory.WriteU8((uint)c.T4, (byte)0x00);
+                        c.T4 = c.T4 + 1;
+                        memory.WriteU8((uint)c.T4, (byte)0x00);
+                        memory.WriteU8((uint)c.T4, (byte)0x00);
+                        c.T4 = c.T4 + c.A1;
+                    }
+                    c.T2 = c.T2 - 1;
+                } while ((int)c.T2 >= 0);
+            }
+            c.V0 = c.T8 & 65535u;
+        }
+        var tmp1 = (long)(int)c.A2 * (long)(int)c.V0;
+        c.LO = (uint)tmp1;
+        c.HI = (uint)(tmp1 >> 32);
+        c.T9 = c.T9 - c.T8;
+        c.S4 = c.LO;
+        // Rounds down to a multiple of 4. A2 = 28 and T8 = 4 give 112.
+        c.V0 = c.S4 >> 2;
+        c.V0 = c.V0 << 2;
+        c.A0 = c.A0 + c.V0;
+        // Only the low 16 bits of T9 are tested. A remainder of 0x10000 counts as zero.
+        c.V0 = c.T9 & 65535u;
+        if (c.V0 != 0) {
+            func_800B4004(c, m);
+            return;
+        }
+        c.S1 = c.S1 + 1u;
+        c.V1 = memory.ReadU32(c.S2 + 12u);
+        // The next 44-byte group is taken only while the 16-bit S1 stays below the count at S2+12.
+        c.V0 = c.S1 & 65535u;
+        c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
+        if (c.V0 != 0) {
+            c.S0 = c.S0 + 44u;
+            func_800B3FF4(c, m);
+            return;
+        }
+        c.S0 = c.S0 + 44u;
+        // Restores the saved registers from the frame before releasing its 56 bytes.
+        c.S4 = memory.ReadU32(c.SP + 48u);
+        c.S3 = memory.ReadU32(c.SP + 44u);
+        c.S2 = memory.ReadU32(c.SP + 40u);
+        c.S1 = memory.ReadU32(c.SP + 36u);
+        c.S0 = memory.ReadU32(c.SP + 32u);
+        c.SP = c.SP + 56u;
+    }
+}

@@ -1,0 +1,31 @@
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Memory;
+
+namespace Recompiled;
+
+//
+// Filename : func_800106CC
+// 
+public static partial class MediEvil_gy1
+{
+    /// <summary>
+    /// Case entry of func_800105DC. Passes 216 and 1 to func_80048548, then unwinds the caller's
+    /// 48-byte frame.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public static void func_800106CC(CpuContext c, IMemory m)
+    {
+        PSMemory a = (PSMemory)m;
+
+        // Call-clobbered registers
+        // T0,T1,T2,T3,T4,T5,T6,T7,T8,T9,V0,V1,A0,A1,A2,A3,LO,HI
+
+        c.A0 = 216;
+        c.A1 = 1;
+        c.RA = 2147551212;
+        MediEvil_game.func_80048548(c, m);
+        c.RA = a.ReadU32(c.SP + 44);
+        c.S0 = a.ReadU32(c.SP + 40);
+        c.SP = c.SP + 48;
+    }
+}
