@@ -1,0 +1,8 @@
+namespace Recompiled;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+    }
+}
