@@ -778,7 +778,7 @@ public sealed class AssetPackEditor : IPanel
                 // A CD track that isn't on this disc has nothing to decode, so it gets no Play
                 // button.
                 if (row.Disc != null || !row.Cdda)
-                    PlayButton("x" + row.Key, () => MusicOriginal(row), "play the original");
+                    PlayButton("x" + row.Key, () => MusicOriginal(row, "x" + row.Key), "play the original");
             }
             ImGui.EndTable();
         }
@@ -806,7 +806,7 @@ public sealed class AssetPackEditor : IPanel
 
     // The original mix of a track, decoded the first time it's asked for -
     // never when the list is built, which is the whole disc at once.
-    private (short[] Pcm, int Channels, int Rate)? MusicOriginal(MusicRow row)
+    private (short[] Pcm, int Channels, int Rate)? MusicOriginal(MusicRow row, string id)
     {
         string key = row.Key;
         // One lock guards both the clip cache and the set of keys being decoded, so a key never
@@ -832,9 +832,8 @@ public sealed class AssetPackEditor : IPanel
             if (clip != null && _playing == null)
             {
                 ZalriVel.Runtime.Host.Audio.Preview(clip.Pcm, clip.Channels, clip.Rate);
-                // "x" + key is the list row's button id, so that row's button shows Stop for a
-                // clip that started here.
-                _playing = "x" + key;
+                // The id of the button that asked for it, so that button shows Stop.
+                _playing = id;
             }
         });
         return null;
@@ -855,7 +854,7 @@ public sealed class AssetPackEditor : IPanel
         // A CD track that isn't on this disc has no original to play or save.
         if (onDisc)
         {
-            PlayButton("dx" + row.Key, () => MusicOriginal(row), "Play the original");
+            PlayButton("dx" + row.Key, () => MusicOriginal(row, "dx" + row.Key), "Play the original");
             ImGui.SameLine();
             ImGui.TextDisabled("Original");
         }

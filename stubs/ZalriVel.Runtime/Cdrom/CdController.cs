@@ -2,8 +2,13 @@
 namespace ZalriVel.Runtime.Cdrom;
 public sealed class DiscFs : IDisposable
 {
+    public const int RawSectorSize = 2352;
     public static DiscFs Open(string path) => throw new NotImplementedException();
     public bool FileExists(string name) => false;
+    public IReadOnlyList<(int Number, int StartLba, int LastLba)> AudioTracks => [];
+    public int DataSectorCount => 0;
+    public bool ReadRaw(int lba, byte[] raw) => false;
+    public string? FileAt(int lba) => null;
     public void Dispose() { }
 }
 public sealed class CdController
