@@ -13,6 +13,7 @@ public static class Dispatcher
 {
     private static readonly Dictionary<string, IOverlay> Tables = new();
     private static IOverlay? _main;
+    private static readonly Dictionary<uint, Action<CpuContext, IMemory>> Natives = new();
 
     /// <summary>The overlay whose code is in memory now (besides main), or null.</summary>
     public static IOverlay? Loaded { get; private set; }
@@ -23,6 +24,9 @@ public static class Dispatcher
     public static IReadOnlyDictionary<string, IOverlay> Registered => Tables;
 
     public static void Register(string name, IOverlay overlay) => Tables[name] = overlay;
+
+    /// <summary>Makes a stand-in's own code (the BIOS vectors) the function at <paramref name="address"/>.</summary>
+    public static void RegisterNative(uint address, Action<CpuContext, IMemory> function) => Natives[address] = function;
 
     /// <summary>
     /// Loads an overlay: reads its Size bytes from the disc at LbaStart into Base (a table with no
@@ -85,6 +89,8 @@ public static class Dispatcher
             _main.Functions.TryGetValue(address, out f);
         if (f == null && o != null)
             o.Functions.TryGetValue(address, out f);
+        if (f == null)
+            Natives.TryGetValue(address, out f);
         if (f == null)
             throw new InvalidOperationException(
                 $"No recompiled function at 0x{address:X8} (loaded overlay: {o?.Name ?? "none"}).");

@@ -80,12 +80,14 @@ public sealed class PSMemory : IMemory
     public void WriteU16(uint address, ushort value)
     {
         byte[]? a = Map(address, out int o);
+        if (a == Io && o == 0x70) value &= ReadU16(address); // the interrupt status: writing 0 acknowledges, 1 keeps
         if (a != null && o + 2 <= a.Length) BinaryPrimitives.WriteUInt16LittleEndian(a.AsSpan(o), value);
     }
 
     public void WriteU32(uint address, uint value)
     {
         byte[]? a = Map(address, out int o);
+        if (a == Io && o == 0x70) value &= ReadU32(address); // the interrupt status: writing 0 acknowledges, 1 keeps
         if (a != null && o + 4 <= a.Length) BinaryPrimitives.WriteUInt32LittleEndian(a.AsSpan(o), value);
     }
 

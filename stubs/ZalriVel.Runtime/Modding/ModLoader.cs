@@ -1,7 +1,26 @@
-// Stand-in for the host runtime's mod loader: mods are folders in the mods folder.
+// Stand-in for the host runtime's mod loader: a mod is a folder in the mods folder beside the settings file.
+using ZalriVel.Runtime.Config;
+
 namespace ZalriVel.Runtime.Modding;
 
+/// <summary>Finds the installed mods: each folder in the mods folder is one mod, named after its folder.</summary>
 public static class ModLoader
 {
-    public static void LoadAll(string? folder) { }
+    public readonly record struct Mod(string Name, string Path);
+
+    /// <summary>The mods found by the last <see cref="LoadAll"/>, by name.</summary>
+    public static List<Mod> Loaded { get; } = new();
+
+    /// <summary>The default mods folder: "mods" beside the settings file.</summary>
+    public static string DefaultFolder => Path.Combine(Settings.Folder, "mods");
+
+    /// <summary>Lists the mod folders in <paramref name="folder"/> (the default mods folder when null); none when it is missing or empty.</summary>
+    public static void LoadAll(string? folder)
+    {
+        folder ??= DefaultFolder;
+        Loaded.Clear();
+        if (!Directory.Exists(folder)) return;
+        foreach (string dir in Directory.GetDirectories(folder).Order(StringComparer.OrdinalIgnoreCase))
+            Loaded.Add(new Mod(Path.GetFileName(dir), dir));
+    }
 }
