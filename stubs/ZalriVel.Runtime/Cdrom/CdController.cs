@@ -113,6 +113,33 @@ public sealed class DiscFs : IDisposable
         }
     }
 
+    /// <summary>Copies the whole 2352-byte sector (for an image of user data only, with the sync, header and form-1 subheader such a sector carries).</summary>
+    public void ReadRawSector(int lba, Span<byte> raw)
+    {
+        if (_stride == RawSectorSize)
+        {
+            lock (_gate)
+            {
+                if (lba < 0 || (long)(lba + 1) * _stride > _image.Length)
+                    throw new IOException($"Sector {lba} is past the end of the image.");
+                _image.Position = (long)lba * _stride;
+                _image.ReadExactly(raw[..RawSectorSize]);
+            }
+            return;
+        }
+        raw[..RawSectorSize].Clear();
+        Sync.CopyTo(raw);
+        int abs = lba + 150;
+        raw[12] = Bcd(abs / 75 / 60);
+        raw[13] = Bcd(abs / 75 % 60);
+        raw[14] = Bcd(abs % 75);
+        raw[15] = 2;
+        raw[18] = raw[22] = 0x08;
+        ReadSector(lba, raw.Slice(24, SectorSize));
+    }
+
+    private static byte Bcd(int v) => (byte)(v / 10 << 4 | v % 10);
+
     public void ReadSector(int lba, out byte[] data)
     {
         data = new byte[SectorSize];
@@ -203,6 +230,14 @@ public sealed class CdController
     public void ReadSector(int lba, Span<byte> data)
     {
         Fs.ReadSector(lba, data);
+        LastLba = lba;
+        SectorsRead++;
+    }
+
+    /// <summary>Reads a whole raw sector (for reads of 2340-byte sectors).</summary>
+    public void ReadRawSector(int lba, Span<byte> raw)
+    {
+        Fs.ReadRawSector(lba, raw);
         LastLba = lba;
         SectorsRead++;
     }
