@@ -3,6 +3,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Hle;
 using ZalriVel.Runtime.Hub;
+using ZalriVel.Runtime.Interp;
 using ZalriVel.Runtime.Shaders;
 
 namespace Tests;
@@ -136,5 +137,37 @@ public sealed class ServicesTests : IDisposable
         Settings.Load();
         Spu spu = Runtime.Spu!;
         Assert.Equal((0.25f, 0.5f), (spu.VoiceGain, spu.XaGain));
+    }
+
+    [Fact]
+    public void ShownFramesAreWeighedBetweenTheGameFramesAndHeldWhenTheGameStalls()
+    {
+        var shown = Runtime.Gpu.DisplayArea;
+        Interp.Record(1 / 60.0, 60, true);
+        InterpStats stats = Interp.Backend!.Stats;
+        stats.Reset();
+        try
+        {
+            // The game publishes a frame each time it flips its display buffer.
+            Runtime.Gpu.DisplayArea = shown with { Y = shown.Y + 240 };
+            Interp.Record(1 / 60.0, 60, true);
+            Thread.Sleep(100);
+            Runtime.Gpu.DisplayArea = shown;
+            Interp.Record(1 / 60.0, 60, true);
+            Thread.Sleep(10);
+            Interp.Record(1 / 60.0, 60, true);
+            Assert.Equal(2, stats.Published);
+            Assert.Equal(InterpSkip.None, stats.LastSkip);
+            Assert.InRange(stats.FrameWeight.Last, 0.01f, 0.99f);
+
+            Thread.Sleep(450);
+            Interp.Record(1 / 60.0, 60, true);
+            Assert.Equal(InterpSkip.Stalled, stats.LastSkip);
+            Assert.Equal(1f, stats.FrameWeight.Last);
+        }
+        finally
+        {
+            Runtime.Gpu.DisplayArea = shown;
+        }
     }
 }
