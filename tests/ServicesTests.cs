@@ -12,13 +12,7 @@ namespace Tests;
 [Collection("Runtime")]
 public sealed class ServicesTests : IDisposable
 {
-    private readonly string _root = Directory.CreateTempSubdirectory("services-").FullName;
-
-    public ServicesTests()
-    {
-        Settings.FilePath = Path.Combine(_root, "config", "settings.json");
-        Settings.Load();
-    }
+    private readonly string _root = TestSettings.UseTempFolder();
 
     public void Dispose() => Directory.Delete(_root, true);
 
@@ -133,7 +127,7 @@ public sealed class ServicesTests : IDisposable
     public void SavedAudioLevelsReachTheSpu()
     {
         // The SPU takes its gains from the settings when it first runs (AudioPage needs ImGui, so its own path is not taken here).
-        Write("config/settings.json", """{ "System": { "Audio": { "Spu": 0.25, "Xa": 0.5 } } }""");
+        Write("settings.json", """{ "System": { "Audio": { "Spu": 0.25, "Xa": 0.5 } } }""");
         Settings.Load();
         Spu spu = Runtime.Spu!;
         Assert.Equal((0.25f, 0.5f), (spu.VoiceGain, spu.XaGain));

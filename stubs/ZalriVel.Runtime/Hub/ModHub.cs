@@ -117,7 +117,7 @@ public static class ModHub
         {
             string root = Path.Combine(Settings.Folder, type.Folder);
             if (Directory.Exists(root))
-                folders.UnionWith(Directory.EnumerateDirectories(root).Select(d => Path.GetFileName(d)).Where(n => !n.StartsWith('.')));
+                folders.UnionWith(Directory.EnumerateDirectories(root).Select(d => Path.GetFileName(d)));
         }
         lock (Gate) _folders = folders;
     }
@@ -162,8 +162,8 @@ public static class ModHub
             if (!Directory.Exists(e.Source)) throw new DirectoryNotFoundException($"The hub has no files for {e.Name} at {e.Source}.");
             string root = Path.Combine(Settings.Folder, type.Folder);
             string target = Path.Combine(root, e.Id);
-            // Copied beside the target first, so a half-copied entry never sits where the mods are read.
-            string staging = Path.Combine(root, "." + e.Id + ".installing");
+            // Copied aside first, so a half-copied entry never sits where the mods are read.
+            string staging = Path.Combine(Settings.Folder, ".hub-staging", e.Id);
             if (Directory.Exists(staging)) Directory.Delete(staging, true);
             try
             {
@@ -176,6 +176,7 @@ public static class ModHub
                     job.Progress = (i + 1f) / files.Length;
                 }
                 Directory.CreateDirectory(staging);
+                Directory.CreateDirectory(root);
                 if (Directory.Exists(target)) Directory.Delete(target, true);
                 Directory.Move(staging, target);
             }

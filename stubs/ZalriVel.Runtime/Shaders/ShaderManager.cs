@@ -1,6 +1,5 @@
 // Stand-in for the host runtime's shader manager: the chosen preset, its parameter values and the repository to install from.
-using System.ComponentModel;
-using System.Diagnostics;
+using ZalriVel.Runtime.Assets;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Hle;
 
@@ -76,15 +75,11 @@ public static class ShaderManager
         Values[p.Name] = value;
     }
 
-    /// <summary>Opens the shaders folder in the desktop's file manager, through xdg-open where it is installed.</summary>
+    /// <summary>Opens the shaders folder in the desktop's file manager.</summary>
     public static void OpenFolder()
     {
         Directory.CreateDirectory(Folder);
-        try
-        {
-            using var _ = Process.Start(new ProcessStartInfo("xdg-open") { ArgumentList = { Folder }, UseShellExecute = false });
-        }
-        catch (Win32Exception) { }
+        PackAuthoring.OpenExternal(Folder);
     }
 
     /// <summary>Names the repository to install from; its catalog is read again on next use.</summary>
