@@ -126,7 +126,7 @@ public sealed class ServicesTests : IDisposable
     [Fact]
     public void SavedAudioLevelsReachTheSpu()
     {
-        // The SPU takes its gains from the settings when it first runs (AudioPage needs ImGui, so its own path is not taken here).
+        // The SPU takes its gains from the settings as loaded (AudioPage needs ImGui, so its own path is not taken here).
         Write("settings.json", """{ "System": { "Audio": { "Spu": 0.25, "Xa": 0.5 } } }""");
         Settings.Load();
         Spu spu = Runtime.Spu!;

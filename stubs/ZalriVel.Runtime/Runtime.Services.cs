@@ -5,14 +5,27 @@ namespace ZalriVel.Runtime;
 
 public static partial class Runtime
 {
-    private static Spu? _spu;
+    private static readonly Spu SpuDevice = new();
+    private static AudioSettings? _spuLevels;
 
-    /// <summary>The sound processor, its gains taken from the audio settings when first used.</summary>
-    public static Spu? Spu => LazyInitializer.EnsureInitialized(ref _spu, () =>
+    /// <summary>The sound processor, its gains taken from the audio settings each time they are loaded.</summary>
+    public static Spu? Spu
     {
-        AudioSettings audio = Settings.System.Audio;
-        return new Spu { VoiceGain = audio.Spu, XaGain = audio.Xa };
-    });
+        get
+        {
+            AudioSettings audio = Settings.System.Audio;
+            lock (SpuDevice)
+            {
+                if (_spuLevels != audio)
+                {
+                    _spuLevels = audio;
+                    SpuDevice.VoiceGain = audio.Spu;
+                    SpuDevice.XaGain = audio.Xa;
+                }
+            }
+            return SpuDevice;
+        }
+    }
 
     /// <summary>True while the window's buffer swap waits for the display (vertical sync is on).</summary>
     public static bool SwapBlocks => Interp.Interp.VSync;
