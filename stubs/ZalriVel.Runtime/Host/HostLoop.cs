@@ -1,0 +1,120 @@
+// Stand-in for the host runtime's main loop: opens the window, runs the boot beside it and drives the interface each frame.
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using Silk.NET.Input;
+using Silk.NET.Maths;
+using Silk.NET.OpenGL;
+using Silk.NET.Windowing;
+
+namespace ZalriVel.Runtime.Host;
+
+public static class HostLoop
+{
+    private static readonly ConcurrentQueue<Action<IUserInterface>> _calls = new();
+
+    /// <summary>
+    /// Queues a call on the interface, made on the window's thread at the start of the next frame.
+    /// The runtime's threads reach the interface only this way (notices, mod loading).
+    /// </summary>
+    public static void Post(Action<IUserInterface> call) => _calls.Enqueue(call);
+
+    /// <summary>
+    /// Opens the window on the calling thread and runs until it is closed, or until the boot has
+    /// ended and the interface no longer holds the loop. <paramref name="boot"/> runs on a
+    /// background thread, started once the interface stops holding the startup back.
+    /// </summary>
+    public static void Run(IUserInterface ui, Action boot)
+    {
+        using var window = Window.Create(WindowOptions.Default with { Size = new Vector2D<int>(1280, 800), Title = Runtime.Title });
+        var gl = GL.GetApi(window);
+        using var input = window.CreateInput();
+        HostWindow.Attach(window, gl);
+        try
+        {
+            ui.Load(new HostContext(gl, window, input));
+
+            Thread? bootThread = null;
+            Exception? crash = null;
+            bool crashReported = false, discAsked = false;
+            var clock = Stopwatch.StartNew();
+            double last = 0;
+
+            while (true)
+            {
+                window.DoEvents();
+                if (window.IsClosing)
+                    break;
+
+                if (bootThread == null && !ui.BlocksStartup)
+                {
+                    bootThread = new Thread(() =>
+                    {
+                        try
+                        {
+                            boot();
+                        }
+                        catch (OperationCanceledException) when (Runtime.Quit.IsCancellationRequested)
+                        {
+                            // The window closed while the boot waited.
+                        }
+                        catch (Exception e)
+                        {
+                            crash = e;
+                        }
+                    }) { IsBackground = true, Name = "Boot" };
+                    bootThread.Start();
+                }
+
+                while (_calls.TryDequeue(out var call))
+                    call(ui);
+
+                if (bootThread is { IsAlive: false })
+                {
+                    if (crash != null && !crashReported)
+                    {
+                        ui.ReportCrash(crash);
+                        crashReported = true;
+                    }
+                    else if (!ui.BlocksExit)
+                        break;
+                }
+                else if (bootThread != null && !discAsked && !ui.PickingDisc)
+                {
+                    // The boot waits for a valid disc first: ask for one once if the settings name none.
+                    discAsked = true;
+                    var path = Runtime.CdPath;
+                    var reason = Runtime.ValidateDisc(path);
+                    if (reason != null)
+                        ui.PickDisc(string.IsNullOrWhiteSpace(path) ? reason : path);
+                }
+
+                if (Runtime.Title.Length > 0 && window.Title != Runtime.Title)
+                    window.Title = Runtime.Title;
+
+                InputManager.Update(input);
+
+                double now = clock.Elapsed.TotalSeconds;
+                double delta = now - last;
+                last = now;
+
+                var size = window.FramebufferSize;
+                gl.Viewport(0, 0, (uint)size.X, (uint)size.Y);
+                var clear = HostWindow.ClearColor;
+                gl.ClearColor(clear.X, clear.Y, clear.Z, 1f);
+                gl.Clear(ClearBufferMask.ColorBufferBit);
+
+                ui.BeginFrame(delta);
+                ui.Draw();
+                ui.EndFrame();
+                window.GLContext!.SwapBuffers();
+            }
+        }
+        finally
+        {
+            // The boot's waits end, and the interface closes while the context is still current.
+            Runtime.Quit.Cancel();
+            ui.Close();
+            HostWindow.Attach(null, null);
+        }
+    }
+}
