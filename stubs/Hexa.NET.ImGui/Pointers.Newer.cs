@@ -41,3 +41,9 @@ public readonly unsafe partial struct ImGuiStylePtr
     /// <summary>The style colours, indexed by <see cref="ImGuiCol"/>.</summary>
     public Span<Vector4> Colors => new(_p.Colors.Data, _p.Colors.Count);
 }
+
+public readonly unsafe partial struct ImGuiIOPtr
+{
+    /// <summary>The file ImGui saves its settings to by itself; null turns that off.</summary>
+    public ref byte* IniFilename => ref _p.NativePtr->IniFilename;
+}
