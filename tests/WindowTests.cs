@@ -1,0 +1,52 @@
+using System.Numerics;
+using System.Runtime.InteropServices;
+using Hexa.NET.ImGui;
+using Silk.NET.Input;
+using Silk.NET.Maths;
+using Silk.NET.OpenGL;
+using Silk.NET.Windowing;
+using Xunit;
+using ZalriVel.UI;
+
+namespace Tests;
+
+// ImGui's context is process-wide, so this runs apart from other tests.
+[Collection("Runtime")]
+public class WindowTests
+{
+    [SkippableFact]
+    public void ImGuiFrameDrawsInTheWindow()
+    {
+        Skip.IfNot(RuntimeInformation.OSArchitecture == Architecture.X64, "ImGui's native library is x64 only");
+        Skip.If(string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")), "no display");
+        IWindow window;
+        try
+        {
+            window = Window.Create(WindowOptions.Default with { Size = new Vector2D<int>(640, 480), Title = "test" });
+        }
+        catch (Exception e) when (e is InvalidOperationException or DllNotFoundException)
+        {
+            throw new SkipException("no GLFW window: " + e.Message);
+        }
+
+        using (window)
+        {
+            var gl = GL.GetApi(window);
+            using var input = window.CreateInput();
+            using var controller = new ImGuiController(gl, window, input);
+
+            controller.Update(1f / 60f);
+            // A window with no size is hidden on its first frame while it measures itself.
+            ImGui.SetNextWindowSize(new Vector2(200, 100));
+            ImGui.Begin("Window test");
+            ImGui.TextUnformatted("a frame");
+            ImGui.End();
+            controller.Render();
+
+            var data = ImGuiNET.ImGui.GetDrawData();
+            Assert.True(data.CmdListsCount > 0);
+            Assert.True(data.TotalIdxCount > 0);
+            Assert.Equal(GLEnum.NoError, gl.GetError());
+        }
+    }
+}
