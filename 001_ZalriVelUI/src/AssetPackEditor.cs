@@ -518,7 +518,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.SameLine();
         using (ImGuiUtils.Disabled(mine == null || !editable))
         {
-            if (ImGuiUtils.Danger("Remove", outline: false, size: new Vector2(half, 0)) && mine != null)
+            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(half, 0)) && mine != null)
                 Try("Removing", () => { PackAuthoring.RemoveSound(pack, mine); Say("Removed."); });
         }
 
@@ -905,7 +905,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.SameLine();
         using (ImGuiUtils.Disabled(mine == null || !editable))
         {
-            if (ImGuiUtils.Danger("Remove", outline: false, size: new Vector2(half, 0)) && mine != null)
+            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(half, 0)) && mine != null)
                 Try("Removing", () => { PackAuthoring.RemoveMusic(pack, mine); Say("Removed."); });
         }
 
@@ -1000,7 +1000,7 @@ public sealed class AssetPackEditor : IPanel
             }));
         }
         ImGui.SameLine();
-        if (ImGuiUtils.Danger("Delete pack", outline: false))
+        if (ImGuiUtils.Danger("Delete pack", wide: false))
         {
             ConfirmPopup.Ask("Delete \"" + pack.DisplayName + "\"?", "Its files are removed. This can't be undone.",
                 "Delete", () => PackAuthoring.Delete(pack));
@@ -1320,7 +1320,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.EndGroup();
 
         ImGui.TextUnformatted($"{seen.W} x {seen.H} pixels  -  {seen.Bpp}-bit color");
-        if (seen.Group != null) ImGuiUtils.Tag(seen.Group, ImGuiUtils.Gray, inline: false);
+        if (seen.Group != null) ImGuiUtils.Tag(seen.Group, ImGuiUtils.Gray);
         if (mine == null && owner != null) ImGuiUtils.Tag("Replaced by " + PackName(owner.PackId), ImGuiUtils.Amber);
 
         if (variants.Count > 1)
@@ -1395,7 +1395,7 @@ public sealed class AssetPackEditor : IPanel
         }
         if (mine != null)
         {
-            if (ImGuiUtils.Danger("Remove", editable, outline: true))
+            if (ImGuiUtils.Danger("Remove", editable, wide: true))
                 Try("Removing", () => { PackAuthoring.RemoveFile(pack, mine.File); Say("Removed."); });
         }
 
@@ -1470,7 +1470,7 @@ public sealed class AssetPackEditor : IPanel
                 Say("Replaced.");
             }));
         }
-        if (ImGuiUtils.Danger("Remove", editable, outline: true))
+        if (ImGuiUtils.Danger("Remove", editable, wide: true))
             Try("Removing", () => { PackAuthoring.RemoveFile(pack, f.File); _texFile = null; Say("Removed."); });
     }
 

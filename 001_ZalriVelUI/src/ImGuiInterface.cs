@@ -64,7 +64,7 @@ public partial class ImGuiInterface : IUserInterface
 
         // A saved disc that is missing or invalid must not launch, or the
         // content table and renderer would read a disc that is not there.
-        var boot = Config.Settings.System.DiscPath;
+        var boot = Runtime.Config.Settings.System.DiscPath;
         // The checks short-circuit, so ValidateDisc only runs on a path that exists. A non-null
         // result from it means the disc was rejected.
         if (string.IsNullOrWhiteSpace(boot) || !File.Exists(boot) || Runtime.Runtime.ValidateDisc(boot) != null)

@@ -599,7 +599,7 @@ public static partial class ImGuiUtils
         float ls = FontSet.LetterSpacing;
         var textSize = TextSize(font, fontSize, letter, ls);
         AddText(dl, font, fontSize, origin + (new Vector2(size, size) - textSize) * 0.5f,
-            ImGui.ColorConvertFloat4ToU32(new Vector4(1, 1, 1, 0.9f)), letter);
+            ImGui.ColorConvertFloat4ToU32(new Vector4(1, 1, 1, 0.9f)), letter, 0, ls);
         ImGui.Dummy(new Vector2(size, size));
     }
 }

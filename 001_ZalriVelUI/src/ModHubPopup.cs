@@ -6,7 +6,7 @@ using Hexa.NET.ImGui;
 using ZalriVel.Runtime.Assets;
 using ZalriVel.Runtime.Host;
 using ZalriVel.Runtime.Hub;
-using Localization = ZalriVel.Runtime.Hub.Localization;
+using Localization = ZalriVel.UI.Localization;
 
 namespace ZalriVel.UI;
 
