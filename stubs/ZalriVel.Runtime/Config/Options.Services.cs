@@ -1,4 +1,4 @@
-// Stand-in for the host runtime's options: the string options the interface keeps.
+// Stand-in for the host runtime's options: the text options that name the mod hub's index and the shader repository.
 namespace ZalriVel.Runtime.Config;
 
 public static partial class Options
