@@ -73,4 +73,41 @@ public class UiTests
             SettingsPages.Remove("ui_test");
         }
     }
+
+    private sealed class StuckPopup : Popup
+    {
+        protected override string TitleKey => "ui_test.stuck";
+        protected override bool Closable => false;
+        protected override void DrawContent() => ImGuiNET.ImGui.TextUnformatted("stuck");
+    }
+
+    [SkippableFact]
+    public void BackClosesOnlyTheTopPopupAndNotOneThatMustBeAnswered()
+    {
+        Skip.IfNot(RuntimeInformation.OSArchitecture == Architecture.X64);
+        TestSettings.UseTempFolder();
+        PopupManager.Register(new SettingsPopup());
+        PopupManager.Register(new StuckPopup());
+        using var imgui = new HeadlessImGui();
+        try
+        {
+            PopupManager.Open<StuckPopup>();
+            imgui.Frame(PopupManager.Draw);
+            PopupManager.Open<SettingsPopup>();
+            imgui.Frame(PopupManager.Draw);
+
+            Assert.True(PopupManager.CloseTop());
+            imgui.Frame(PopupManager.Draw);
+            Assert.False(PopupManager.Get<SettingsPopup>()!.IsOpen);
+            Assert.True(PopupManager.Get<StuckPopup>()!.IsOpen);
+
+            Assert.False(PopupManager.CloseTop());
+            imgui.Frame(PopupManager.Draw);
+            Assert.True(PopupManager.AnyOpen);
+        }
+        finally
+        {
+            PopupManager.Shutdown();
+        }
+    }
 }
