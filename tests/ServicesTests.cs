@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Hle;
 using ZalriVel.Runtime.Hub;
 using ZalriVel.Runtime.Interp;
 using ZalriVel.Runtime.Shaders;
+using ZalriVel.UI;
 
 namespace Tests;
 
@@ -124,13 +125,16 @@ public sealed class ServicesTests : IDisposable
     }
 
     [Fact]
-    public void SavedAudioLevelsReachTheSpu()
+    public void AudioLevelsReachTheSpuSavedAndFromTheAudioPage()
     {
-        // The SPU takes its gains from the settings as loaded (AudioPage needs ImGui, so its own path is not taken here).
         Write("settings.json", """{ "System": { "Audio": { "Spu": 0.25, "Xa": 0.5 } } }""");
         Settings.Load();
         Spu spu = Runtime.Spu!;
         Assert.Equal((0.25f, 0.5f), (spu.VoiceGain, spu.XaGain));
+
+        Settings.System.Audio.Spu = 0.75f;
+        AudioPage.Apply();
+        Assert.Equal(0.75f, spu.VoiceGain);
     }
 
     [Fact]
