@@ -232,13 +232,13 @@ public static class LibCd
         uint buf = c.A1;
         _mode = (int)(c.A2 & 0xFF);
         int size = (_mode & ModeSize1) != 0 ? 2340 : DiscFs.SectorSize;
-        Dispatcher.NoteDiscRead(_loc, buf);
         var data = new byte[size];
         for (int i = 0; i < sectors; i++)
         {
             ReadSector(_loc + i, data, size);
             Ram.Write(m, buf + (uint)(i * size), data);
         }
+        Dispatcher.NoteDiscRead(_loc, buf);
         _sectorLba = _loc + sectors - 1;
         _loc += sectors;
         _readPending = true;
@@ -270,10 +270,11 @@ public static class LibCd
     {
         uint madr = c.A0;
         int bytes = (int)c.A1 * 4;
-        if (_sectorTaken == 0) Dispatcher.NoteDiscRead(_sectorLba, madr);
+        bool first = _sectorTaken == 0;
         int n = Math.Max(0, Math.Min(bytes, _sectorSize - _sectorTaken));
         Ram.Write(m, madr, Sector.AsSpan(_sectorTaken, n));
         _sectorTaken += n;
+        if (first) Dispatcher.NoteDiscRead(_sectorLba, madr);
         if (_sectorTaken >= _sectorSize) _sectorReady = false;
         c.V0 = 1;
     }
