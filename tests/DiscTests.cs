@@ -136,13 +136,12 @@ public sealed class DiscTests : IDisposable
         File.WriteAllBytes(Path.Combine(_dir, "audio.bin"), audio);
         File.AppendAllText(cue, "FILE \"audio.bin\" BINARY\n  TRACK 02 AUDIO\n    INDEX 00 00:00:00\n    INDEX 01 00:02:00\n");
         using DiscFs fs = DiscFs.Open(cue);
-        Assert.Equal(data, fs.DataSectorCount);
+        Assert.Equal(data + 300, fs.SectorCount);
         Assert.Equal([(2, data + 150, data + 299)], fs.AudioTracks);
         var raw = new byte[DiscFs.RawSectorSize];
-        Assert.True(fs.ReadRaw(data + 150, raw));
+        fs.ReadRawSector(data + 150, raw);
         Assert.Equal(audio.AsSpan(150 * 2352, 2352).ToArray(), raw);
-        Assert.False(fs.ReadRaw(data + 300, raw));
-        Assert.Equal("SCUS_942.27", fs.FileAt(19));
+        Assert.True(fs.FileExists("SCUS_942.27"));
     }
 
     [Fact]

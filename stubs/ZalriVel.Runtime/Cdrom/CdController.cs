@@ -1,4 +1,4 @@
-// Stand-in for the host runtime's CD drive: the disc image file (cue sheet with raw sectors, or a plain image) and its ISO 9660 directory.
+// Stand-in for the host runtime's CD drive: the disc image (a cue sheet and the files of its tracks, or one image file) and its ISO 9660 directory.
 using System.Text;
 using ZalriVel.Runtime.Memory;
 
@@ -29,18 +29,14 @@ public sealed class DiscFs : IDisposable
     /// <summary>The number of sectors in the image (all tracks).</summary>
     public int SectorCount { get; }
 
-    /// <summary>The number of sectors of the data track (track 1).</summary>
-    public int DataSectorCount { get; }
-
     /// <summary>The CD audio tracks: their numbers and first and last sectors.</summary>
     public IReadOnlyList<(int Number, int StartLba, int LastLba)> AudioTracks { get; }
 
-    private DiscFs(string path, List<Segment> segments, int dataSectors, List<(int, int, int)> audio)
+    private DiscFs(string path, List<Segment> segments, List<(int, int, int)> audio)
     {
         Path = path;
         _segments = segments;
         SectorCount = segments.Count == 0 ? 0 : segments[^1].Lba + segments[^1].Count;
-        DataSectorCount = dataSectors;
         AudioTracks = audio;
     }
 
@@ -57,7 +53,7 @@ public sealed class DiscFs : IDisposable
                 var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
                 int stride = GuessStride(stream);
                 segments.Add(new Segment(stream, stride, 0, (int)(stream.Length / stride)));
-                fs = new DiscFs(path, segments, segments[0].Count, []);
+                fs = new DiscFs(path, segments, []);
             }
             fs.ReadSector(16, out byte[] pvd);
             if (pvd[0] != 1 || Encoding.ASCII.GetString(pvd, 1, 5) != "CD001")
@@ -125,10 +121,8 @@ public sealed class DiscFs : IDisposable
         int total = fileLba;
         var spans = tracks.Select((t, i) => (t.Number, t.Audio, Start: t.Index1,
             Last: (i + 1 < tracks.Count ? (tracks[i + 1].Index0 >= 0 ? tracks[i + 1].Index0 : tracks[i + 1].Index1) : total) - 1)).ToList();
-        var data = spans.FirstOrDefault(t => !t.Audio);
-        int dataSectors = spans.Count > 0 && !data.Audio && data.Last >= data.Start ? data.Last + 1 : segments[0].Count;
         var audio = spans.Where(t => t.Audio).Select(t => (t.Number, t.Start, t.Last)).ToList();
-        return new DiscFs(cue, segments, dataSectors, audio);
+        return new DiscFs(cue, segments, audio);
     }
 
     /// <summary>Sectors in an "mm:ss:ff" cue position.</summary>
@@ -179,15 +173,10 @@ public sealed class DiscFs : IDisposable
         ReadSector(lba, data);
     }
 
-    /// <summary>
-    /// Copies the whole 2352-byte sector (for an image of user data only, with the sync, header and
-    /// form-1 subheader such a sector carries); false past the end of the image.
-    /// </summary>
-    public bool ReadRaw(int lba, byte[] raw) => ReadRawSector(lba, raw);
-
-    public bool ReadRawSector(int lba, Span<byte> raw)
+    /// <summary>Copies the whole 2352-byte sector (for an image of user data only, with the sync, header and form-1 subheader such a sector carries).</summary>
+    public void ReadRawSector(int lba, Span<byte> raw)
     {
-        if (SegmentOf(lba) is not { } s) return false;
+        Segment s = SegmentOf(lba) ?? throw new IOException($"Sector {lba} is past the end of the image.");
         if (s.Stride == RawSectorSize)
         {
             lock (_gate)
@@ -195,7 +184,7 @@ public sealed class DiscFs : IDisposable
                 s.Stream.Position = (long)(lba - s.Lba) * s.Stride;
                 s.Stream.ReadExactly(raw[..RawSectorSize]);
             }
-            return true;
+            return;
         }
         raw[..RawSectorSize].Clear();
         Sync.CopyTo(raw);
@@ -206,7 +195,6 @@ public sealed class DiscFs : IDisposable
         raw[15] = 2;
         raw[18] = raw[22] = 0x08;
         ReadSector(lba, raw.Slice(24, SectorSize));
-        return true;
     }
 
     private static byte Bcd(int v) => (byte)(v / 10 << 4 | v % 10);
@@ -232,26 +220,6 @@ public sealed class DiscFs : IDisposable
     }
 
     public bool FileExists(string name) => Find(name) != null;
-
-    /// <summary>The path ("DIR/NAME.EXT") of the file whose sectors hold <paramref name="lba"/>, or null.</summary>
-    public string? FileAt(int lba)
-    {
-        var (rootLba, rootSize) = Root();
-        return FileAt(lba, rootLba, rootSize, "", 0);
-    }
-
-    private string? FileAt(int lba, int dirLba, int dirSize, string prefix, int depth)
-    {
-        foreach (var e in Entries(dirLba, dirSize))
-        {
-            if (e.Directory)
-            {
-                if (depth < 8 && FileAt(lba, e.Lba, e.Size, prefix + e.Name + "/", depth + 1) is { } found) return found;
-            }
-            else if (lba >= e.Lba && lba < e.Lba + Math.Max(1, (e.Size + SectorSize - 1) / SectorSize)) return prefix + e.Name;
-        }
-        return null;
-    }
 
     private (int Lba, int Size) Root()
     {

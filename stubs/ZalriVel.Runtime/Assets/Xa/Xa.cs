@@ -19,7 +19,7 @@ public sealed class DiscAudioTrack
     public int Channel { get; init; }
     public int StartLba { get; init; }
     public int LastLba { get; init; }
-    /// <summary>The disc file the stream lies in, or "CD audio".</summary>
+    /// <summary>The group it is listed under: "CD audio" or "XA streams".</summary>
     public string Source { get; init; } = "";
     /// <summary>The stream's file also carries video sectors.</summary>
     public bool Video { get; init; }
@@ -79,9 +79,9 @@ public static class DiscAudio
         var video = new HashSet<int>();
         var open = new Dictionary<(int, int), int>();
         byte[] raw = new byte[DiscFs.RawSectorSize];
-        for (int lba = 0; lba < fs.DataSectorCount; lba++)
+        for (int lba = 0; lba < fs.SectorCount; lba++)
         {
-            if (!fs.ReadRaw(lba, raw)) break;
+            fs.ReadRawSector(lba, raw);
             if (!XaExport.IsAudio(raw, out int file, out int channel))
             {
                 if ((raw[18] & 0x02) != 0) video.Add(raw[16]);
@@ -106,7 +106,7 @@ public static class DiscAudio
                 xa.Add(new DiscAudioTrack
                 {
                     Kind = DiscAudioKind.Xa, Number = ++n, File = r.File, Channel = r.Channel, StartLba = r.First, LastLba = r.Last,
-                    Source = fs.FileAt(r.First) ?? "Disc", Video = video.Contains(r.File),
+                    Source = "XA streams", Video = video.Contains(r.File),
                     Seconds = (double)r.Samples / (r.Stereo ? 2 : 1) / r.Rate,
                 });
         }
@@ -199,9 +199,9 @@ public static class XaExport
         var pcm = new List<short>();
         int rate = 0, channels = 0, gap = 0;
         var history = new int[4];
-        for (int at = lba; at <= lastLba && at < fs.DataSectorCount && gap < 64; at++)
+        for (int at = lba; at <= lastLba && at < fs.SectorCount && gap < 64; at++)
         {
-            if (!fs.ReadRaw(at, raw)) return null;
+            fs.ReadRawSector(at, raw);
             if (!IsAudio(raw, out int f, out int c) || f != file || c != channel) { gap++; continue; }
             gap = 0;
             var (r, stereo, _) = Format(raw);
@@ -223,7 +223,7 @@ public static class XaExport
         var pcm = new short[sectors * DiscFs.RawSectorSize / 2];
         for (int i = 0; i < sectors; i++)
         {
-            if (!fs.ReadRaw(first + i, raw)) return null;
+            fs.ReadRawSector(first + i, raw);
             for (int j = 0; j < DiscFs.RawSectorSize / 2; j++) pcm[i * DiscFs.RawSectorSize / 2 + j] = (short)(raw[j * 2] | raw[j * 2 + 1] << 8);
         }
         return new AudioClip { Pcm = pcm, Channels = 2, Rate = 44100 };
