@@ -47,3 +47,19 @@ public readonly unsafe partial struct ImGuiIOPtr
     /// <summary>The file ImGui saves its settings to by itself; null turns that off.</summary>
     public ref byte* IniFilename => ref _p.NativePtr->IniFilename;
 }
+
+public readonly unsafe partial struct ImFontAtlasPtr
+{
+    /// <summary>The atlas's fonts, in the order they were added.</summary>
+    public ImFontPtrVector Fonts => new(_p.Fonts);
+}
+
+/// <summary>The atlas's list of fonts, read by index.</summary>
+public readonly struct ImFontPtrVector
+{
+    private readonly ImGuiNET.ImVector<ImGuiNET.ImFontPtr> _fonts;
+
+    public ImFontPtrVector(ImGuiNET.ImVector<ImGuiNET.ImFontPtr> fonts) => _fonts = fonts;
+
+    public ImFontPtr this[int index] => _fonts[index];
+}
