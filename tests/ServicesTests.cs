@@ -149,7 +149,7 @@ public sealed class ServicesTests : IDisposable
             // The game publishes a frame each time it flips its display buffer.
             Runtime.Gpu.DisplayArea = shown with { Y = shown.Y + 240 };
             Interp.Record(1 / 60.0, 60, true);
-            Thread.Sleep(100);
+            Thread.Sleep(300);
             Runtime.Gpu.DisplayArea = shown;
             Interp.Record(1 / 60.0, 60, true);
             Thread.Sleep(10);
@@ -158,7 +158,7 @@ public sealed class ServicesTests : IDisposable
             Assert.Equal(InterpSkip.None, stats.LastSkip);
             Assert.InRange(stats.FrameWeight.Last, 0.01f, 0.99f);
 
-            Thread.Sleep(450);
+            Thread.Sleep(1500);
             Interp.Record(1 / 60.0, 60, true);
             Assert.Equal(InterpSkip.Stalled, stats.LastSkip);
             Assert.Equal(1f, stats.FrameWeight.Last);

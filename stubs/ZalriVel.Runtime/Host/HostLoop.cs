@@ -103,6 +103,7 @@ public static class HostLoop
                 gl.ClearColor(clear.X, clear.Y, clear.Z, 1f);
                 gl.Clear(ClearBufferMask.ColorBufferBit);
 
+                Interp.Interp.Record(delta, window.Monitor?.VideoMode.RefreshRate ?? 60, WindowOptions.Default.VSync);
                 ui.BeginFrame(delta);
                 ui.Draw();
                 ui.EndFrame();

@@ -21,6 +21,7 @@ public static class HostWindow
     {
         _window = window;
         _gl = gl;
+        Hle.GpuGlAccess.Gl = gl;
     }
 
     /// <summary>An OpenGL texture holding <paramref name="rgba"/> (8 bits a channel, rows top down).</summary>
