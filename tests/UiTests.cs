@@ -19,6 +19,7 @@ public class UiTests
             io.NativePtr->IniFilename = null;
             io.DisplaySize = new Vector2(1280, 720);
             io.DeltaTime = 1f / 60f;
+            FontSet.Load();
             io.Fonts.GetTexDataAsRGBA32(out IntPtr _, out int _, out int _);
         }
 

@@ -14,10 +14,19 @@ public static class FontSet
     /// <summary>Extra space between letters of the loaded text font, in pixels at its size.</summary>
     public static float LetterSpacing { get; private set; }
 
-    /// <summary>Puts the interface's fonts into ImGui's atlas; the atlas is built after this.</summary>
+    /// <summary>ImGui's built-in font is drawn for this many pixels.</summary>
+    private const float DefaultSize = 13f;
+
+    /// <summary>
+    /// Puts the interface's fonts into ImGui's atlas at <see cref="Theme.Scale"/>; the atlas is
+    /// built after this.
+    /// </summary>
     public static void Load()
     {
-        ImGui.GetIO().Fonts.AddFontDefault();
+        var config = ImGui.ImFontConfig();
+        config.SizePixels = MathF.Round(DefaultSize * Theme.Scale);
+        ImGui.GetIO().Fonts.AddFontDefault(config);
+        config.Destroy();
         _icons = false;
         LetterSpacing = 0f;
     }

@@ -1,4 +1,4 @@
-// Stand-in for Hexa.NET.ImGui: the members the interface framework (popups, layout, menu bar) calls, handed on to ImGui.NET 1.89.1.
+// Stand-in for Hexa.NET.ImGui: the members the interface framework (popups, layout, menu bar, fonts) calls, handed on to ImGui.NET 1.89.1.
 using System.Numerics;
 using System.Text;
 
@@ -14,6 +14,9 @@ public static unsafe partial class ImGui
             return ImGuiNET.ImGuiNative.igBeginPopupModal(p, null, (ImGuiNET.ImGuiWindowFlags)flags) != 0;
     }
 
+    /// <summary>A new font configuration with ImGui's defaults; the caller destroys it.</summary>
+    public static ImFontConfigPtr ImFontConfig() => new(ImGuiNET.ImGuiNative.ImFontConfig_ImFontConfig());
+
     public static string SaveIniSettingsToMemory() => ImGuiNET.ImGui.SaveIniSettingsToMemory();
 
     public static void SetMouseCursor(ImGuiMouseCursor cursorType) => ImGuiNET.ImGui.SetMouseCursor((ImGuiNET.ImGuiMouseCursor)cursorType);
@@ -22,4 +25,22 @@ public static unsafe partial class ImGui
 public readonly unsafe partial struct ImGuiIOPtr
 {
     public ref float Framerate => ref _p.Framerate;
+}
+
+public readonly unsafe struct ImFontConfigPtr
+{
+    private readonly ImGuiNET.ImFontConfigPtr _p;
+
+    public ImFontConfigPtr(ImGuiNET.ImFontConfig* p) => _p = new ImGuiNET.ImFontConfigPtr(p);
+
+    public static implicit operator ImGuiNET.ImFontConfigPtr(ImFontConfigPtr p) => p._p;
+
+    public ref float SizePixels => ref _p.SizePixels;
+
+    public void Destroy() => _p.Destroy();
+}
+
+public readonly unsafe partial struct ImFontAtlasPtr
+{
+    public ImFontPtr AddFontDefault(ImFontConfigPtr config) => _p.AddFontDefault(config);
 }
