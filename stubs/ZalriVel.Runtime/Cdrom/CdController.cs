@@ -12,7 +12,7 @@ namespace ZalriVel.Runtime.Cdrom;
 public sealed class DiscFs : IDisposable
 {
     public const int SectorSize = 2048;
-    private const int RawSectorSize = 2352;
+    public const int RawSectorSize = 2352;
     private static readonly byte[] Sync = [0x00, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x00];
 
     private readonly FileStream _image;
@@ -166,6 +166,12 @@ public sealed class DiscFs : IDisposable
         if (semi >= 0) name = name[..semi];
         return name.TrimEnd('.');
     }
+
+    // Until the disc stand-in reads audio tracks and raw sectors, as the assets placeholder left them.
+    public IReadOnlyList<(int Number, int StartLba, int LastLba)> AudioTracks => [];
+    public int DataSectorCount => 0;
+    public bool ReadRaw(int lba, byte[] raw) => false;
+    public string? FileAt(int lba) => null;
 
     public void Dispose() => _image.Dispose();
 }
