@@ -107,7 +107,7 @@ public sealed class RamMapPanel : IPanel
 
         if (hovered)
         {
-            Vector2 at = (ImGui.GetIO().MousePos - origin) / cell;
+            Vector2 at = (ImGui.GetMousePos() - origin) / cell;
             int block = Math.Clamp((int)at.Y, 0, Blocks / Row - 1) * Row + Math.Clamp((int)at.X, 0, Row - 1);
             uint start = KSeg0 + (uint)(block * BlockSize);
             ImGui.SetTooltip($"{start:X8} - {start + BlockSize - 1:X8}\n{_fill[block] * 100:0}%");

@@ -51,7 +51,7 @@ public sealed class VramViewerPanel : IPanel
 
         if (hovered)
         {
-            Vector2 at = (ImGui.GetIO().MousePos - origin) / _zoom;
+            Vector2 at = (ImGui.GetMousePos() - origin) / _zoom;
             int x = Math.Clamp((int)at.X, 0, Gpu.VramWidth - 1);
             int y = Math.Clamp((int)at.Y, 0, Gpu.VramHeight - 1);
             ushort word = gpu.Vram[y * Gpu.VramWidth + x];
