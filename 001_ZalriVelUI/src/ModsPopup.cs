@@ -5,26 +5,24 @@ using ZalriVel.Runtime.Modding;
 
 namespace ZalriVel.UI;
 
-/// <summary>The installed mods, one folder each in the mods folder, with the way to the hub for more.</summary>
-/// <remarks>Mods are read when the game boots, so a change here takes effect at the next start.</remarks>
+/// <summary>The installed mods as the loader found them for this run, with the way to the hub for more.</summary>
+/// <remarks>Mods are read when the game boots, so one installed since then shows at the next start.</remarks>
 public sealed class ModsPopup : Popup
 {
-    private IReadOnlyList<string> _mods = [];
-
     protected override string TitleKey => "mods.title";
 
     protected override Vector2 Size => new(560, 480);
 
-    protected override void OnOpened() => _mods = ModLoader.Installed();
-
     protected override void DrawContent()
     {
-        CardUi.Header(Localization.T("mods.count", _mods.Count),
-            (FontSet.Or("\uf021", "R"), Localization.T("mods.refresh"), () => _mods = ModLoader.Installed()),
+        // A copy: the loader fills its list on the game's thread as the boot starts.
+        ModLoader.Mod[] mods = ModLoader.Loaded.ToArray();
+
+        CardUi.Header(Localization.T("mods.count", mods.Length),
             (FontSet.Or("\uf07c", "..."), Localization.T("mods.open_folder"), OpenFolder),
             (FontSet.Or("\uf0ac", "H"), Localization.T("mods.hub"), () => PopupManager.Open<ModHubPopup>()));
 
-        if (_mods.Count == 0)
+        if (mods.Length == 0)
         {
             CardUi.Empty(Localization.T("mods.empty"), Localization.T("mods.empty_hint"));
             return;
@@ -33,25 +31,24 @@ public sealed class ModsPopup : Popup
         ImGui.TextDisabled(Localization.T("mods.restart_hint"));
         ImGui.Spacing();
 
-        foreach (string folder in _mods)
+        foreach (ModLoader.Mod mod in mods)
         {
-            string name = Path.GetFileName(folder);
-            using var _ = ImGuiUtils.Id(name);
+            using var _ = ImGuiUtils.Id(mod.Name);
             ImGui.AlignTextToFramePadding();
-            ImGui.TextUnformatted(name);
+            ImGui.TextUnformatted(mod.Name);
             ImGui.SameLine();
-            ImGui.TextDisabled(folder);
+            ImGui.TextDisabled(mod.Path);
             ImGui.SameLine(ImGui.GetCursorPosX() + MathF.Max(0, ImGui.GetContentRegionAvail().X - CardUi.IconSize));
             if (CardUi.IconButton("##open", "\uf07c", Localization.T("mods.open_mod")))
             {
-                PackAuthoring.OpenExternal(folder);
+                PackAuthoring.OpenExternal(mod.Path);
             }
         }
     }
 
     private static void OpenFolder()
     {
-        Directory.CreateDirectory(ModLoader.Folder);
-        PackAuthoring.OpenExternal(ModLoader.Folder);
+        Directory.CreateDirectory(ModLoader.DefaultFolder);
+        PackAuthoring.OpenExternal(ModLoader.DefaultFolder);
     }
 }
