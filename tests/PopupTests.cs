@@ -13,23 +13,33 @@ namespace Tests
     public sealed class PopupTests
     {
         [SkippableFact]
-        public void DiscPickerRejectsAnInvalidImageAndKeepsAsking()
+        public void DiscPickerTakesOnlyAValidImageAndTheBootGoesOn()
         {
             Skip.IfNot(RuntimeInformation.OSArchitecture == Architecture.X64);
             string dir = TestSettings.UseTempFolder();
-            string bad = Path.Combine(dir, "bad.iso");
-            File.WriteAllBytes(bad, new byte[64 * 2048]);
+            string bad = DiscImage.Write(Path.Combine(dir, "bad"), new Dictionary<string, byte[]> { ["OTHER.BIN"] = new byte[16] });
+            string good = DiscImage.Write(Path.Combine(dir, "good"), new Dictionary<string, byte[]> { [ZalriVel.Runtime.Runtime.ExecutableName] = new byte[16] });
 
             using var imgui = new HeadlessImGui();
             PopupManager.Register(new DiscPickerPopup());
             DiscPickerPopup.Ask("no disc");
             imgui.Frame(PopupManager.Draw);
+            var boot = Task.Run(ZalriVel.Runtime.Runtime.WaitForValidDisc);
 
             var picker = PopupManager.Get<DiscPickerPopup>()!;
             Assert.False(picker.Choose(bad));
             imgui.Frame(PopupManager.Draw);
             Assert.True(picker.IsOpen);
             Assert.Null(Settings.System.DiscPath);
+            Assert.False(boot.Wait(300));
+
+            Assert.True(picker.Choose(good));
+            imgui.Frame(PopupManager.Draw);
+            Assert.False(picker.IsOpen);
+            Assert.True(boot.Wait(5000));
+            // Saved, so the next start boots it too.
+            Settings.Load();
+            Assert.Equal(good, Settings.System.DiscPath);
         }
 
         [SkippableFact]
