@@ -13,10 +13,40 @@ public static class MainMenuBar
     public static void RegisterBuiltins()
     {
         MenuRegistry.Menu("menu.file")
-            .Popup<SettingsPopup>("menu.settings");
+            .Popup<SettingsPopup>("menu.settings")
+            .Separator()
+            .Item("menu.quit", QuitPrompt.Ask);
 
         MenuRegistry.Menu("menu.view")
+            .Panel<OutputPanel>("panel.output")
             .Item("menu.reset_layout", () => InterfaceLayout.Reset(PanelManager.Panels));
+
+        MenuRegistry.Menu("menu.mods")
+            .Popup<ModsPopup>("menu.installed_mods")
+            .Popup<ModHubPopup>("menu.mod_hub")
+            .Separator()
+            .Popup<AssetPacksPopup>("menu.asset_packs")
+            .Panel<AssetPackEditor>("panel.asset_pack_editor");
+
+        MenuRegistry.Menu("menu.debug")
+            .Panel<VramViewerPanel>("panel.vram_viewer")
+            .Panel<TextureInspectorPanel>("panel.texture_inspector")
+            .Separator()
+            .Panel<CpuStatePanel>("panel.cpu_state")
+            .Panel<RamMapPanel>("panel.ram_map")
+            .Panel<MemoryEditorPanel>("panel.memory_editor")
+            .Separator()
+            .Panel<SpuViewerPanel>("panel.spu_viewer")
+            .Panel<CdDebugPanel>("panel.cd_debug")
+            .Panel<InterpDebugPanel>("panel.interp_debug")
+            .Separator()
+            .Panel<ConsolePanel>("panel.console")
+            .Panel<OverlayEventsPanel>("panel.overlay_events");
+
+        // Only a build that names a release source registers the updater's popup.
+        if (ZalriVel.Runtime.Updates.AutoUpdater.Configured)
+            MenuRegistry.Menu("menu.help")
+                .Popup<UpdatePopup>("menu.updates");
 
         MenuRegistry.RightAligned -= DrawFps;
         MenuRegistry.RightAligned += DrawFps;
