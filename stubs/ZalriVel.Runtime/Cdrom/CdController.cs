@@ -1,13 +1,14 @@
-// Stand-in for the host runtime's CD drive: the disc image file (cue sheet with raw sectors, or a plain image) and its ISO 9660 directory.
+// Stand-in for the host runtime's CD drive: the disc image (a cue sheet and the files of its tracks, or one image file) and its ISO 9660 directory.
 using System.Text;
 using ZalriVel.Runtime.Memory;
 
 namespace ZalriVel.Runtime.Cdrom;
 
 /// <summary>
-/// A disc image opened for reading: a .cue sheet and the image its first FILE line names, or one
-/// image file of raw 2352-byte sectors or of 2048-byte user-data sectors. Files are found by name in
-/// its ISO 9660 directory.
+/// A disc image opened for reading: a .cue sheet and the image files its FILE lines name (tracks
+/// placed one after another), or one image file of raw 2352-byte sectors or of 2048-byte user-data
+/// sectors. Sectors are numbered from the start of the first track; files are found by name in the
+/// data track's ISO 9660 directory.
 /// </summary>
 public sealed class DiscFs : IDisposable
 {
@@ -15,39 +16,45 @@ public sealed class DiscFs : IDisposable
     public const int RawSectorSize = 2352;
     private static readonly byte[] Sync = [0x00, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x00];
 
-    private readonly FileStream _image;
-    private readonly int _stride;
+    /// <summary>One image file: its sectors start at <see cref="Lba"/>.</summary>
+    private sealed record Segment(FileStream Stream, int Stride, int Lba, int Count);
+
+    private readonly List<Segment> _segments;
     private readonly object _gate = new();
-    private readonly byte[] _raw;
+    private readonly byte[] _raw = new byte[RawSectorSize];
 
     /// <summary>The path that was opened (the .cue sheet, or the image itself).</summary>
     public string Path { get; }
 
-    /// <summary>The number of sectors in the image.</summary>
-    public int SectorCount => (int)(_image.Length / _stride);
+    /// <summary>The number of sectors in the image (all tracks).</summary>
+    public int SectorCount { get; }
 
-    private DiscFs(string path, FileStream image, int stride)
+    /// <summary>The CD audio tracks: their numbers and first and last sectors.</summary>
+    public IReadOnlyList<(int Number, int StartLba, int LastLba)> AudioTracks { get; }
+
+    private DiscFs(string path, List<Segment> segments, List<(int, int, int)> audio)
     {
         Path = path;
-        _image = image;
-        _stride = stride;
-        _raw = new byte[stride];
+        _segments = segments;
+        SectorCount = segments.Count == 0 ? 0 : segments[^1].Lba + segments[^1].Count;
+        AudioTracks = audio;
     }
 
-    /// <summary>Opens a .cue sheet with its image, or a single image of 2352- or 2048-byte sectors.</summary>
+    /// <summary>Opens a .cue sheet with its images, or a single image of 2352- or 2048-byte sectors.</summary>
     public static DiscFs Open(string path)
     {
-        string image = path;
-        int stride = 0;
-        if (path.EndsWith(".cue", StringComparison.OrdinalIgnoreCase))
-        {
-            (image, stride) = ReadCue(path);
-        }
-        var stream = new FileStream(image, FileMode.Open, FileAccess.Read, FileShare.Read);
+        var segments = new List<Segment>();
         try
         {
-            if (stride == 0) stride = GuessStride(stream);
-            var fs = new DiscFs(path, stream, stride);
+            DiscFs fs;
+            if (path.EndsWith(".cue", StringComparison.OrdinalIgnoreCase)) fs = OpenCue(path, segments);
+            else
+            {
+                var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+                int stride = GuessStride(stream);
+                segments.Add(new Segment(stream, stride, 0, (int)(stream.Length / stride)));
+                fs = new DiscFs(path, segments, []);
+            }
             fs.ReadSector(16, out byte[] pvd);
             if (pvd[0] != 1 || Encoding.ASCII.GetString(pvd, 1, 5) != "CD001")
                 throw new InvalidDataException("No ISO 9660 volume descriptor at sector 16.");
@@ -55,33 +62,74 @@ public sealed class DiscFs : IDisposable
         }
         catch
         {
-            stream.Dispose();
+            foreach (Segment s in segments) s.Stream.Dispose();
             throw;
         }
     }
 
-    /// <summary>Reads the image file and its sector size from the first FILE and TRACK lines of a cue sheet.</summary>
-    private static (string Image, int Stride) ReadCue(string cue)
+    /// <summary>
+    /// Reads a cue sheet: each FILE is placed after the one before; each TRACK starts at its INDEX 01
+    /// within its file and ends where the next track (its INDEX 00 where it has one) begins.
+    /// </summary>
+    private static DiscFs OpenCue(string cue, List<Segment> segments)
     {
-        string? image = null;
-        int stride = 0;
+        string folder = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(cue))!;
+        var tracks = new List<(int Number, bool Audio, int Index0, int Index1)>();
+        FileStream? file = null;
+        int fileLba = 0, stride = 0;
+
+        void EndFile()
+        {
+            if (file == null) return;
+            int count = (int)(file.Length / Math.Max(1, stride == 0 ? RawSectorSize : stride));
+            segments.Add(new Segment(file, stride == 0 ? RawSectorSize : stride, fileLba, count));
+            fileLba += count;
+            file = null;
+        }
+
         foreach (string line in File.ReadAllLines(cue))
         {
             string t = line.Trim();
-            if (image == null && t.StartsWith("FILE", StringComparison.OrdinalIgnoreCase))
+            string[] words = t.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) continue;
+            switch (words[0].ToUpperInvariant())
             {
-                int a = t.IndexOf('"'), b = t.LastIndexOf('"');
-                string name = a >= 0 && b > a ? t[(a + 1)..b] : t.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1];
-                image = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(cue))!, name);
-            }
-            else if (image != null && stride == 0 && t.StartsWith("TRACK", StringComparison.OrdinalIgnoreCase))
-            {
-                int slash = t.LastIndexOf('/');
-                if (slash >= 0 && int.TryParse(t[(slash + 1)..], out int size)) stride = size;
+                case "FILE":
+                    EndFile();
+                    int a = t.IndexOf('"'), b = t.LastIndexOf('"');
+                    string name = a >= 0 && b > a ? t[(a + 1)..b] : words[1];
+                    file = new FileStream(System.IO.Path.Combine(folder, name), FileMode.Open, FileAccess.Read, FileShare.Read);
+                    stride = 0;
+                    break;
+                case "TRACK" when words.Length >= 3 && file != null:
+                    string type = words[2].ToUpperInvariant();
+                    int size = type == "AUDIO" ? RawSectorSize : int.TryParse(type[(type.LastIndexOf('/') + 1)..], out int n) ? n : RawSectorSize;
+                    if (stride == 0) stride = size;
+                    tracks.Add((int.Parse(words[1]), type == "AUDIO", -1, fileLba));
+                    break;
+                case "INDEX" when words.Length >= 3 && tracks.Count > 0:
+                    int at = fileLba + Frames(words[2]);
+                    if (words[1] == "00") tracks[^1] = tracks[^1] with { Index0 = at };
+                    else if (words[1] == "01") tracks[^1] = tracks[^1] with { Index1 = at };
+                    break;
             }
         }
-        if (image == null) throw new InvalidDataException("The cue sheet names no image file.");
-        return (image, stride);
+        EndFile();
+        if (segments.Count == 0) throw new InvalidDataException("The cue sheet names no image file.");
+
+        // A track runs from its INDEX 01 to where the next one (its pregap, where it has one) begins.
+        int total = fileLba;
+        var spans = tracks.Select((t, i) => (t.Number, t.Audio, Start: t.Index1,
+            Last: (i + 1 < tracks.Count ? (tracks[i + 1].Index0 >= 0 ? tracks[i + 1].Index0 : tracks[i + 1].Index1) : total) - 1)).ToList();
+        var audio = spans.Where(t => t.Audio).Select(t => (t.Number, t.Start, t.Last)).ToList();
+        return new DiscFs(cue, segments, audio);
+    }
+
+    /// <summary>Sectors in an "mm:ss:ff" cue position.</summary>
+    private static int Frames(string msf)
+    {
+        string[] p = msf.Split(':');
+        return (int.Parse(p[0]) * 60 + int.Parse(p[1])) * 75 + int.Parse(p[2]);
     }
 
     /// <summary>A raw image has the sector sync pattern at its volume descriptor's sector; else it holds user data only.</summary>
@@ -97,33 +145,44 @@ public sealed class DiscFs : IDisposable
         return SectorSize;
     }
 
+    private Segment? SegmentOf(int lba)
+    {
+        foreach (Segment s in _segments)
+            if (lba >= s.Lba && lba < s.Lba + s.Count) return s;
+        return null;
+    }
+
     /// <summary>Copies the 2048 bytes of user data of sector <paramref name="lba"/> into <paramref name="data"/>.</summary>
     public void ReadSector(int lba, Span<byte> data)
     {
+        Segment s = SegmentOf(lba) ?? throw new IOException($"Sector {lba} is past the end of the image.");
         lock (_gate)
         {
-            long at = (long)lba * _stride;
-            if (lba < 0 || at + _stride > _image.Length)
-                throw new IOException($"Sector {lba} is past the end of the image.");
-            _image.Position = at;
-            _image.ReadExactly(_raw);
+            s.Stream.Position = (long)(lba - s.Lba) * s.Stride;
+            Span<byte> raw = _raw.AsSpan(0, s.Stride);
+            s.Stream.ReadExactly(raw);
             // Raw sectors: mode 1 data follows the 16-byte header; mode 2 (XA) follows the 8-byte subheader too.
-            int offset = _stride == SectorSize ? 0 : _raw[15] == 2 ? 24 : 16;
-            _raw.AsSpan(offset, SectorSize).CopyTo(data);
+            int offset = s.Stride == SectorSize ? 0 : s.Stride == RawSectorSize ? (raw[15] == 2 ? 24 : 16) : 8;
+            raw.Slice(offset, SectorSize).CopyTo(data);
         }
+    }
+
+    public void ReadSector(int lba, out byte[] data)
+    {
+        data = new byte[SectorSize];
+        ReadSector(lba, data);
     }
 
     /// <summary>Copies the whole 2352-byte sector (for an image of user data only, with the sync, header and form-1 subheader such a sector carries).</summary>
     public void ReadRawSector(int lba, Span<byte> raw)
     {
-        if (_stride == RawSectorSize)
+        Segment s = SegmentOf(lba) ?? throw new IOException($"Sector {lba} is past the end of the image.");
+        if (s.Stride == RawSectorSize)
         {
             lock (_gate)
             {
-                if (lba < 0 || (long)(lba + 1) * _stride > _image.Length)
-                    throw new IOException($"Sector {lba} is past the end of the image.");
-                _image.Position = (long)lba * _stride;
-                _image.ReadExactly(raw[..RawSectorSize]);
+                s.Stream.Position = (long)(lba - s.Lba) * s.Stride;
+                s.Stream.ReadExactly(raw[..RawSectorSize]);
             }
             return;
         }
@@ -140,22 +199,20 @@ public sealed class DiscFs : IDisposable
 
     private static byte Bcd(int v) => (byte)(v / 10 << 4 | v % 10);
 
-    public void ReadSector(int lba, out byte[] data)
-    {
-        data = new byte[SectorSize];
-        ReadSector(lba, data);
-    }
-
     /// <summary>Finds a file by path ("\DIR\NAME.EXT;1", "NAME.EXT"): its first sector and size, or null.</summary>
     public (int Lba, int Size)? Find(string name)
     {
-        ReadSector(16, out byte[] pvd);
-        int lba = BitConverter.ToInt32(pvd, 156 + 2);
-        int size = BitConverter.ToInt32(pvd, 156 + 10);
+        var (lba, size) = Root();
         string[] parts = name.Split('\\', '/', StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < parts.Length; i++)
         {
-            var entry = FindIn(lba, size, Plain(parts[i]), directory: i < parts.Length - 1);
+            (int, int)? entry = null;
+            foreach (var e in Entries(lba, size))
+                if (e.Directory == i < parts.Length - 1 && string.Equals(e.Name, Plain(parts[i]), StringComparison.OrdinalIgnoreCase))
+                {
+                    entry = (e.Lba, e.Size);
+                    break;
+                }
             if (entry == null) return null;
             (lba, size) = entry.Value;
         }
@@ -164,8 +221,14 @@ public sealed class DiscFs : IDisposable
 
     public bool FileExists(string name) => Find(name) != null;
 
-    /// <summary>Looks a name up in one directory's records.</summary>
-    private (int Lba, int Size)? FindIn(int dirLba, int dirSize, string name, bool directory)
+    private (int Lba, int Size) Root()
+    {
+        ReadSector(16, out byte[] pvd);
+        return (BitConverter.ToInt32(pvd, 156 + 2), BitConverter.ToInt32(pvd, 156 + 10));
+    }
+
+    /// <summary>One directory's records (without "." and ".."), names without their version.</summary>
+    private IEnumerable<(string Name, bool Directory, int Lba, int Size)> Entries(int dirLba, int dirSize)
     {
         var sector = new byte[SectorSize];
         for (int s = 0; s * SectorSize < dirSize; s++)
@@ -176,14 +239,13 @@ public sealed class DiscFs : IDisposable
                 int len = sector[at];
                 if (len == 0 || at + len > SectorSize) break;
                 int nameLen = sector[at + 32];
-                bool isDir = (sector[at + 25] & 2) != 0;
-                if (nameLen > 0 && isDir == directory &&
-                    string.Equals(Plain(Encoding.ASCII.GetString(sector, at + 33, nameLen)), name, StringComparison.OrdinalIgnoreCase))
-                    return (BitConverter.ToInt32(sector, at + 2), BitConverter.ToInt32(sector, at + 10));
+                bool special = nameLen == 1 && sector[at + 33] <= 1;
+                if (nameLen > 0 && !special)
+                    yield return (Plain(Encoding.ASCII.GetString(sector, at + 33, nameLen)), (sector[at + 25] & 2) != 0,
+                        BitConverter.ToInt32(sector, at + 2), BitConverter.ToInt32(sector, at + 10));
                 at += len;
             }
         }
-        return null;
     }
 
     /// <summary>A name without its ";1" version and without the dot of a name that has no extension.</summary>
@@ -194,13 +256,10 @@ public sealed class DiscFs : IDisposable
         return name.TrimEnd('.');
     }
 
-    // Until the disc stand-in reads audio tracks and raw sectors, as the assets placeholder left them.
-    public IReadOnlyList<(int Number, int StartLba, int LastLba)> AudioTracks => [];
-    public int DataSectorCount => 0;
-    public bool ReadRaw(int lba, byte[] raw) => false;
-    public string? FileAt(int lba) => null;
-
-    public void Dispose() => _image.Dispose();
+    public void Dispose()
+    {
+        foreach (Segment s in _segments) s.Stream.Dispose();
+    }
 }
 
 /// <summary>The CD drive as the game's loads use it: copies files and sectors of the disc into memory.</summary>
