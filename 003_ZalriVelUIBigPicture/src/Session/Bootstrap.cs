@@ -191,7 +191,7 @@ public sealed class BigPictureAskPopup : Popup
         if (choice == DialogChoice.None)
             return;
 
-        BigPictureOptions.Enabled.Value = choice == DialogChoice.First;
+        BigPictureOptions.Enabled.Value = choice == DialogChoice.Confirm;
         BigPictureOptions.Asked.Value = true;
         Close();
     }

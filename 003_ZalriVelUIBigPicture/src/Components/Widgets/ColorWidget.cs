@@ -60,7 +60,7 @@ public class ColorWidget(WidgetSet widgets) : Widget(widgets)
         ImGui.GetWindowDrawList().AddRectFilled(position, position + this.Sample, Units.Rgba(new Vector4(color, 1f)), this.SampleRounding);
 
         // EndPopup must be called only when Begin succeeded.
-        if (!CenteredPopup.Begin(popup, this.Padding))
+        if (!CenteredPopup.Begin(popup, this.Padding, ImGuiWindowFlags.None))
         {
             return false;
         }

@@ -7,9 +7,9 @@ using ZalriVel.UI.BigPicture.Style;
 namespace ZalriVel.UI.BigPicture.Components;
 
 /// <summary>Every control is a widget; this type only wires them into <see cref="UiComponents"/>.</summary>
-public class BigPictuzalriVelnts : UiComponents
+public class BigPictureComponents : UiComponents
 {
-    public BigPictuzalriVelnts(WidgetSet widgets)
+    public BigPictureComponents(WidgetSet widgets)
     {
         Widgets = widgets;
     }
@@ -58,14 +58,14 @@ public class BigPictuzalriVelnts : UiComponents
         // Destructive actions put the safe choice first.
         if (danger)
         {
-            if (pill.Draw(cancel, width)) result = DialogChoice.Cancel;
+            if (pill.Draw(cancel, width, false, true)) result = DialogChoice.Cancel;
             ImGui.SameLine(0, gap);
             if (pill.Draw(confirm, width, danger: true, enabled)) result = DialogChoice.Confirm;
             return result;
         }
         if (pill.Draw(confirm, width, false, enabled)) result = DialogChoice.Confirm;
         ImGui.SameLine(0, gap);
-        if (pill.Draw(cancel, width)) result = DialogChoice.Cancel;
+        if (pill.Draw(cancel, width, false, true)) result = DialogChoice.Cancel;
         return result;
     }
 
