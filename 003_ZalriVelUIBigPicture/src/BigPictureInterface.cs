@@ -56,12 +56,6 @@ public class BigPictureInterface : ImGuiInterface
         _profile.ApplyStyle(true);
     }
 
-    protected override void LoadFonts()
-    {
-        base.LoadFonts();
-        ShellFonts.Icons = ImGui.GetIO().Fonts.Fonts[0];
-    }
-
     protected override void RegisterPopups()
     {
         base.RegisterPopups();
@@ -75,6 +69,8 @@ public class BigPictureInterface : ImGuiInterface
         // The pad reaches the menus as ImGui's gamepad keys, queued before the frame begins.
         PadFeed.Feed(pad, menus);
         base.BeginFrame(delta);
+        // No icon font ships, so the rail's icons draw in the frame's own font.
+        ShellFonts.Icons = ImGui.GetFont();
 
         _input.Track(pad);
         if (_input.MenuPressed(pad))
