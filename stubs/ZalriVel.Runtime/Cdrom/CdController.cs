@@ -218,6 +218,11 @@ public sealed class DiscFs : IDisposable
         return name.TrimEnd('.');
     }
 
+    // Until the disc stand-in reads audio tracks and raw sectors, as the assets placeholder left them.
+    public int DataSectorCount => 0;
+    public bool ReadRaw(int lba, byte[] raw) => false;
+    public string? FileAt(int lba) => null;
+
     public void Dispose() => _image.Dispose();
 }
 
