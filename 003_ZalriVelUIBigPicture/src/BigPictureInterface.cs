@@ -53,7 +53,6 @@ public class BigPictureInterface : ImGuiInterface
         base.Load(host);
         ButtonGlyphs.Install();
         _profile.Measure(host);
-        _profile.ApplyStyle(true);
     }
 
     protected override void RegisterPopups()
@@ -68,6 +67,8 @@ public class BigPictureInterface : ImGuiInterface
         bool menus = _session.IsOpen || PopupManager.AnyOpen;
         // The pad reaches the menus as ImGui's gamepad keys, queued before the frame begins.
         PadFeed.Feed(pad, menus);
+        // The shell's scale and chrome hold while it shows; set before the fonts follow the scale.
+        _profile.ApplyStyle(_session.IsOpen);
         base.BeginFrame(delta);
         // No icon font ships, so the rail's icons draw in the frame's own font.
         ShellFonts.Icons = ImGui.GetFont();
