@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Hle;
 using ZalriVel.Runtime.Hub;
 using ZalriVel.Runtime.Interp;
 using ZalriVel.Runtime.Shaders;
+using ZalriVel.UI;
 
 namespace Tests;
 
@@ -124,13 +125,16 @@ public sealed class ServicesTests : IDisposable
     }
 
     [Fact]
-    public void SavedAudioLevelsReachTheSpu()
+    public void AudioLevelsReachTheSpuSavedAndFromTheAudioPage()
     {
-        // The SPU takes its gains from the settings as loaded (AudioPage needs ImGui, so its own path is not taken here).
         Write("settings.json", """{ "System": { "Audio": { "Spu": 0.25, "Xa": 0.5 } } }""");
         Settings.Load();
         Spu spu = Runtime.Spu!;
         Assert.Equal((0.25f, 0.5f), (spu.VoiceGain, spu.XaGain));
+
+        Settings.System.Audio.Spu = 0.75f;
+        AudioPage.Apply();
+        Assert.Equal(0.75f, spu.VoiceGain);
     }
 
     [Fact]
@@ -145,7 +149,7 @@ public sealed class ServicesTests : IDisposable
             // The game publishes a frame each time it flips its display buffer.
             Runtime.Gpu.DisplayArea = shown with { Y = shown.Y + 240 };
             Interp.Record(1 / 60.0, 60, true);
-            Thread.Sleep(100);
+            Thread.Sleep(300);
             Runtime.Gpu.DisplayArea = shown;
             Interp.Record(1 / 60.0, 60, true);
             Thread.Sleep(10);
@@ -154,7 +158,7 @@ public sealed class ServicesTests : IDisposable
             Assert.Equal(InterpSkip.None, stats.LastSkip);
             Assert.InRange(stats.FrameWeight.Last, 0.01f, 0.99f);
 
-            Thread.Sleep(450);
+            Thread.Sleep(1500);
             Interp.Record(1 / 60.0, 60, true);
             Assert.Equal(InterpSkip.Stalled, stats.LastSkip);
             Assert.Equal(1f, stats.FrameWeight.Last);
