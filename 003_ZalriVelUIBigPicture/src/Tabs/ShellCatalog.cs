@@ -18,7 +18,7 @@ public static class ShellCatalog
         new PagedTab(SettingsPages.Shaders, "\uF0D0", "shaders.title", ShaderPageSource.Pages),
     };
 
-    /// <summary>Changes whenever the catalogue does, so cached menu tabs are built again.</summary>
+    /// <summary>The catalogue's version: the shell builds its cached menu tabs again when it changes.</summary>
     public static int Version { get; private set; }
 
     public static IEnumerable<ShellTab> Extra => _extra;
