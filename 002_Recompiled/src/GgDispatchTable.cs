@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;

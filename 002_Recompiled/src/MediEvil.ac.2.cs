@@ -8,7 +8,7 @@ namespace Recompiled {
     /// Routines working on the state block whose address is stored at scratchpad 0x1F8000A4. Its
     /// +0x90 word points to a second block that they share.
     /// </summary>
-    public static class MediEvil_ac {
+    public static partial class MediEvil_ac {
         /// <summary>
         /// Calls func_80056A18 with the word at +0 of the +0x90 block only when the byte at +0x5C,
         /// read as signed, is 3 or 5. Bytes from 0x80 up sign-extend negative and never match.

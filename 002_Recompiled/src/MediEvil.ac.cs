@@ -8,7 +8,7 @@ namespace Recompiled {
     /// holds 16.16 x, y, z at +0, +4, +8 and velocities at +16, +20, +24. Lifetime is at +32, where
     /// 0 means a free slot. At +36 is either a floor height or 65536, which marks a puff.
     /// </summary>
-    public static class MediEvil_ac {
+    public static partial class MediEvil_ac {
         /// <summary>
         /// Spawns one particle near the position words at +36..44 of the block at +1328. x and z
         /// are jittered, and y has 2048 subtracted. A slot is claimed only if func_800361B4 returns

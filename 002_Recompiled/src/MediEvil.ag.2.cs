@@ -9,7 +9,7 @@ namespace Recompiled
     /// Trigger distance, grid movement and particle setup routines. Each method takes the CPU state
     /// and memory and passes values in MIPS registers.
     /// </summary>
-    public static class MediEvil_ag
+    public static partial class MediEvil_ag
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800118F0(CpuContext c, IMemory m)

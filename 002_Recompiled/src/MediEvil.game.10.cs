@@ -5,7 +5,7 @@ namespace Recompiled {
     using ZalriVel.Runtime.Memory;
     using System.Runtime.CompilerServices;
 
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         private const uint SoundStatePointer = 0x800F0000U - 0x363CU;
         private const uint JumpTableBase = 0x800C0000U;
         private const uint LeftCaseBase = 0x800BE558U;

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-		public static class MediEvil_ps
+		public static partial class MediEvil_ps
 		{
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				public static void func_80010198(CpuContext c, IMemory m)

@@ -10,7 +10,7 @@ using ZalriVel.Runtime.Memory;
 /// level object. State lives in CpuContext registers and guest memory, so registers left on exit
 /// are part of each method's contract.
 /// </summary>
-public static class MediEvil_sv {
+public static partial class MediEvil_sv {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80014468_sv(CpuContext c, IMemory m) {

@@ -1,7 +1,6 @@
 using System;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Decoder;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
 using PSMemory = ZalriVel.Runtime.Memory.PSMemory;

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_zl {
+public static partial class MediEvil_zl {
     /// <summary>
     /// Works on a 48-byte frame it does not open itself and pops at the end. S2 is the object being
     /// coloured, and SP+16..18 hold a scratch colour triple that every later step reads.

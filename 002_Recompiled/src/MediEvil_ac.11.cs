@@ -1,6 +1,6 @@
 namespace Recompiled;
 
-public static class MediEvil_ac
+public static partial class MediEvil_ac
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_800132A4_ac(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)

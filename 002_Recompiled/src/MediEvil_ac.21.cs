@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class MediEvil_ac {
+    public static partial class MediEvil_ac {
         /// <summary>
         /// Clears bit 0 of seven bytes and one flag bit in the root object. Then it makes ten
         /// random-offset calls around the object, arms a timer of 60, and writes six constant

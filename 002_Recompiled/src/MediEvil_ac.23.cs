@@ -11,7 +11,7 @@ namespace Recompiled
     /// Before each call, RA is set to the address just past the call site, as a jump-and-link would
     /// set it, so the callee sees the same return address.
     /// </summary>
-    public static class MediEvil_ac
+    public static partial class MediEvil_ac
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80019270(CpuContext c, IMemory m)

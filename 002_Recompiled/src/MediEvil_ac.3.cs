@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class MediEvil_ac {
+    public static partial class MediEvil_ac {
         /// <summary>
         /// Sets the halfword at player+98 to the result of func_800A43B8 reduced mod 300, then lets
         /// the signed state byte at player+92 override it. The player record is the one whose

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-public static class MediEvil_ac
+public static partial class MediEvil_ac
 {
     /// <summary>
     /// Runs func_8003B088 on the current object, sets bit 0x200 in the word at the object's +128

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class MediEvil_ac {
+public static partial class MediEvil_ac {
     /// <summary>
     /// Each read overwrites At, so only the sign-extended byte from the last address is left when
     /// control passes to 0x80010138.

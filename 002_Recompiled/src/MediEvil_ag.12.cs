@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 
 namespace Recompiled;
-public static class MediEvil_ag {
+public static partial class MediEvil_ag {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_800145CC(CpuContext c, IMemory m) {
         PSMemory a = (PSMemory)m;

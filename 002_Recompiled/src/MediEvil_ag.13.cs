@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class MediEvil_ag
+    public static partial class MediEvil_ag
     {
         /// <summary>
         /// Acts only on states 2 and 3 of the owner's byte at +92. Any other state changes nothing.

@@ -11,7 +11,7 @@ namespace Recompiled
     /// reached through a global pointer, and a per-state frame counter is at offset 216. The entry
     /// points below the first method are the bodies the state table jumps to.
     /// </summary>
-    public static class MediEvil_ag
+    public static partial class MediEvil_ag
     {
         /// <summary>
         /// Runs one frame of the sequence. States 0 to 5 go through a jump table, and any state of

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_ag
+public static partial class MediEvil_ag
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80011FB4(CpuContext c, IMemory m)

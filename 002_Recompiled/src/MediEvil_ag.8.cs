@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Data;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Utility;
 
 namespace Recompiled
 {

@@ -11,7 +11,7 @@ namespace Recompiled
     /// Per-frame behaviour routines that work on CPU registers and emulated memory. Each method
     /// returns its result in V0 and restores every saved register and SP before returning.
     /// </summary>
-    public static class MediEvil_cc
+    public static partial class MediEvil_cc
     {
         /// <summary>
         /// Reserves a 64-byte frame and saves S0–S3 and RA at +40..+56. All exits restore them from

@@ -6,7 +6,7 @@ using ZalriVel.Runtime;
 using static Recompiled.MediEvil_game;
 
 namespace Recompiled {
-    public static class MediEvil_cc {
+    public static partial class MediEvil_cc {
         /// <summary>
         /// One step of state logic for the object whose pointer is the word at 0x1F8000A4. It
         /// builds a 40-byte frame with RA at SP+36 and S0 at SP+32. The entry points below in this

@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
-public static class MediEvil_cc
+public static partial class MediEvil_cc
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8001612C_cc(CpuContext c, IMemory m)

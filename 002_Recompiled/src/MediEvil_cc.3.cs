@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_cc
+public static partial class MediEvil_cc
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010D8C_cc(CpuContext c, IMemory m)

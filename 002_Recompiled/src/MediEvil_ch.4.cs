@@ -8,7 +8,7 @@ namespace Recompiled {
     /// 528482304; 0 means empty. RA and saved S registers are restored from the frame before SP is
     /// popped.
     /// </summary>
-    public static class MediEvil_ch {
+    public static partial class MediEvil_ch {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011B34(CpuContext c, IMemory m) {
             PSMemory MEM = (PSMemory)m;

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class MediEvil_ch
+    public static partial class MediEvil_ch
     {
         /// <summary>
         /// Copies three words from the object at [0x800EDB3C]+0x530 (offsets 0x24, 0x28, 0x2C) into

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled {
-    public static class MediEvil_dc {
+    public static partial class MediEvil_dc {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800178C4(CpuContext c, IMemory m) {
             var a = (PSMemory) m;

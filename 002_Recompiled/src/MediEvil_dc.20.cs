@@ -1,15 +1,8 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Environment;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.ImGuiUI;
-using Recompiled.RuntimeLibrary.Generated;
-using Recompiled.RuntimeLibrary;
 using Recompiled;
-using ZalriVel.Runtime.Logging;
-using ZalriVel.Runtime.ThreadingUtils;
-using Recompiled.RuntimeLibrary.Extras;
 namespace Recompiled
 {
     public static partial class MediEvil_dc

@@ -12,7 +12,7 @@ namespace Recompiled;
 /// A3 (a fifth at SP+16), result in V0, and RA plus any S registers it uses saved in its own stack
 /// frame and restored before returning.
 /// </summary>
-public static class MediEvil_dc
+public static partial class MediEvil_dc
 {
         /// <summary>
         /// Works on the object whose pointer is word +164 of the base. If the signed halfword at

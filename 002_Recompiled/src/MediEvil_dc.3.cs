@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class MediEvil_dc
+public static partial class MediEvil_dc
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010FD8(CpuContext c, IMemory m)

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class MediEvil_dc
+public static partial class MediEvil_dc
 {
     /// <summary>
     /// Sets the three bytes at +16..+18 of the object reached through base+164, +116, +8, +20, +0

@@ -6,7 +6,7 @@ using static Recompiled.MediEvil_game;
 
 namespace Recompiled;
 
-public static class MediEvil_dc {
+public static partial class MediEvil_dc {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800101B0(CpuContext c, IMemory m) {
         // Builds a group at A0. Word +0 holds the handle from func_8002B980, whose descriptor is

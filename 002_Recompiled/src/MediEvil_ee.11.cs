@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class MediEvil_ee
+    public static partial class MediEvil_ee
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012BA0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)

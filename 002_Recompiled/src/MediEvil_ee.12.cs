@@ -10,7 +10,7 @@ namespace Recompiled
     /// This is the stage handler for one scene object, plus entry methods that start partway into
     /// it. Each entry method finishes by restoring the shared frame.
     /// </summary>
-    public static class MediEvil_ee
+    public static partial class MediEvil_ee
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80012FF8(CpuContext c, IMemory m)

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled {
-    public static class MediEvil_ee {
+    public static partial class MediEvil_ee {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013C18(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)(object)m;

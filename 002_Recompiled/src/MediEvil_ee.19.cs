@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
-public static class MediEvil_ee {
+public static partial class MediEvil_ee {
     /// <summary>
     /// Blends three 16-bit angles measured in 4096 units per turn. A0 is the start, A1 the end and
     /// A3 the output, and the low 16 bits of A2 are the weight, where 4096 means the whole step.

@@ -5,7 +5,7 @@ namespace Recompiled;
 /// object+144. Fields at object+98 (countdown) and block+8 and block+52 (handles) are shared
 /// between routines, so their meanings must stay in step.
 /// </summary>
-public static class MediEvil_ee
+public static partial class MediEvil_ee
 {
     /// <summary>
     /// Countdown tick. When the halfword at object+98 reaches zero, it flips the state halfword at

@@ -10,7 +10,7 @@ using ZalriVel.Runtime.Memory;
 /// Each method takes arguments in A0-A3 and the stack and returns in V0. It must leave SP and the
 /// saved S registers as they were on entry, since callers keep values in S registers across calls.
 /// </summary>
-public static class MediEvil_ee
+public static partial class MediEvil_ee
 {
     /// <summary>
     /// Counts down the 16-bit timer at +0x50 of the object's +0x90 block, calling func_80046D74(5,

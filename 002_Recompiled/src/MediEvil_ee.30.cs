@@ -2,7 +2,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled
 {
-    public static class MediEvil_ee
+    public static partial class MediEvil_ee
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8001A904_ee(CpuContext c, ZalriVel.Runtime.Memory.IMemory m)

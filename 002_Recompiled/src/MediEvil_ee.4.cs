@@ -11,7 +11,7 @@ namespace Recompiled;
 /// S1 are saved in the frame, then restored before return. Before each call, RA holds the address
 /// after that call, as the callee would see it.
 /// </summary>
-public static class MediEvil_ee
+public static partial class MediEvil_ee
 {
 
 [MethodImpl(MethodImplOptions.NoInlining)]

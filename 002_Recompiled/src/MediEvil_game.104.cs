@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled;
-public static class MediEvil_game {
+public static partial class MediEvil_game {
     /// <summary>
     /// Applies a hit from the object in A0, with four attack bytes in A1, to the hero held at
     /// 528482304 + 164. RA and S0–S5 are saved in a 96-byte frame and restored at L10, which every

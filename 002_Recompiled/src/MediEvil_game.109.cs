@@ -1,7 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Functions;
-using ZalriVel.Runtime.Intrinsics;
 using ZalriVel.Runtime;
 using System.Runtime.CompilerServices;
 

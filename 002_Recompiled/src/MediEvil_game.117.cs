@@ -7,7 +7,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class MediEvil_game
+    public static partial class MediEvil_game
     {
         /// <summary>
         /// Undoes what the index-1 handler saved in the record at A3, then runs the handler for

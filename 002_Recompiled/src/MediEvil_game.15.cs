@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Kernel;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;

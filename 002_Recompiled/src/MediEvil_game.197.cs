@@ -1,7 +1,6 @@
 using Recompiled;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Interpreter;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled

@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Memory.Register;
-using HalfType = ZalriVel.Runtime.Number.Half;
 namespace Recompiled;
 
 public static partial class MediEvil_game {

@@ -1,7 +1,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using System;
-using static ZalriVel.Runtime.Memory.MemOps;
 
 namespace Recompiled;
 

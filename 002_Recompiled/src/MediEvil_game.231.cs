@@ -1,5 +1,5 @@
 namespace Recompiled {
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80060360(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
             // Needs a PSMemory instance; any other IMemory fails this cast with

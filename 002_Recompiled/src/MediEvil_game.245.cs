@@ -10,7 +10,7 @@ using ZalriVel.Runtime.Memory;
 /// returns. Otherwise it advances the record pointer at S3+40 and calls func_80065424. A zero
 /// result stores 0 in S3+40, which later code reads as "sequence ended".
 /// </summary>
-public static class MediEvil_game {
+public static partial class MediEvil_game {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void func_80064ED8(CpuContext c, IMemory m) { // in MediEvil_game.cs
 		PSMemory mPS = (PSMemory) m;

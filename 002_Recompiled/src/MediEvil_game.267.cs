@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Each routine works on the CpuContext registers and emulated RAM, and keeps the game's stack
 /// frame and saved registers exactly as laid out in memory.
 /// </summary>
-public static class MediEvil_game
+public static partial class MediEvil_game
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8006CD00(CpuContext ctx, IMemory mem)

@@ -8,11 +8,8 @@ using System.Runtime.Intrinsics.Arm;
 using System.Numerics;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Externals;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Externals.Externals;
 using static System.Math;
-using static ZalriVel.Runtime.Math.Functions;
 using static Recompiled.MediEvil_game;
 
 public static unsafe partial class MediEvil_game

@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_game {
+public static partial class MediEvil_game {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80071BB4(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

@@ -3,7 +3,6 @@ using ZalriVel.Runtime.Context;
 using Recompiled;
 using static Recompiled.MediEvil_game;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.StubLogger.StubLogger;
 
 namespace Recompiled;
 

@@ -8,7 +8,7 @@ namespace Recompiled {
 /// Routines that call others save S registers and RA in their frame and restore them with SP before
 /// returning.
 /// </summary>
-public static class MediEvil_game {
+public static partial class MediEvil_game {
 
 /// <summary>
 /// Sets or clears bit 0 of the halfword at +18 in record A0 of the table at GP+1940. A1 equal to 1

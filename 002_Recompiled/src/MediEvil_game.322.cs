@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Hle;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled {
-  public static class MediEvil_game {
+  public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8007BEAC(CpuContext c, IMemory m) {
       var a = (PSMemory)m;

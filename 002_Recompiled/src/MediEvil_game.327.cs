@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled;
 
-public static class MediEvil_game {
+public static partial class MediEvil_game {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_8007EE5C(CpuContext c, IMemory m) {
         var ram = (PSMemory)m;

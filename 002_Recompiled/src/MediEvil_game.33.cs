@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Registry;
 public static partial class MediEvil_game {
 [MethodImpl(MethodImplOptions.NoInlining)] public static void func_8002D1F8(CpuContext c, IMemory m) {
 PSMemory a = (PSMemory)m;

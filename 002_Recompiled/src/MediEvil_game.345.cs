@@ -3,7 +3,6 @@ using ZalriVel;
 using ZalriVel.UI.BigPicture;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using static ZalriVel.Runtime.RuntimeFunctions;
 using static ZalriVel.Runtime.Interrupts;
 using System.Numerics;
 using System.Runtime.CompilerServices;

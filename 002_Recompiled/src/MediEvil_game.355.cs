@@ -1,38 +1,6 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
-using static Recompiled.MediEvil_ovl_400;
-using static Recompiled.MediEvil_func_8002D5AC;
-using static Recompiled.MediEvil_func_8001FDA4;
-using static Recompiled.MediEvil_game_ovl_300;
-using static Recompiled.MediEvil_func_8002BD90;
-using static Recompiled.MediEvil_ovl_304;
-using static Recompiled.MediEvil_ovl_402;
-using static Recompiled.MediEvil_func_8002C27C;
-using static Recompiled.MediEvil_ovl_403;
-using static Recompiled.MediEvil_func_80040350;
-using static Recompiled.MediEvil_bss;
-using static Recompiled.MediEvil_func_8003AF6C;
-using static Recompiled.MediEvil_ovl_300;
-using static Recompiled.MediEvil_ovl_401;
-using static Recompiled.MediEvil_func_8002AC30;
-using static Recompiled.libGTE_6B88;
-using static Recompiled.MediEvil_func_8001A528;
-using static Recompiled.MediEvil_func_8001A5B4;
-using static Recompiled.MediEvil_func_8003D24C;
-using static Recompiled.MediEvil_func_800496C8;
-using static Recompiled.MediEvilTest_main;
-using static Recompiled.libc_A2C;
-using static Recompiled.MediEvil_code;
-using static Recompiled.MediEvil_func_8004B810;
-using static Recompiled.MediEvil_func_800201A8;
-using static Recompiled.MediEvil_func_800143F0;
-using static Recompiled.MediEvil_func_8001A30C;
-using static Recompiled.MediEvil_func_80027A38;
-using static Recompiled.MediEvil_func_8005A620;
-using static Recompiled.MediEvil_ovl_406;
-using static Recompiled.MediEvil_func_80033CEC;
-using static Recompiled.MediEvil_func_8004F058;
 
 namespace Recompiled;
 

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_game {
+public static partial class MediEvil_game {
     /// <summary>
     /// Projects each live particle of the emitter at A0, sizes and fades it, and builds one 40-byte
     /// textured quad packet per particle. Packets are written from the pointer at 0x1F800010, and

@@ -9,7 +9,7 @@ namespace Recompiled {
   /// the record these routines share, GP+1156 holds the current mode entry, and that record's word
   /// 88 is the mode stack depth.
   /// </summary>
-  public static class MediEvil_game {
+  public static partial class MediEvil_game {
 
     /// <summary>
     /// Copies words 224..232 of the record at GP+1136 to its 56..64, its words 24..32 to 36..44 of

@@ -9,7 +9,7 @@ namespace Recompiled {
     /// and results leave in V0, and saved registers are restored from the stack frame before
     /// return.
     /// </summary>
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         /// <summary> PS1: 0x80091514 </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80091514(CpuContext c, IMemory m) {

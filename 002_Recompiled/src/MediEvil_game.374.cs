@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_game
+public static partial class MediEvil_game
 {
     /// <summary>
     /// Builds a point-group node from the descriptor in A0 (kept in FP), links it into the active

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 
 namespace Recompiled {
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         /// <summary>
         /// Sets up both buffers from the 16-byte entry A0 of the table at 2148401152 + 3032, then
         /// puts buffer index 0. The halves at 0 and 2 go with every env. Pairs 4/6 and 8/10 are

@@ -2,7 +2,6 @@ namespace Recompiled
 {
     using System.Runtime.CompilerServices;
     using ZalriVel.Runtime.Context;
-    using ZalriVel.Runtime.Exceptions;
     using ZalriVel.Runtime.Memory;
     
     #pragma warning disable CS0219

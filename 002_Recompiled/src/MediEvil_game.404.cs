@@ -1,7 +1,7 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled;
-public static class MediEvil_game
+public static partial class MediEvil_game
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_800A321C(CpuContext c, IMemory m)

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_game
+public static partial class MediEvil_game
 {
     /// <summary>
     /// Emits one 40-byte packet per visible triangle. A0 is the vertex table and A1 the normal

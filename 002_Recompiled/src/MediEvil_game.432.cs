@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class MediEvil_game
+    public static partial class MediEvil_game
     {
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -11,7 +11,7 @@ namespace Recompiled {
     /// lighting loads, effect call, register restore) has to be made in all seven, or their
     /// behaviour will drift apart.
     /// </summary>
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         /// <summary>
         /// None of these methods builds a stack frame, yet each ends by releasing 184 bytes and
         /// reloading RA, FP and S0–S7 from offsets 144–180. So on entry SP must already point at a

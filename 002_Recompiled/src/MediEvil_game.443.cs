@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Hle;
 
 namespace Recompiled;
 
-public static class MediEvil_game
+public static partial class MediEvil_game
 {
     // Function 583 (func_800B6724)
     // raw virtual range 0x800B6724-0x800B6B84

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class MediEvil_game
+    public static partial class MediEvil_game
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800B906C(CpuContext c, IMemory m)

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class MediEvil_game
+    public static partial class MediEvil_game
     {
         /// <summary>
         /// Starts the sound chip. A0 is a flag: zero runs the full reset (voice table, volume

@@ -9,7 +9,7 @@ namespace Recompiled {
 	/// <summary>
 	/// game functions
 	/// </summary>
-	public static class MediEvil_game {
+	public static partial class MediEvil_game {
 
 		/// <summary>
 		/// 0x800BE580

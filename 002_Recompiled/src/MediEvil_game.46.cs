@@ -2,7 +2,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         // Function-Beginning Address: 0x800323E4
         // Sym: func_800323E4
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

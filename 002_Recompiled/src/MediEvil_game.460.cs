@@ -3,9 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Exports;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Recomp;
 using ZalriVel.UI;
 using ZalriVel.UI.BigPicture;
 using Hexa.NET.ImGui;
@@ -16,7 +14,7 @@ namespace Recompiled {
     /// stored at a fixed location. The level and the mode word are always written, and the optional
     /// fields follow T1 and T2.
     /// </summary>
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         /// <summary>
         /// Mode code 0x8000. On entry A0 points to the settings record, T1 holds the field-select
         /// mask and T2 the copy-all flag. On return T0 holds the clamped level and A1 the mode

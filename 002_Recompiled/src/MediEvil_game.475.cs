@@ -7,7 +7,7 @@ using global::ZalriVel.Runtime.Context;
 using global::ZalriVel.Runtime.Memory;
 using global::ZalriVel.Runtime.Dispatch;
 
-public static class MediEvil_game {
+public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
 
 public static void func_800C24C0(CpuContext c, IMemory m) {

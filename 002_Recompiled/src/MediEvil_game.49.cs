@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class MediEvil_game
+public static partial class MediEvil_game
 {
     /// <summary>
     /// Runs one tick of the script on the record whose pointer is at GP+1192. Field 38 is added to

@@ -12,7 +12,7 @@ namespace Recompiled
     /// Recompiled routines work on a shared CpuContext and guest memory, so register and address
     /// values keep their guest meaning.
     /// </summary>
-    public static class MediEvil_game
+    public static partial class MediEvil_game
     {
         /// <summary>
         /// Clips the segment from the start point at S1 to the end point at A1 against the box with

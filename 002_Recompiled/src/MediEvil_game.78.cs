@@ -1,7 +1,6 @@
 using Hexa.NET.ImGui;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Dataset;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.UI;
 using ZalriVel.UI.BigPicture;

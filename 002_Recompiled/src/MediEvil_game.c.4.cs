@@ -10,7 +10,7 @@ namespace Recompiled {
     /// Each routine walks a face array, emits one GPU packet per kept face into the buffer at A3,
     /// and links that packet into the ordering table named in the work block.
     /// </summary>
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800B59C8(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;

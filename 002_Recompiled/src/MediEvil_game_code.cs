@@ -3,8 +3,6 @@ namespace Recompiled;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.EmbeddedBinaryData;
-using ZalriVel.Runtime.Glue;
 using ZalriVel.Runtime.Memory;
 
 public static partial class MediEvil_game

@@ -1,5 +1,4 @@
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Switches;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {

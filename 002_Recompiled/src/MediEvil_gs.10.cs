@@ -10,7 +10,7 @@ namespace Recompiled;
 /// SP is given back. Most routines reach the same object through the word at 528482304 + 164 and
 /// the block stored at its offset 144.
 /// </summary>
-public static class MediEvil_gs
+public static partial class MediEvil_gs
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013B28(CpuContext c, IMemory m)

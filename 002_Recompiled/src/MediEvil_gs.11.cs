@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 using static Recompiled.MediEvil_game;
 namespace Recompiled
 {
-    public static class MediEvil_gs
+    public static partial class MediEvil_gs
     {
         /// <summary>
         /// Adds the signed halfword triple at [rec+144] to the words at rec+36/40/44 (rec =

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class MediEvil_gs
+public static partial class MediEvil_gs
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010DD8_gs(CpuContext ctx, IMemory m)

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class MediEvil_gs
+    public static partial class MediEvil_gs
     {
         // 0x80012698
         [MethodImpl(MethodImplOptions.NoInlining)]

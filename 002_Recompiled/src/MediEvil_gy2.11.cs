@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using static ZalriVel.Runtime.StaticCodeActions;
-using static ZalriVel.Runtime.SourceCodeActions;
 
 namespace Recompiled
 {
@@ -11,7 +9,7 @@ namespace Recompiled
     /// 528482304. The standalone entry points below repeat jump-table targets of func_80013D74 and
     /// depend on the frame it opened.
     /// </summary>
-    public static class MediEvil_gy2
+    public static partial class MediEvil_gy2
     {
         /// <summary>
         /// Sets a new count at actor+98, resets shared fields, then runs one extra step chosen by
@@ -22,20 +20,20 @@ namespace Recompiled
         public static void func_80013D74(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             c.SP = c.SP - 64;
-            WriteU32(m, c.SP + 48, c.S2);
+            m.WriteU32(c.SP + 48, c.S2);
             c.S2 = 528482304;
-            c.V1 = ReadU32(m, c.S2 + 164);
-            WriteU32(m, c.SP + 56, c.RA);
-            WriteU32(m, c.SP + 52, c.S3);
-            WriteU32(m, c.SP + 44, c.S1);
-            WriteU32(m, c.SP + 40, c.S0);
-            c.V0 = ReadU32(m, c.V1 + 124);
+            c.V1 = m.ReadU32(c.S2 + 164);
+            m.WriteU32(c.SP + 56, c.RA);
+            m.WriteU32(c.SP + 52, c.S3);
+            m.WriteU32(c.SP + 44, c.S1);
+            m.WriteU32(c.SP + 40, c.S0);
+            c.V0 = m.ReadU32(c.V1 + 124);
             c.A0 = 8;
-            c.V0 = ReadU32(m, c.V0 + 4);
-            c.S0 = ReadU32(m, c.V1 + 144);
+            c.V0 = m.ReadU32(c.V0 + 4);
+            c.S0 = m.ReadU32(c.V1 + 144);
             c.S1 = c.V0 + 78;
-            c.V0 = (uint)(sbyte)ReadU8(m, c.V1 + 92);
-            c.S3 = ReadU32(m, c.V1 + 128);
+            c.V0 = (uint)(sbyte)m.ReadU8(c.V1 + 92);
+            c.S3 = m.ReadU32(c.V1 + 128);
             // State 8 draws its count from a shorter range than every other state.
             if (c.V0 == c.A0)
             {
@@ -59,9 +57,9 @@ namespace Recompiled
                 c.V1 = c.V1 + c.A0;
                 c.V1 = c.V1 << 2;
                 c.V1 = c.V1 + c.A0;
-                c.A0 = ReadU32(m, c.S2 + 164);
+                c.A0 = m.ReadU32(c.S2 + 164);
                 c.V0 = c.V0 - c.V1;
-                WriteU16(m, c.A0 + 98, (ushort)c.V0);
+                m.WriteU16(c.A0 + 98, (ushort)c.V0);
             }
             else
             {
@@ -83,22 +81,22 @@ namespace Recompiled
                 c.A0 = c.V1 << 4;
                 c.A0 = c.A0 - c.V1;
                 c.A0 = c.A0 << 2;
-                c.V1 = ReadU32(m, c.S2 + 164);
+                c.V1 = m.ReadU32(c.S2 + 164);
                 c.V0 = c.V0 - c.A0;
-                WriteU16(m, c.V1 + 98, (ushort)c.V0);
+                m.WriteU16(c.V1 + 98, (ushort)c.V0);
             }
-            c.V0 = ReadU16(m, c.S1);
+            c.V0 = m.ReadU16(c.S1);
             // 65531 clears bit 2 (value 4). Of the paths below, only L_80013EE0 sets it again.
             c.V0 = c.V0 & 65531;
-            WriteU16(m, c.S1, (ushort)c.V0);
+            m.WriteU16(c.S1, (ushort)c.V0);
             c.V0 = 528482304;
-            c.V1 = ReadU32(m, c.V0 + 164);
-            c.V0 = ReadU32(m, c.V1 + 8);
-            c.V0 = ReadU32(m, c.V0 + 52);
+            c.V1 = m.ReadU32(c.V0 + 164);
+            c.V0 = m.ReadU32(c.V1 + 8);
+            c.V0 = m.ReadU32(c.V0 + 52);
             // Copied before the dispatch. L_80013EE0 overwrites it with one eighth of the same
             // source.
-            WriteU32(m, c.S3 + 104, c.V0);
-            c.V0 = ReadU8(m, c.V1 + 92);
+            m.WriteU32(c.S3 + 104, c.V0);
+            c.V0 = m.ReadU8(c.V1 + 92);
             // The state minus one is sign-extended from 8 bits and then compared unsigned. States
             // 1..16 index the table. State 0 becomes -1 and fails the test, as does any state
             // above 16, so those go straight to the epilogue.
@@ -117,7 +115,7 @@ namespace Recompiled
                 // Table of 16 word addresses at 0x80010088, four bytes per state.
                 c.V1 = c.V1 << 2;
                 c.V1 = c.V1 + c.V0;
-                c.V0 = ReadU32(m, c.V1);
+                c.V0 = m.ReadU32(c.V1);
                 switch (c.V0)
                 {
                     case 0x80013EB0:
@@ -150,22 +148,22 @@ namespace Recompiled
                 c.A1 = c.S0 + 4;
                 c.A2 = c.SP + 16;
                 c.V0 = 528482304;
-                c.A0 = ReadU32(m, c.V0 + 164);
+                c.A0 = m.ReadU32(c.V0 + 164);
                 c.A3 = 0;
                 c.A0 = c.A0 + 36;
                 c.RA = 0x80013ED4;
                 MediEvil_game.func_8003B088(c, m);
-                c.V0 = ReadU16(m, c.SP + 18);
-                WriteU16(m, c.S0, (ushort)c.V0);
+                c.V0 = m.ReadU16(c.SP + 18);
+                m.WriteU16(c.S0, (ushort)c.V0);
                 goto L_800140C4;
             L_80013EE0:
                 c.S0 = 528482304;
-                c.V0 = ReadU32(m, c.S0 + 164);
-                c.V0 = ReadU32(m, c.V0 + 8);
-                c.V0 = ReadU32(m, c.V0 + 52);
+                c.V0 = m.ReadU32(c.S0 + 164);
+                c.V0 = m.ReadU32(c.V0 + 8);
+                c.V0 = m.ReadU32(c.V0 + 52);
                 // One eighth of the source word, e.g. 800 becomes 100.
                 c.V0 = c.V0 >> 3;
-                WriteU32(m, c.S3 + 104, c.V0);
+                m.WriteU32(c.S3 + 104, c.V0);
                 c.RA = 0x80013F08;
                 MediEvil_game.func_800A43B8(c, m);
                 c.V1 = 3714514944;
@@ -183,13 +181,13 @@ namespace Recompiled
                 c.V1 = c.V1 << 2;
                 c.V1 = c.V1 + c.A0;
                 c.V0 = c.V0 - c.V1;
-                c.V1 = ReadU32(m, c.S0 + 164);
+                c.V1 = m.ReadU32(c.S0 + 164);
                 // Remainder of 37 plus 150, so a nonnegative return keeps +98 in 150..186.
                 c.V0 = c.V0 + 150;
-                WriteU16(m, c.V1 + 98, (ushort)c.V0);
-                c.V0 = ReadU16(m, c.S1);
+                m.WriteU16(c.V1 + 98, (ushort)c.V0);
+                c.V0 = m.ReadU16(c.S1);
                 c.V0 = c.V0 | 4;
-                WriteU16(m, c.S1, (ushort)c.V0);
+                m.WriteU16(c.S1, (ushort)c.V0);
                 c.RA = 0x80013F5C;
                 MediEvil_game.func_800A43B8(c, m);
                 // The low bit chooses 213 or 214.
@@ -198,14 +196,14 @@ namespace Recompiled
                 goto L_800140B8;
             L_80013F68:
                 c.S1 = 528482304;
-                c.A0 = ReadU32(m, c.S1 + 164);
-                c.V0 = ReadU32(m, c.A0 + 140);
+                c.A0 = m.ReadU32(c.S1 + 164);
+                c.V0 = m.ReadU32(c.A0 + 140);
                 // Cleared before the range check, so it reads 0 until func_8004A62C's result is
                 // stored below.
-                WriteU32(m, c.V0 + 24, 0);
-                c.V1 = ReadU32(m, c.A0 + 12);
-                c.V0 = ReadU32(m, c.A0 + 36);
-                c.A2 = (uint)(short)ReadU16(m, c.V1 + 20);
+                m.WriteU32(c.V0 + 24, 0);
+                c.V1 = m.ReadU32(c.A0 + 12);
+                c.V0 = m.ReadU32(c.A0 + 36);
+                c.A2 = (uint)(short)m.ReadU16(c.V1 + 20);
                 c.V0 = c.V0 - c.A2;
                 // Squared X and Z gap between the actor (+36, +44) and the point at +20/+24 of the
                 // object at +12. Only LO is kept, and the sum wraps once it passes 2^32, e.g. both
@@ -213,15 +211,15 @@ namespace Recompiled
                 var mult4 = (long)(int)c.V0 * (long)(int)c.V0;
                 c.LO = (uint)mult4;
                 c.HI = (uint)(mult4 >> 32);
-                c.V1 = (uint)(short)ReadU16(m, c.V1 + 24);
-                c.V0 = ReadU32(m, c.A0 + 44);
+                c.V1 = (uint)(short)m.ReadU16(c.V1 + 24);
+                c.V0 = m.ReadU32(c.A0 + 44);
                 c.A1 = c.LO;
                 c.V0 = c.V0 - c.V1;
                 var mult5 = (long)(int)c.V0 * (long)(int)c.V0;
                 c.LO = (uint)mult5;
                 c.HI = (uint)(mult5 >> 32);
-                c.V0 = ReadU32(m, c.A0 + 8);
-                c.V0 = ReadU32(m, c.V0 + 116);
+                c.V0 = m.ReadU32(c.A0 + 8);
+                c.V0 = m.ReadU32(c.V0 + 116);
                 c.V1 = c.LO;
                 c.V1 = c.A1 + c.V1;
                 // The point (+20, +22, +24) is copied into S0+4..12 only when the squared distance
@@ -230,51 +228,51 @@ namespace Recompiled
                 c.V0 = (c.V0 < c.V1) ? 1u : 0u;
                 if (c.V0 != 0)
                 {
-                    WriteU32(m, c.S0 + 4, c.A2);
-                    c.V0 = ReadU32(m, c.A0 + 12);
-                    c.V0 = (uint)(short)ReadU16(m, c.V0 + 22);
-                    WriteU32(m, c.S0 + 8, c.V0);
-                    c.V0 = ReadU32(m, c.A0 + 12);
-                    c.V0 = (uint)(short)ReadU16(m, c.V0 + 24);
-                    WriteU32(m, c.S0 + 12, c.V0);
+                    m.WriteU32(c.S0 + 4, c.A2);
+                    c.V0 = m.ReadU32(c.A0 + 12);
+                    c.V0 = (uint)(short)m.ReadU16(c.V0 + 22);
+                    m.WriteU32(c.S0 + 8, c.V0);
+                    c.V0 = m.ReadU32(c.A0 + 12);
+                    c.V0 = (uint)(short)m.ReadU16(c.V0 + 24);
+                    m.WriteU32(c.S0 + 12, c.V0);
                 }
-                c.A1 = ReadU16(m, c.S3 + 66);
-                c.V0 = ReadU32(m, c.S1 + 164);
+                c.A1 = m.ReadU16(c.S3 + 66);
+                c.V0 = m.ReadU32(c.S1 + 164);
                 // The value at S3+66 is turned by half of a 4096-unit circle: 100 becomes 2148,
                 // 3000 becomes 952.
                 c.A1 = c.A1 - 2048;
                 c.A1 = c.A1 & 4095;
-                c.V1 = ReadU32(m, c.V0 + 8);
-                c.A2 = ReadU32(m, c.V0 + 140);
-                c.A0 = ReadU8(m, c.V1 + 91);
+                c.V1 = m.ReadU32(c.V0 + 8);
+                c.A2 = m.ReadU32(c.V0 + 140);
+                c.A0 = m.ReadU8(c.V1 + 91);
                 c.A2 = c.A2 + 28;
                 c.RA = 0x80014020;
                 MediEvil_game.func_8004A62C(c, m);
-                c.V1 = ReadU32(m, c.S1 + 164);
-                c.V1 = ReadU32(m, c.V1 + 140);
-                WriteU32(m, c.V1 + 24, c.V0);
+                c.V1 = m.ReadU32(c.S1 + 164);
+                c.V1 = m.ReadU32(c.V1 + 140);
+                m.WriteU32(c.V1 + 24, c.V0);
                 goto L_800140C4;
             L_80014034:
                 c.V0 = 528482304;
-                c.A0 = ReadU32(m, c.V0 + 164);
-                c.V0 = ReadU32(m, c.A0 + 124);
-                c.V0 = (uint)(short)ReadU16(m, c.V0 + 40);
-                WriteU32(m, c.SP + 24, c.V0);
-                c.V0 = ReadU32(m, c.A0 + 124);
+                c.A0 = m.ReadU32(c.V0 + 164);
+                c.V0 = m.ReadU32(c.A0 + 124);
+                c.V0 = (uint)(short)m.ReadU16(c.V0 + 40);
+                m.WriteU32(c.SP + 24, c.V0);
+                c.V0 = m.ReadU32(c.A0 + 124);
                 c.A1 = c.SP + 24;
-                c.V0 = (uint)(short)ReadU16(m, c.V0 + 42);
+                c.V0 = (uint)(short)m.ReadU16(c.V0 + 42);
                 c.A2 = c.SP + 16;
-                WriteU32(m, c.SP + 28, c.V0);
-                c.V0 = ReadU32(m, c.A0 + 124);
+                m.WriteU32(c.SP + 28, c.V0);
+                c.V0 = m.ReadU32(c.A0 + 124);
                 c.A3 = 0;
-                c.V0 = (uint)(short)ReadU16(m, c.V0 + 44);
+                c.V0 = (uint)(short)m.ReadU16(c.V0 + 44);
                 c.A0 = c.A0 + 36;
-                WriteU32(m, c.SP + 32, c.V0);
+                m.WriteU32(c.SP + 32, c.V0);
                 c.RA = 0x80014080;
                 MediEvil_game.func_8003B088(c, m);
                 c.RA = 0x80014088;
                 MediEvil_game.func_800A43B8(c, m);
-                c.V1 = ReadU16(m, c.SP + 18);
+                c.V1 = m.ReadU16(c.SP + 18);
                 c.V0 = c.V0 & 255;
                 c.V1 = c.V1 + c.V0;
                 // Adds the returned low byte, then subtracts 2176 = 2048 + 128. The result lands
@@ -282,7 +280,7 @@ namespace Recompiled
                 // gives 3048.
                 c.V1 = c.V1 - 2176;
                 c.V1 = c.V1 & 4095;
-                WriteU16(m, c.S0, (ushort)c.V1);
+                m.WriteU16(c.S0, (ushort)c.V1);
                 goto L_800140C4;
             L_800140A4:
                 c.A0 = 216;
@@ -299,11 +297,11 @@ namespace Recompiled
                 MediEvil_game.func_80048548(c, m);
             }
         L_800140C4:
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -317,11 +315,11 @@ namespace Recompiled
             c.A1 = 1;
             c.RA = 0x800140C4;
             MediEvil_game.func_80048548(c, m);
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -335,18 +333,18 @@ namespace Recompiled
             c.A1 = c.S0 + 4;
             c.A2 = c.SP + 16;
             c.V0 = 528482304;
-            c.A0 = ReadU32(m, c.V0 + 164);
+            c.A0 = m.ReadU32(c.V0 + 164);
             c.A3 = 0;
             c.A0 = c.A0 + 36;
             c.RA = 0x80013ED4;
             MediEvil_game.func_8003B088(c, m);
-            c.V0 = ReadU16(m, c.SP + 18);
-            WriteU16(m, c.S0, (ushort)c.V0);
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            c.V0 = m.ReadU16(c.SP + 18);
+            m.WriteU16(c.S0, (ushort)c.V0);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -357,11 +355,11 @@ namespace Recompiled
         public static void func_80013EE0_gy2(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             c.S0 = 528482304;
-            c.V0 = ReadU32(m, c.S0 + 164);
-            c.V0 = ReadU32(m, c.V0 + 8);
-            c.V0 = ReadU32(m, c.V0 + 52);
+            c.V0 = m.ReadU32(c.S0 + 164);
+            c.V0 = m.ReadU32(c.V0 + 8);
+            c.V0 = m.ReadU32(c.V0 + 52);
             c.V0 = c.V0 >> 3;
-            WriteU32(m, c.S3 + 104, c.V0);
+            m.WriteU32(c.S3 + 104, c.V0);
             c.RA = 0x80013F08;
             MediEvil_game.func_800A43B8(c, m);
             c.V1 = 3714514944;
@@ -379,12 +377,12 @@ namespace Recompiled
             c.V1 = c.V1 << 2;
             c.V1 = c.V1 + c.A0;
             c.V0 = c.V0 - c.V1;
-            c.V1 = ReadU32(m, c.S0 + 164);
+            c.V1 = m.ReadU32(c.S0 + 164);
             c.V0 = c.V0 + 150;
-            WriteU16(m, c.V1 + 98, (ushort)c.V0);
-            c.V0 = ReadU16(m, c.S1);
+            m.WriteU16(c.V1 + 98, (ushort)c.V0);
+            c.V0 = m.ReadU16(c.S1);
             c.V0 = c.V0 | 4;
-            WriteU16(m, c.S1, (ushort)c.V0);
+            m.WriteU16(c.S1, (ushort)c.V0);
             c.RA = 0x80013F5C;
             MediEvil_game.func_800A43B8(c, m);
             c.V0 = c.V0 & 1;
@@ -392,11 +390,11 @@ namespace Recompiled
             c.A1 = 1;
             c.RA = 0x800140C4;
             MediEvil_game.func_80048548(c, m);
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -407,56 +405,56 @@ namespace Recompiled
         public static void func_80013F68(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             c.S1 = 528482304;
-            c.A0 = ReadU32(m, c.S1 + 164);
-            c.V0 = ReadU32(m, c.A0 + 140);
-            WriteU32(m, c.V0 + 24, 0);
-            c.V1 = ReadU32(m, c.A0 + 12);
-            c.V0 = ReadU32(m, c.A0 + 36);
-            c.A2 = (uint)(short)ReadU16(m, c.V1 + 20);
+            c.A0 = m.ReadU32(c.S1 + 164);
+            c.V0 = m.ReadU32(c.A0 + 140);
+            m.WriteU32(c.V0 + 24, 0);
+            c.V1 = m.ReadU32(c.A0 + 12);
+            c.V0 = m.ReadU32(c.A0 + 36);
+            c.A2 = (uint)(short)m.ReadU16(c.V1 + 20);
             c.V0 = c.V0 - c.A2;
             var mult4 = (long)(int)c.V0 * (long)(int)c.V0;
             c.LO = (uint)mult4;
             c.HI = (uint)(mult4 >> 32);
-            c.V1 = (uint)(short)ReadU16(m, c.V1 + 24);
-            c.V0 = ReadU32(m, c.A0 + 44);
+            c.V1 = (uint)(short)m.ReadU16(c.V1 + 24);
+            c.V0 = m.ReadU32(c.A0 + 44);
             c.A1 = c.LO;
             c.V0 = c.V0 - c.V1;
             var mult5 = (long)(int)c.V0 * (long)(int)c.V0;
             c.LO = (uint)mult5;
             c.HI = (uint)(mult5 >> 32);
-            c.V0 = ReadU32(m, c.A0 + 8);
-            c.V0 = ReadU32(m, c.V0 + 116);
+            c.V0 = m.ReadU32(c.A0 + 8);
+            c.V0 = m.ReadU32(c.V0 + 116);
             c.V1 = c.LO;
             c.V1 = c.A1 + c.V1;
             c.V0 = (c.V0 < c.V1) ? 1u : 0u;
             if (c.V0 != 0)
             {
-                WriteU32(m, c.S0 + 4, c.A2);
-                c.V0 = ReadU32(m, c.A0 + 12);
-                c.V0 = (uint)(short)ReadU16(m, c.V0 + 22);
-                WriteU32(m, c.S0 + 8, c.V0);
-                c.V0 = ReadU32(m, c.A0 + 12);
-                c.V0 = (uint)(short)ReadU16(m, c.V0 + 24);
-                WriteU32(m, c.S0 + 12, c.V0);
+                m.WriteU32(c.S0 + 4, c.A2);
+                c.V0 = m.ReadU32(c.A0 + 12);
+                c.V0 = (uint)(short)m.ReadU16(c.V0 + 22);
+                m.WriteU32(c.S0 + 8, c.V0);
+                c.V0 = m.ReadU32(c.A0 + 12);
+                c.V0 = (uint)(short)m.ReadU16(c.V0 + 24);
+                m.WriteU32(c.S0 + 12, c.V0);
             }
-            c.A1 = ReadU16(m, c.S3 + 66);
-            c.V0 = ReadU32(m, c.S1 + 164);
+            c.A1 = m.ReadU16(c.S3 + 66);
+            c.V0 = m.ReadU32(c.S1 + 164);
             c.A1 = c.A1 - 2048;
             c.A1 = c.A1 & 4095;
-            c.V1 = ReadU32(m, c.V0 + 8);
-            c.A2 = ReadU32(m, c.V0 + 140);
-            c.A0 = ReadU8(m, c.V1 + 91);
+            c.V1 = m.ReadU32(c.V0 + 8);
+            c.A2 = m.ReadU32(c.V0 + 140);
+            c.A0 = m.ReadU8(c.V1 + 91);
             c.A2 = c.A2 + 28;
             c.RA = 0x80014020;
             MediEvil_game.func_8004A62C(c, m);
-            c.V1 = ReadU32(m, c.S1 + 164);
-            c.V1 = ReadU32(m, c.V1 + 140);
-            WriteU32(m, c.V1 + 24, c.V0);
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            c.V1 = m.ReadU32(c.S1 + 164);
+            c.V1 = m.ReadU32(c.V1 + 140);
+            m.WriteU32(c.V1 + 24, c.V0);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -467,13 +465,13 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80014014_gy2(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
-            c.A0 = ReadU8(m, c.V1 + 91);
+            c.A0 = m.ReadU8(c.V1 + 91);
             c.A2 = c.A2 + 28;
             c.RA = 0x80014020;
             MediEvil_game.func_8004A62C(c, m);
-            c.V1 = ReadU32(m, c.S1 + 164);
-            c.V1 = ReadU32(m, c.V1 + 140);
-            WriteU32(m, c.V1 + 24, c.V0);
+            c.V1 = m.ReadU32(c.S1 + 164);
+            c.V1 = m.ReadU32(c.V1 + 140);
+            m.WriteU32(c.V1 + 24, c.V0);
 
             func_800140C4(c, m);
         }
@@ -484,8 +482,8 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80014024_gy2(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
-            c.V1 = ReadU32(m, c.V1 + 140);
-            WriteU32(m, c.V1 + 24, c.V0);
+            c.V1 = m.ReadU32(c.V1 + 140);
+            m.WriteU32(c.V1 + 24, c.V0);
 
             func_800140C4(c, m);
         }
@@ -497,35 +495,35 @@ namespace Recompiled
         public static void func_80014034(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             c.V0 = 528482304;
-            c.A0 = ReadU32(m, c.V0 + 164);
-            c.V0 = ReadU32(m, c.A0 + 124);
-            c.V0 = (uint)(short)ReadU16(m, c.V0 + 40);
-            WriteU32(m, c.SP + 24, c.V0);
-            c.V0 = ReadU32(m, c.A0 + 124);
+            c.A0 = m.ReadU32(c.V0 + 164);
+            c.V0 = m.ReadU32(c.A0 + 124);
+            c.V0 = (uint)(short)m.ReadU16(c.V0 + 40);
+            m.WriteU32(c.SP + 24, c.V0);
+            c.V0 = m.ReadU32(c.A0 + 124);
             c.A1 = c.SP + 24;
-            c.V0 = (uint)(short)ReadU16(m, c.V0 + 42);
+            c.V0 = (uint)(short)m.ReadU16(c.V0 + 42);
             c.A2 = c.SP + 16;
-            WriteU32(m, c.SP + 28, c.V0);
-            c.V0 = ReadU32(m, c.A0 + 124);
+            m.WriteU32(c.SP + 28, c.V0);
+            c.V0 = m.ReadU32(c.A0 + 124);
             c.A3 = 0;
-            c.V0 = (uint)(short)ReadU16(m, c.V0 + 44);
+            c.V0 = (uint)(short)m.ReadU16(c.V0 + 44);
             c.A0 = c.A0 + 36;
-            WriteU32(m, c.SP + 32, c.V0);
+            m.WriteU32(c.SP + 32, c.V0);
             c.RA = 0x80014080;
             MediEvil_game.func_8003B088(c, m);
             c.RA = 0x80014088;
             MediEvil_game.func_800A43B8(c, m);
-            c.V1 = ReadU16(m, c.SP + 18);
+            c.V1 = m.ReadU16(c.SP + 18);
             c.V0 = c.V0 & 255;
             c.V1 = c.V1 + c.V0;
             c.V1 = c.V1 - 2176;
             c.V1 = c.V1 & 4095;
-            WriteU16(m, c.S0, (ushort)c.V1);
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            m.WriteU16(c.S0, (ushort)c.V1);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -539,11 +537,11 @@ namespace Recompiled
             c.A1 = 1;
             c.RA = 0x800140C4;
             MediEvil_game.func_80048548(c, m);
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -560,11 +558,11 @@ namespace Recompiled
             c.A1 = 1;
             c.RA = 0x800140C4;
             MediEvil_game.func_80048548(c, m);
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -575,11 +573,11 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800140C4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
-            c.RA = ReadU32(m, c.SP + 56);
-            c.S3 = ReadU32(m, c.SP + 52);
-            c.S2 = ReadU32(m, c.SP + 48);
-            c.S1 = ReadU32(m, c.SP + 44);
-            c.S0 = ReadU32(m, c.SP + 40);
+            c.RA = m.ReadU32(c.SP + 56);
+            c.S3 = m.ReadU32(c.SP + 52);
+            c.S2 = m.ReadU32(c.SP + 48);
+            c.S1 = m.ReadU32(c.SP + 44);
+            c.S0 = m.ReadU32(c.SP + 40);
             c.SP = c.SP + 64;
         }
 
@@ -593,16 +591,16 @@ namespace Recompiled
         public static void func_800140E0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             c.SP = c.SP - 32;
-            WriteU32(m, c.SP + 20, c.S1);
+            m.WriteU32(c.SP + 20, c.S1);
             c.S1 = 528482304;
-            c.V0 = ReadU32(m, c.S1 + 164);
+            c.V0 = m.ReadU32(c.S1 + 164);
             c.A0 = 36;
-            WriteU32(m, c.SP + 24, c.RA);
-            WriteU32(m, c.SP + 16, c.S0);
+            m.WriteU32(c.SP + 24, c.RA);
+            m.WriteU32(c.SP + 16, c.S0);
             c.A2 = c.V0 + 16;
             c.A3 = c.V0 + c.A0;
-            c.A1 = ReadU32(m, c.V0 + 140);
-            c.S0 = ReadU32(m, c.V0 + 144);
+            c.A1 = m.ReadU32(c.V0 + 140);
+            c.S0 = m.ReadU32(c.V0 + 144);
             c.A1 = c.A1 + 40;
             c.RA = 0x80014114;
             MediEvil_game.func_80048DB8(c, m);
@@ -614,29 +612,29 @@ namespace Recompiled
             else
             {
                 c.A1 = 1;
-                c.V1 = ReadU32(m, c.S1 + 164);
-                c.V0 = ReadU32(m, c.V1 + 140);
+                c.V1 = m.ReadU32(c.S1 + 164);
+                c.V0 = m.ReadU32(c.V1 + 140);
                 // The result is reread through memory for each word copied below.
-                WriteU32(m, c.V0, c.A0);
-                c.V0 = ReadU32(m, c.V1 + 140);
-                c.V0 = ReadU32(m, c.V0);
-                c.V0 = ReadU32(m, c.V0 + 36);
-                WriteU32(m, c.S0 + 4, c.V0);
-                c.V0 = ReadU32(m, c.V1 + 140);
-                c.V0 = ReadU32(m, c.V0);
-                c.V0 = ReadU32(m, c.V0 + 40);
-                WriteU32(m, c.S0 + 8, c.V0);
-                c.V0 = ReadU32(m, c.V1 + 140);
-                c.V0 = ReadU32(m, c.V0);
-                c.V0 = ReadU32(m, c.V0 + 44);
+                m.WriteU32(c.V0, c.A0);
+                c.V0 = m.ReadU32(c.V1 + 140);
+                c.V0 = m.ReadU32(c.V0);
+                c.V0 = m.ReadU32(c.V0 + 36);
+                m.WriteU32(c.S0 + 4, c.V0);
+                c.V0 = m.ReadU32(c.V1 + 140);
+                c.V0 = m.ReadU32(c.V0);
+                c.V0 = m.ReadU32(c.V0 + 40);
+                m.WriteU32(c.S0 + 8, c.V0);
+                c.V0 = m.ReadU32(c.V1 + 140);
+                c.V0 = m.ReadU32(c.V0);
+                c.V0 = m.ReadU32(c.V0 + 44);
                 c.A0 = 13;
-                WriteU32(m, c.S0 + 12, c.V0);
+                m.WriteU32(c.S0 + 12, c.V0);
                 c.RA = 0x8001418C;
                 MediEvil_game.func_80046D74(c, m);
             }
-            c.RA = ReadU32(m, c.SP + 24);
-            c.S1 = ReadU32(m, c.SP + 20);
-            c.S0 = ReadU32(m, c.SP + 16);
+            c.RA = m.ReadU32(c.SP + 24);
+            c.S1 = m.ReadU32(c.SP + 20);
+            c.S0 = m.ReadU32(c.SP + 16);
             c.V0 = 0;
             c.SP = c.SP + 32;
         }
@@ -651,16 +649,16 @@ namespace Recompiled
         public static void func_800141A4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             c.V0 = 528482304;
-            c.V0 = ReadU32(m, c.V0 + 164);
+            c.V0 = m.ReadU32(c.V0 + 164);
             c.SP = c.SP - 24;
-            WriteU32(m, c.SP + 16, c.RA);
-            c.V1 = ReadU32(m, c.V0 + 144);
-            c.A1 = ReadU32(m, c.V0 + 128);
-            c.A0 = (uint)(short)ReadU16(m, c.V1);
-            c.V0 = (uint)(short)ReadU16(m, c.A1 + 66);
+            m.WriteU32(c.SP + 16, c.RA);
+            c.V1 = m.ReadU32(c.V0 + 144);
+            c.A1 = m.ReadU32(c.V0 + 128);
+            c.A0 = (uint)(short)m.ReadU16(c.V1);
+            c.V0 = (uint)(short)m.ReadU16(c.A1 + 66);
             // Unsigned copy of the same halfword. Only 16 bits are written, so its sign has no
             // effect.
-            c.V1 = ReadU16(m, c.V1);
+            c.V1 = m.ReadU16(c.V1);
             if (c.A0 != c.V0)
             {
                 c.A0 = 14;
@@ -673,12 +671,12 @@ namespace Recompiled
                 MediEvil_game.func_80046D74(c, m);
                 goto L_800141F0;
             }
-            c.V0 = ReadU32(m, c.A1);
-            WriteU16(m, c.A1 + 10, (ushort)c.V1);
+            c.V0 = m.ReadU32(c.A1);
+            m.WriteU16(c.A1 + 10, (ushort)c.V1);
             c.V0 = c.V0 | 512;
-            WriteU32(m, c.A1, c.V0);
+            m.WriteU32(c.A1, c.V0);
         L_800141F0:
-            c.RA = ReadU32(m, c.SP + 16);
+            c.RA = m.ReadU32(c.SP + 16);
             c.V0 = 0;
             c.SP = c.SP + 24;
         }

@@ -10,7 +10,7 @@ namespace Recompiled
     /// Each routine keeps the console's register convention: arguments in A0–A3, result in V0, and
     /// S0–S7, SP and RA restored before return so callers can rely on them.
     /// </summary>
-    public static class MediEvil_gy2
+    public static partial class MediEvil_gy2
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001556C(CpuContext c, IMemory m)

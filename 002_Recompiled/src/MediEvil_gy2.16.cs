@@ -9,7 +9,7 @@ namespace Recompiled
     /// +164 of the fixed base 528482304, keeps emulated register conventions (RA, S0 and S1 saved
     /// in the stack frame), and returns 0 in V0 unless noted.
     /// </summary>
-    public static class MediEvil_gy2
+    public static partial class MediEvil_gy2
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80015DA8(CpuContext c, IMemory m)

@@ -5,7 +5,7 @@ using ZalriVel.Runtime;
 
 namespace Recompiled;
 
-public static class MediEvil_gy2 {
+public static partial class MediEvil_gy2 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80011EA4(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

@@ -8,7 +8,7 @@ namespace Recompiled {
     /// Each one works on the emulated registers in c and the memory in m, and follows the
     /// stack-frame conventions of the routines it calls.
     /// </summary>
-    public static class MediEvil_gy2 {
+    public static partial class MediEvil_gy2 {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800128D0_gy2(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;

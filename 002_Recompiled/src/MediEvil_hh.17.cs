@@ -8,7 +8,7 @@ namespace Recompiled
     /// <summary>
     /// Every routine here ends by calling 0x80018E90 through the dispatcher, after its other work.
     /// </summary>
-    public static class MediEvil_hh
+    public static partial class MediEvil_hh
     {
         #region func_80018D5C
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,7 +6,7 @@ using ZalriVel.Runtime;
 
 namespace Recompiled
 {
-    public static class MediEvil_hh
+    public static partial class MediEvil_hh
     {
         /// <summary>
         /// This is the tail of a three-vertex face. It toggles bitmask bit A0 and stores SXY0..2 to

@@ -8,7 +8,7 @@ namespace Recompiled {
     /// 164. Most fields hang off that record or off the records it points to at +116, +128, +140
     /// and +144.
     /// </summary>
-    public static class MediEvil_hr {
+    public static partial class MediEvil_hr {
         /// <summary>
         /// Sets the 16-bit timer at +98 from the state byte at +92 and clears fields in the +140
         /// record. It then branches through a 13-entry table on that state. The 32-byte frame saved

@@ -1,19 +1,11 @@
-using ZalriVel.Runtime.CodeValidate;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Status;
-using ZalriVel.Runtime.Kernel;
-using ZalriVel.Runtime.Utils;
 using System.Reflection.PortableExecutable;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics.Arm;
 using System.Runtime.Intrinsics.X86;
 using System.Runtime.Intrinsics;
-using static Recompiled.MediEvil_patch;
-using static Recompiled.MediEvil_psyq_patch;
-using static Recompiled.MediEvil_recomp;
 using static Recompiled.MediEvil_game;
-using ZalriVel.Runtime.SDLW;
 using System.Net.Http.Headers;
 
 namespace Recompiled {

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 namespace Recompiled
 {
-    public static class MediEvil_hr
+    public static partial class MediEvil_hr
     {
         /// <summary>
         /// Spawns two particles, then calls func_80046D74(2, 1) if the byte at 2148466688 - 5834 is

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
-    public static class MediEvil_hr {
+    public static partial class MediEvil_hr {
         /// <summary>
         /// Compares the signed halfword at object+0 with actor+66. On a match it calls
         /// func_80046D74(14, 1); otherwise it copies the halfword into actor+10 and sets flag

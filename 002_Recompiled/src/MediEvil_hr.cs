@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class MediEvil_hr {
+public static partial class MediEvil_hr {
     /// <summary>
     /// Each read overwrites At, so only the byte from 29488 is left in At when control continues at
     /// 0x80010180.

@@ -6,7 +6,7 @@ namespace Recompiled
     /// Arguments arrive in A0-A3 with a fifth at SP+16, results leave in V0, and RA is loaded with
     /// the guest return address before each call, as the jal it replaces would.
     /// </summary>
-    public static class MediEvil_ia
+    public static partial class MediEvil_ia
     {
         /// <summary>
         /// Proximity trigger for the object whose pointer sits at scratchpad 0x1F8000A4; it returns

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_ia
+public static partial class MediEvil_ia
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8001292C_ia(CpuContext c, IMemory m)

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
 
 namespace Recompiled {
-    public static class MediEvil_ia
+    public static partial class MediEvil_ia
     {
 
         /// <summary>

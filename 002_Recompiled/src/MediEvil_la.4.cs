@@ -1,7 +1,7 @@
 using static ZalriVel.Runtime.Dispatch.Dispatcher;
 namespace Recompiled
 {
-    public static class MediEvil_la
+    public static partial class MediEvil_la
     {
         /// <summary>
         /// Frame of 0x40 bytes: RA, S2, S1 and S0 are saved at 0x3c down to 0x30, and locals live

@@ -12,7 +12,7 @@ using ZalriVel.Runtime.Dispatch;
 /// the pointer each of them reads first. Callee-saved S0 and S1 hold pointers across the calls they
 /// make.
 /// </summary>
-public static class MediEvil_la
+public static partial class MediEvil_la
 {
     /// <summary>
     /// Branches on the signed byte at +92 of that pointer's target. Value 2 places a fixed pair of

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 
-public static class MediEvil_la {
+public static partial class MediEvil_la {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80012AE0_la(CpuContext c, IMemory _m) {
         PSMemory m = (PSMemory)(object)_m;

@@ -12,7 +12,7 @@ namespace Recompiled
 	/// the state fields that follow those arrays. Many methods here resume one routine part-way
 	/// through, so they read registers an earlier part has already set.
 	/// </summary>
-	public static class MediEvil_la
+	public static partial class MediEvil_la
 	{
 		/// <summary>
 		/// Only sign-extended byte loads into At, then a hand-off. At keeps only the value from the

@@ -12,7 +12,7 @@ namespace Recompiled;
 /// stays at FP + 20, S6 is the location index 0..20, S3 = 0x00FFFFFF and S7 = 0xFF000000 are the
 /// link masks, and S5 = -1 fills halfwords with 0xFFFF.
 /// </summary>
-public static class MediEvil_landmap {
+public static partial class MediEvil_landmap {
 
     /// <summary>
     /// Builds all 21 location entries in one call, then sets the word at 0x80010000 + 0x4F88 to 1.

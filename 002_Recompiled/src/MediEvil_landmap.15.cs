@@ -5,7 +5,7 @@ namespace Recompiled {
     using ZalriVel.Runtime.Memory;
     using static ZalriVel.Runtime.Context.CpuContext;
 
-    public static class MediEvil_landmap {
+    public static partial class MediEvil_landmap {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80014014_landmap(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;

@@ -9,7 +9,7 @@ namespace Recompiled
     /// <summary>
     /// World-map screen logic driven once per frame against emulated memory and registers.
     /// </summary>
-    public static class MediEvil_landmap
+    public static partial class MediEvil_landmap
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80010AE0(CpuContext c, IMemory m)

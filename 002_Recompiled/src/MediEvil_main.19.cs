@@ -10,7 +10,7 @@ namespace Recompiled;
 /// One-time setup. The flag at -0x10FC is set to 1 before any call, so a second call, or one
 /// reached from inside the calls below, falls straight through.
 /// </summary>
-public static class MediEvil_main {
+public static partial class MediEvil_main {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801B6B88(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;

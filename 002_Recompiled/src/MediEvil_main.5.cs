@@ -10,7 +10,7 @@ namespace Recompiled
     /// upward, and leaves its result in V0. The byte at 0x801D0000-9510 is the debug level that
     /// gates every diagnostic print below.
     /// </summary>
-    public static class MediEvil_main
+    public static partial class MediEvil_main
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801B1BFC(CpuContext c, IMemory m)

@@ -9,7 +9,7 @@ namespace Recompiled
     /// Per-frame update of the effect list, split into pieces that share one 104-byte stack frame.
     /// Every piece expects S0 to S7, FP and SP exactly as func_80013008_pd sets them up.
     /// </summary>
-    public static class MediEvil_pd
+    public static partial class MediEvil_pd
     {
         /// <summary>
         /// Walks the effect list. The count is the first word of the block reached through the

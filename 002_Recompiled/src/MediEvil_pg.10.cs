@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class MediEvil_pg
+    public static partial class MediEvil_pg
     {
         /// <summary>
         /// Writes 16 into the byte at +52 of the structure at 528482304+164 and 1024 into field +32

@@ -10,7 +10,7 @@ namespace Recompiled
     /// Per-frame routines for one effect, reached through the pointer at 0x1F8000A4. Both use the
     /// record at +0x90 of it and that record's list of 0x30-byte part entries.
     /// </summary>
-    public static class MediEvil_pg
+    public static partial class MediEvil_pg
     {
         /// <summary>
         /// Splits the timer at +0x5A into segments of length 37, sets each part's size, then runs

@@ -1,7 +1,7 @@
 using Mips = ZalriVel.Runtime;
 
 namespace Recompiled {
-    public static class MediEvil_pg {
+    public static partial class MediEvil_pg {
         /// <summary>
         /// Per-frame shrink step for the ring, entered part-way through a routine. It expects S0 to
         /// point at the effect state and A0, A1 and A3 to hold the old phases from +44, +40 and

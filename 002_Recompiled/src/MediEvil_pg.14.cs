@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_pg
+public static partial class MediEvil_pg
 {
     /// <summary>
     /// Relies on a 112-byte frame that the entering code already reserved, with S0–S3 and RA saved

@@ -2,7 +2,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class MediEvil_pg {
+    public static partial class MediEvil_pg {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80015388(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;

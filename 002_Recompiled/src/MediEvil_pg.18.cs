@@ -5,7 +5,6 @@ namespace Recompiled {
     using ZalriVel.Runtime;
     using ZalriVel.Runtime.Context;
     using ZalriVel.Runtime.Memory;
-    using ZalriVel.Runtime.Gte;
     using ZalriVel.Runtime.Hle;
     
     public static partial class MediEvil_pg {

@@ -9,7 +9,7 @@ namespace Recompiled
     /// Each routine takes the CPU register context and the emulated memory, and reads and writes
     /// all of its state through them; any result is left in c.V0.
     /// </summary>
-    public static class MediEvil_pg
+    public static partial class MediEvil_pg
     {
         /// <summary>
         /// Entered part way through a routine. It pushes no frame, yet restores RA and S0-S2 from

@@ -8,7 +8,7 @@ namespace Recompiled
     /// Each method takes the register file in c and memory in m. Arguments, results and stack all
     /// pass through them, so register and stack-offset use must match the callers'.
     /// </summary>
-    public static class MediEvil_pg
+    public static partial class MediEvil_pg
     {
         /// <summary>
         /// Per-call update of the object read from 528482304+0xA4, with its state block at obj+144

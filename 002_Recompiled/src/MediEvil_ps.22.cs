@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
-public static class MediEvil_ps {
+public static partial class MediEvil_ps {
     [MethodImpl(MethodImplOptions.NoInlining)]
     // Address: 8001703C
     public static void func_8001703C(CpuContext c, IMemory m) {

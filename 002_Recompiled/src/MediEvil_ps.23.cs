@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
-public static class MediEvil_ps {
+public static partial class MediEvil_ps {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80017888(CpuContext c, IMemory m) {

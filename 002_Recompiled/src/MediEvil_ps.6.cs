@@ -9,7 +9,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_ps
+public static partial class MediEvil_ps
 {
     /// <summary>
     /// This reads the kind byte at offset 92 of the record pointed to by the word at

@@ -1,7 +1,7 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled;
-public static class MediEvil_sf
+public static partial class MediEvil_sf
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80014FD4(CpuContext c, IMemory m)

@@ -7,7 +7,7 @@ namespace Recompiled {
 	/// Routines for one level's scripted objects. Most of them reach the current object through the
 	/// pointer stored at 528482304 + 164, and its data block through offset 144 of that object.
 	/// </summary>
-	public static class MediEvil_sf {
+	public static partial class MediEvil_sf {
 		/// <summary>
 		/// Seeds seven countdown timers, then registers up to seven scene entries whose 16-bit type
 		/// field equals 32. Timers sit at words 0..24 of the data block and their fire flags 28

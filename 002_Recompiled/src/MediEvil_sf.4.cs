@@ -10,7 +10,7 @@ namespace Recompiled
     /// fifth or later argument goes at SP+16 upwards, V0 carries the result, and S0–S2 and RA are
     /// saved in the frame and restored before return.
     /// </summary>
-    public static class MediEvil_sf
+    public static partial class MediEvil_sf
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011674(CpuContext c, IMemory m)

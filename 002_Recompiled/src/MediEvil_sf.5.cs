@@ -15,7 +15,7 @@ namespace Recompiled
     /// restores them from the same offsets before raising SP by the same amount, and RA is set to
     /// the resume address before each call.
     /// </summary>
-    public static class MediEvil_sf
+    public static partial class MediEvil_sf
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012220(CpuContext c, IMemory m)

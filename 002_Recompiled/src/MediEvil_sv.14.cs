@@ -7,7 +7,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class MediEvil_sv
+public static partial class MediEvil_sv
 {
 	/// <summary>
 	/// This has no prologue of its own. It runs on a 96-byte frame opened before entry and uses

@@ -11,7 +11,7 @@ namespace Recompiled;
 /// S3 the primitive base, S2 the row's primitive offset, S0 the cell offset, S6 the input vector at
 /// SP+0x20, S1 the scratchpad base at 0x1F800000.
 /// </summary>
-public static class MediEvil_sv
+public static partial class MediEvil_sv
 {
     /// <summary>
     /// Fills an 8-row by 9-column grid of primitives. Each cell projects two neighbouring table

@@ -1,4 +1,3 @@
-using ZalriVel.Runtime.Call;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 

@@ -7,7 +7,7 @@ using static Recompiled.MediEvil_game;
 
 namespace Recompiled
 {
-    public static class MediEvil_td
+    public static partial class MediEvil_td
     {
         /// <summary>
         /// Continuation that expects S1 to hold the state record, S0 and V0 the two values passed

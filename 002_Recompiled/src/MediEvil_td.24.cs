@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Every routine here reaches shared state through the word at 528482304+164 (obj below); the
 /// per-effect record is the word at obj+144.
 /// </summary>
-public static class MediEvil_td {
+public static partial class MediEvil_td {
 /// <summary>
 /// Scans the three 16-bit table entries at 2147614720-15296+4, +2, +0 (indices 2, 1, 0) and selects
 /// the highest index that passes the test and func_80016A5C. Always returns 0 in V0.

@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class MediEvil_td{
+    public static partial class MediEvil_td{
         /// <summary>
         /// Runs one step of an event sequence for the object whose pointer is held at 0x1F8000A4.
         /// That object's word at +0x90 is the per-sequence block kept in S1. The body only acts

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled {
 
-public static class MediEvil_td {
+public static partial class MediEvil_td {
 
 	/// <summary>
 	/// Builds a record whose source is picked by bit 16 of the flags in A2, sizes its buffer, and

@@ -1,10 +1,8 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.RegisterFunctions;
 using static ZalriVel.Runtime.Gte;
 using static ZalriVel.Runtime.Interrupts;
-using static ZalriVel.Runtime.Memory.PSAddress;
 
 namespace Recompiled;
 

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Path-following and setup routines working on guest memory through CpuContext registers; every
 /// offset is a byte offset into a guest structure.
 /// </summary>
-public static class MediEvil_tl
+public static partial class MediEvil_tl
 {
     /// <summary>
     /// Advances the path state at A0 by one tick. Fields: +0 and +4 start and end waypoint indices,

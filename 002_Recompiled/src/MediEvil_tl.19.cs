@@ -6,7 +6,7 @@ using static ZalriVel.Runtime.Interrupts;
 
 namespace Recompiled;
 
-public static class MediEvil_tl
+public static partial class MediEvil_tl
 {
     /// <summary>
     /// Runs a 5-word script command for the object whose pointer is at 0x80080000-9188, with the

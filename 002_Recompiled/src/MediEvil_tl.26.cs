@@ -1,9 +1,6 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using static ZalriVel.Runtime.Memory.MemoryOps;
-using static ZalriVel.Runtime.ArithOpsS32;
-using static ZalriVel.Runtime.ArithOpsU32;
 using ZalriVel.Runtime;
 using System.Runtime.CompilerServices;
 

@@ -1,8 +1,5 @@
-using ZalriVel.Runtime.Assembly;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Delegate;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Dma;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
@@ -15,7 +12,7 @@ namespace Recompiled
     /// and RA into that frame, and whichever routine writes the last segment restores them and pops
     /// it.
     /// </summary>
-    public static class MediEvil_tl
+    public static partial class MediEvil_tl
     {
         /// <summary>
         /// Builds a ring packet. A0 and A1 are the origin, A2 is the angle offset and A3 is the x

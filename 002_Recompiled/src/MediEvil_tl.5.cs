@@ -9,7 +9,7 @@ namespace Recompiled
     /// <summary>
     /// Hand-translated functions for MediEvil_tl that drive the GTE and
     /// link primitive packets into the ordering table.</summary>
-    public static class MediEvil_tl
+    public static partial class MediEvil_tl
     {
         // ---- 0x800113D8 ----
         // GTE-heavy: loads the world matrix into GTE control registers, runs

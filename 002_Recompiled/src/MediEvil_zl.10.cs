@@ -11,7 +11,7 @@ namespace Recompiled
     /// Each routine here runs its own setup calls, then one shared step chosen by the state word at
     /// S1. All of them leave through the same 40-byte frame epilogue.
     /// </summary>
-    public static class MediEvil_zl
+    public static partial class MediEvil_zl
     {
         /// <summary>
         /// This runs a setup sequence, then the shared state step on the block at S1. S1 must point

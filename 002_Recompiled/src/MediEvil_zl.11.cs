@@ -5,7 +5,7 @@ using ZalriVel.Runtime;
 
 namespace Recompiled
 {
-    public static class MediEvil_zl
+    public static partial class MediEvil_zl
     {
         /// <summary>
         /// First calls func_80064148 with 0x80020000-0x210C, then calls func_8004E730 for 0xB348

@@ -7,7 +7,7 @@ namespace Recompiled;
 /// Each routine reads and writes the register state in c and the memory in m. Arguments go in
 /// through A0–A3, results come back in V0, and any fifth argument sits at SP + 16.
 /// </summary>
-public static class MediEvil_zl {
+public static partial class MediEvil_zl {
     /// <summary>
     /// Returns 1 in V0 when it switches to state 5 and 0 on every other path. S0–S4 and RA are kept
     /// in a 56-byte frame and restored on every exit.

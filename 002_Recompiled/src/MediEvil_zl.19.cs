@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class MediEvil_zl
+    public static partial class MediEvil_zl
     {
         /// <summary>
         /// Moves object A0 one step toward the record at +0x530 of the global at 0x800EDB3C and

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class MediEvil_zl {
+    public static partial class MediEvil_zl {
         /// <summary>
         /// Turns the object at A0 toward a target. It derives two angles, smooths them over eight
         /// updates, applies them to S1+64, runs a throttled check in state 5, then refreshes two

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// result in V0, S registers and RA saved in a stack frame and restored before return. Several read
 /// an object pointer from the word at 528482304+164, called the +164 object below.
 /// </summary>
-public static class MediEvil_zl {
+public static partial class MediEvil_zl {
     /// <summary>
     /// Fires func_80046D74(20, 1) only while the signed halfword at +98 of the +164 object is
     /// negative. It then sets that halfword to 30, so it stays quiet until something drives it

@@ -10,7 +10,7 @@ namespace Recompiled {
 /// balanced and restore RA and the S registers it saves. The cast to PSMemory throws
 /// InvalidCastException for any other IMemory.
 /// </summary>
-public static class MediEvil_zl {
+public static partial class MediEvil_zl {
     /// <summary>
     /// Works on the record whose pointer sits at +144 of the object pointed to by the word at
     /// 528482304 + 164. While the counter at +48 of that record is below 8192, the counter grows

@@ -8,7 +8,7 @@ namespace Recompiled {
     /// Level routines for this stage. Every method works on the register context and emulated
     /// memory passed in, and writes its results back into them.
     /// </summary>
-    public static class MediEvil_zl {
+    public static partial class MediEvil_zl {
         /// <summary>
         /// Walks a grid of tile bits and fills one 36-byte record per set bit, then links those
         /// records into a chain. It releases an 80-byte frame it never allocates, so the caller

@@ -4,7 +4,7 @@ namespace Recompiled;
 /// Each routine saves the callee-saved registers it uses and RA in its own stack frame and restores
 /// them before leaving. Callers can therefore rely on S0..S7, RA and SP being unchanged.
 /// </summary>
-public static class MediEvil_sv {
+public static partial class MediEvil_sv {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_8001037C_sv(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         // m must be a PSMemory; any other IMemory fails this cast with InvalidCastException.

@@ -7,10 +7,8 @@ using System;
 using System.Collections.Generic;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Overlay;
 using ZalriVel.Runtime.Dispatch;
 using Recompiled;
-using static ZalriVel.Runtime.Helpers.OverlayCallHelper;
 namespace Recompiled
 {
     /// <summary>

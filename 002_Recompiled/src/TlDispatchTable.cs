@@ -4,7 +4,6 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Math;
 using ZalriVel.Runtime.Memory;
 using IMemory = ZalriVel.Runtime.Memory.IMemory;
 

@@ -5,7 +5,7 @@
 #nullable disable
 using ZalriVel.Runtime.Memory;
 namespace Recompiled {
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         /// <summary>
         /// Calls the function pointer at base-12128 twice: first with the word at base-12080, then
         /// with that word plus 240. It then clears the two words at base+32696 and sets the flag

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class MediEvil_landmap
+    public static partial class MediEvil_landmap
     {
 
         /// <summary>

@@ -1,6 +1,4 @@
 using ZalriVel.Runtime;
-using static ZalriVel.Runtime.Recomp;
-using static ZalriVel.Runtime.ZeroRegs;
 using static Recompiled.MediEvil_game;
 
 namespace Recompiled;

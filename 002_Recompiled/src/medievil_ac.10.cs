@@ -10,7 +10,7 @@ using ZalriVel.Runtime.Memory;
 /// Per-tick handlers for staged effects. S registers survive the calls because each routine saves
 /// them in its frame and restores them before returning. Every routine returns 0 in V0.
 /// </summary>
-public static class MediEvil_ac
+public static partial class MediEvil_ac
 {
 
     /// <summary>

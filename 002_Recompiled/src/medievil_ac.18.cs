@@ -8,7 +8,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using Recompiled;
 namespace Recompiled {
-public static class MediEvil_ac {
+public static partial class MediEvil_ac {
 /// <summary>
 /// A0 is the effect object, A1 is stored at +16, and A2 points at an x,y,z point of 32-bit words.
 /// The count at +12 sets how many 88-byte records are written, starting from the pointer at +40. A

@@ -8,7 +8,7 @@ namespace Recompiled {
     /// registers used are saved on a frame below SP and restored before return. A registers are
     /// reloaded after every call because calls may change them.
     /// </summary>
-    public static class MediEvil_ag {
+    public static partial class MediEvil_ag {
         /// <summary>
         /// State 1 or 2 clears bit 4096 of the word at +80 and bit 64 of the word at +76, and
         /// stores work+2 into a slot. State 2 also copies a halfword into +98. State 3 sets both

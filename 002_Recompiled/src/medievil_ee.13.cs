@@ -1,7 +1,6 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Util;
 using System.Runtime.CompilerServices;
 using static Recompiled.MediEvil_game;
 

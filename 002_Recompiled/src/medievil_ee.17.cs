@@ -7,7 +7,7 @@ using ZalriVel.Runtime.Hle;
 
 namespace Recompiled
 {
-    public static class MediEvil_ee
+    public static partial class MediEvil_ee
     {
 /// <summary>
 /// Projects each element of a list as a screen-aligned quad into the buffer chosen by the index at

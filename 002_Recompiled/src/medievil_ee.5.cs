@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Game logic working on CPU registers and emulated memory. The object at [528482304 + 164] is the
 /// one the distance checks measure from.
 /// </summary>
-public static class MediEvil_ee
+public static partial class MediEvil_ee
 {
     /// <summary>
     /// Acts on the sign-extended state byte at offset 92. States 2 and 3 set bit 0 on four parts

@@ -7,7 +7,7 @@ namespace Recompiled {
 	/// Each method uses the emulated CPU registers in c and game memory in m. SP must point into
 	/// emulated RAM with at least 56 free bytes below it.
 	/// </summary>
-	public static class MediEvil_ee {
+	public static partial class MediEvil_ee {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_80011ED4_ee(CpuContext c, IMemory m) {
 			PSMemory a = (PSMemory)m;

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class MediEvil_game
+    public static partial class MediEvil_game
     {
         /// <summary>
         /// Function at 0x800506F0 (not present in symbols like function_800506F0)

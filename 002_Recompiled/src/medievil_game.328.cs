@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8007F358(CpuContext c, IMemory m) {
             // Throws InvalidCastException unless m is a PSMemory.

@@ -8,7 +8,7 @@ namespace Recompiled
     /// Holds the function below, which works on the shared CpuContext registers and the PSMemory
     /// behind the IMemory passed in.
     /// </summary>
-    public static class MediEvil_game
+    public static partial class MediEvil_game
     {
         /// <summary>
         /// Per-frame update. RA, FP and S0–S7 are saved in a 112-byte frame and restored before

@@ -5,7 +5,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled {
-    public static class MediEvil_game { 
+    public static partial class MediEvil_game { 
 
 /// <summary>
 /// Fills the 3x3 colour table at A0+0x14C from the first three type 2 or type 4 lights in the list

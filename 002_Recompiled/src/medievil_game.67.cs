@@ -8,7 +8,7 @@ namespace Recompiled {
     /// Routines here share state only through the CPU context and emulated memory. The order of
     /// reads and writes is part of their behaviour.
     /// </summary>
-    public static class MediEvil_game {
+    public static partial class MediEvil_game {
         /// <summary>
         /// Clips the segment from the point at S1 to the point at A1 against a box whose faces lie
         /// at plus and minus the half-extents at S0+34/36/38. Faces are tried in the order +x, +y,

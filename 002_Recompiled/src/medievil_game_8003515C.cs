@@ -2,8 +2,6 @@ using ZalriVel.Runtime;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.MipsMath;
-using static ZalriVel.Runtime.Extensions;
 using static ZalriVel.Runtime.Gte;
 using static ZalriVel.Runtime.Interrupts;
 namespace Recompiled;

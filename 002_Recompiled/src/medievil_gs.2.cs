@@ -3,10 +3,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Overlays;
-using ZalriVel.Runtime.Shaders;
-using ZalriVel.Runtime.Audio;
-using ZalriVel.Frontend;
 
 namespace Recompiled
 {

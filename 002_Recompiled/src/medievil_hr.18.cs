@@ -8,7 +8,7 @@ namespace Recompiled;
 /// These routines run on the emulated CPU state. Each one saves the S registers and RA it uses on
 /// the emulated stack and restores them on every exit path.
 /// </summary>
-public static class MediEvil_hr {
+public static partial class MediEvil_hr {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013148(CpuContext c, IMemory m) {
         PSMemory a = (PSMemory)m;

@@ -6,7 +6,7 @@ using Recompiled;
 
 namespace Recompiled
 {
-public static class MediEvil_la
+public static partial class MediEvil_la
 {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_80013970_la(CpuContext c, IMemory m)

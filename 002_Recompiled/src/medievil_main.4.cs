@@ -1,7 +1,6 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.DebugHelpers;
 using static ZalriVel.Runtime.Gte;
 using static ZalriVel.Runtime.Interrupts;
 

@@ -4,7 +4,7 @@ namespace Recompiled;
 /// Routines that take the register file in c and memory in m; all arguments and results pass
 /// through c.
 /// </summary>
-public static class MediEvil_ps {
+public static partial class MediEvil_ps {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80014268(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         // The cast throws InvalidCastException unless m is a PSMemory.

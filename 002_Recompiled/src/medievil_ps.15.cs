@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Each routine works on the shared CpuContext. Inputs arrive in registers set by the caller (S1,
 /// S5, SP), and results are left in registers and guest memory.
 /// </summary>
-public static class MediEvil_ps
+public static partial class MediEvil_ps
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014320(CpuContext c, IMemory m)

@@ -6,7 +6,6 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    using static MediEvil_utils;
     public static partial class MediEvil_ps
     {
         /// <summary>

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 
 namespace Recompiled {
-    public static class MediEvil_sf {
+    public static partial class MediEvil_sf {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80014024_sf(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class MediEvil_sv
+    public static partial class MediEvil_sv
     {
         /// <summary>
         /// Only func_80046D74(15, 1) runs when the halfword at the object behind 0x800EDB28 is 1

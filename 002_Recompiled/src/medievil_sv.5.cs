@@ -4,7 +4,7 @@ using global::ZalriVel.Runtime.Dispatch;
 using global::ZalriVel.Runtime.Memory;
 namespace Recompiled
 {
-    public static class MediEvil_sv
+    public static partial class MediEvil_sv
     {
         /// <summary>
         /// Level update using the record whose pointer is at scratchpad 0x1F800000+0xA4. It stores

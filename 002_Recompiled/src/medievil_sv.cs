@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class MediEvil_sv {
+public static partial class MediEvil_sv {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800100C8_sv(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

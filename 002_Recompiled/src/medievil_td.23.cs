@@ -9,7 +9,7 @@ namespace Recompiled {
     /// to S6, A1 and others) hold whatever earlier code left, and frames popped here are pushed
     /// before control arrives.
     /// </summary>
-    public static class MediEvil_td {
+    public static partial class MediEvil_td {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8001612C_td(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Routines that keep the CPU register state in CpuContext and address memory through PSMemory;
 /// stack offsets follow the frames set up by their callers.
 /// </summary>
-public static class MediEvil_zl
+public static partial class MediEvil_zl
 {
     /// <summary>
     /// Fills three position words of each of five entries, then runs the shared counter and effect

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled
 {
-    public static class MediEvil_zl
+    public static partial class MediEvil_zl
     {
         /// <summary>
         /// Per-frame update that steps the strength at +48 toward 4096, then drives sway, tint,

@@ -7,7 +7,7 @@ namespace Recompiled {
     /// Each routine takes the emulated CPU registers and memory, and keeps the game's register and
     /// stack conventions so other translated routines see the state they expect.
     /// </summary>
-    public static class MediEvil_zl {
+    public static partial class MediEvil_zl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80016478(CpuContext c, IMemory m) {
             var memory = (PSMemory)m;

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 namespace Recompiled
 {
     // Shell stubs for repaired original-function bodies.
-    public static class MediEvil_sf
+    public static partial class MediEvil_sf
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011D2C(CpuContext c, IMemory m)
