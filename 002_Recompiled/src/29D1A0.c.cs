@@ -108,7 +108,7 @@ namespace Recompiled {
             PSMemory a = (PSMemory)m;
 
             c.V0 = 0x800F0000;
-            c.V0 = a.ReadU32(c.V0 + -0x24D8);
+            c.V0 = a.ReadU32(c.V0 - 0x24D8);
             c.SP -= 0x18;
             a.WriteU32(c.SP + 0x10, c.RA);
             c.V1 = a.ReadU16(c.V0);
@@ -234,7 +234,7 @@ namespace Recompiled {
             c.RA = 0x80012A44;
             MediEvil_game.func_8003D838(c, m);
             c.V0 = 0x800F0000;
-            c.A0 = a.ReadU32(c.V0 + -0x11E4);
+            c.A0 = a.ReadU32(c.V0 - 0x11E4);
             c.V0 = 0xCCCC0000;
             c.V0 |= 0xCCCD;
             // Multiplying by 0xCCCCCCCD and keeping HI >> 4 gives floor(A0 / 20) for any 32-bit
@@ -310,7 +310,7 @@ namespace Recompiled {
             PSMemory a = (PSMemory)m;
             c.SP -= 0x20;
             c.V0 = 0x800F0000;
-            c.A0 = c.V0 + -0x16D4;
+            c.A0 = c.V0 - 0x16D4;
             a.WriteU32(c.SP + 0x1C, c.RA);
             a.WriteU32(c.SP + 0x18, c.S0);
             // The flag bytes at 0x800EE938 and 0x800EE939 are one-shot: each is cleared once its
@@ -341,7 +341,7 @@ namespace Recompiled {
             c.A1 = c.SP + 0x10;
             c.A2 = c.A1;
             c.S0 = 0x800F0000;
-            c.A0 = a.ReadU32(c.S0 + -0x24C0);
+            c.A0 = a.ReadU32(c.S0 - 0x24C0);
             // The offset (-20, -42, -180) is stored as 16-bit halfwords. func_800A4588 gets the
             // same address for A1 and A2, and the words read back below come from that same block.
             c.V0 = 0xFFFFFFEC;
@@ -354,7 +354,7 @@ namespace Recompiled {
             c.RA = 0x80012BA0;
             MediEvil_game.func_800A4588(c, m);
             c.V0 = 0x1F800000;
-            c.V1 = a.ReadU32(c.S0 + -0x24C0);
+            c.V1 = a.ReadU32(c.S0 - 0x24C0);
             c.A0 = a.ReadU32(c.V0 + 0xA4);
             // This copies 18 bytes, offsets 0x10 through 0x21, from the object at 0x800EDB40 into
             // the object at scratchpad +0xA4.
@@ -392,7 +392,7 @@ namespace Recompiled {
         public static void func_80012C24(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
             c.V0 = 0x800F0000;
-            c.V0 = a.ReadU32(c.V0 + -0x1688);
+            c.V0 = a.ReadU32(c.V0 - 0x1688);
             c.V1 = 0x1;
             c.V0 += 0x4;
             // This clears the two slot words at table + 8 and table + 4, walking downward. V1
@@ -417,13 +417,13 @@ namespace Recompiled {
             c.SP -= 0x30;
             c.V0 = 0x800F0000;
             a.WriteU32(c.SP + 0x24, c.S3);
-            c.S3 = c.V0 + -0x119C;
+            c.S3 = c.V0 - 0x119C;
             c.V0 = 0x80010000;
             a.WriteU32(c.SP + 0x20, c.S2);
             c.S2 = c.V0 + 0x42D4;
             c.V0 = 0x800F0000;
             a.WriteU32(c.SP + 0x18, c.S0);
-            c.S0 = a.ReadU32(c.V0 + -0x1688);
+            c.S0 = a.ReadU32(c.V0 - 0x1688);
             a.WriteU32(c.SP + 0x1C, c.S1);
             c.S1 = 0;
             a.WriteU32(c.SP + 0x28, c.RA);
@@ -610,7 +610,7 @@ namespace Recompiled {
             MediEvil_game.func_800A403C(c, m);
             c.S0 = c.V0;
             c.V0 = 0x800F0000;
-            a.WriteU32(c.V0 + -0x1F78, c.S0);
+            a.WriteU32(c.V0 - 0x1F78, c.S0);
             c.V0 = (uint)(short)a.ReadU16(c.S1 + 0x2);
             c.A1 = 0;
             // The entry buffer size is count * 120, computed as ((n << 4) - n) << 3. A count of 3
@@ -628,7 +628,7 @@ namespace Recompiled {
             a.WriteU32(c.S0 + 0x4, 0);
             a.WriteU32(c.S0, c.V0);
             c.V0 = 0x800F0000;
-            c.V0 = a.ReadU32(c.V0 + -0x226C);
+            c.V0 = a.ReadU32(c.V0 - 0x226C);
             c.S0 = a.ReadU32(c.S0);
             // Every record of every entry copies from this one template at offset 0xE00.
             c.A0 = a.ReadU32(c.V0 + 0xE00);
@@ -702,7 +702,7 @@ namespace Recompiled {
             a.WriteU32(c.SP + 0x10, c.S0);
             c.S0 = 0x800F0000;
             // S0 is 0x800EE07C, so S0 + 0xC is the header global that func_80012E90_pd writes.
-            c.S0 += -8068;
+            c.S0 -= 8068;
             a.WriteU32(c.SP + 0x14, c.RA);
             c.V0 = a.ReadU32(c.S0 + 0xC);
             // The entry buffer pointer is read out of the header and handed to func_800A42B4

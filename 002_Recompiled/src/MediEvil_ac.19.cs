@@ -130,7 +130,7 @@ public static partial class MediEvil_ac
         mem.WriteU32(c.S0 + 0x34, c.V0);
         goto L2;
         L1:
-        c.V0 = mem.ReadU32(c.V0 + -0x11E4);
+        c.V0 = mem.ReadU32(c.V0 - 0x11E4);
         // The particle burst is gated by bit 0 of a global word. When that bit is clear, only the
         // position copy below runs.
         c.V0 = c.V0 & 0x1;
@@ -253,7 +253,7 @@ public static partial class MediEvil_ac
         c.A2 = (uint)((int)c.A2 >> 0x7);
         c.A2 = c.V0 + c.A2;
         c.V0 = 0x800F0000;
-        c.S3 = mem.ReadU32(c.V0 + -0x1688);
+        c.S3 = mem.ReadU32(c.V0 - 0x1688);
         c.A3 = 1;
         c.RA = 0x80017344;
         MediEvil_game.func_800485EC(c, m);
@@ -286,7 +286,7 @@ public static partial class MediEvil_ac
         c.V0 = c.V0 | c.V1;
         mem.WriteU32(c.A0 + 0x0, c.V0);
         c.V0 = 0x800F0000;
-        c.V0 = mem.ReadU32(c.V0 + -0x11E4);
+        c.V0 = mem.ReadU32(c.V0 - 0x11E4);
         c.V0 = c.V0 & 0x1;
         if (c.V0 != 0)
         {
@@ -582,7 +582,7 @@ public static partial class MediEvil_ac
         c.V0 = c.V0 | c.V1;
         mem.WriteU32(c.A0 + 0x0, c.V0);
         c.V0 = 0x800F0000;
-        c.V0 = mem.ReadU32(c.V0 + -0x11E4);
+        c.V0 = mem.ReadU32(c.V0 - 0x11E4);
         c.V0 = c.V0 & 0x1;
         if (c.V0 != 0)
         {

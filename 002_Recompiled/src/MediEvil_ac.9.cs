@@ -161,7 +161,7 @@ namespace Recompiled
             c.V1 = 0x800F0000;
             // -32742 truncated to 16 bits stores 0x801A at 0x800EEEFC.
             c.V0 = unchecked((uint)-32742);
-            _m.WriteU16(c.V1 + -0x1104, (ushort)c.V0);
+            _m.WriteU16(c.V1 - 0x1104, (ushort)c.V0);
             c.RA = _m.ReadU32(c.SP + 0x20);
             c.S1 = _m.ReadU32(c.SP + 0x1C);
             c.S0 = _m.ReadU32(c.SP + 0x18);
@@ -404,7 +404,7 @@ namespace Recompiled
                                 c.HI = (uint)(product >> 32);
                                 c.A3 = 0x80020000;
                                 c.A2 = 0x00000001;
-                                c.A3 = c.A3 + -0x4A70;
+                                c.A3 = c.A3 - 0x4A70;
                                 // Arguments are A0 = the jittered position, A1 = the zero vector
                                 // at SP+16, A2 = 1, and A3 = 0x8001B590.
                                 c.A0 = c.SP + 32;
@@ -493,7 +493,7 @@ namespace Recompiled
             c.HI = (uint)(product >> 32);
             c.A3 = 0x80020000;
             c.A2 = 0x00000001;
-            c.A3 = c.A3 + -0x4A70;
+            c.A3 = c.A3 - 0x4A70;
             c.A0 = c.SP + 32;
             c.A1 = c.SP + 16;
             _m.WriteU32(c.SP + 16, 0);
@@ -532,7 +532,7 @@ namespace Recompiled
             c.V1 = 0x1F800000;
             c.V0 = 0x800F0000;
             // The target is the pointer at 0x800EDB3C, then +0x530.
-            c.A0 = _m.ReadU32(c.V0 + -0x24C4);
+            c.A0 = _m.ReadU32(c.V0 - 0x24C4);
             c.A1 = _m.ReadU32(c.V1 + 0x00A4);
             c.SP = c.SP + 0xFFFFFFD8;
             _m.WriteU32(c.SP + 0x20, c.RA);
@@ -599,7 +599,7 @@ namespace Recompiled
             if ((int)c.V0 < 0)
             {
                 c.V0 = 0x800F0000;
-                c.A0 = _m.ReadU32(c.V0 + -0x24C4);
+                c.A0 = _m.ReadU32(c.V0 - 0x24C4);
                 c.V1 = _m.ReadU32(c.A0 + 0x0530);
                 c.V0 = _m.ReadU32(c.A1 + 0x0024);
                 c.V1 = _m.ReadU32(c.V1 + 0x0024);
@@ -653,7 +653,7 @@ namespace Recompiled
                         c.V0 = c.V1 + 1;
                         _m.WriteU8(c.S1 + 0x0064, (byte)c.V0);
                         c.V0 = 0x80020000;
-                        c.V0 = c.V0 + -0x4A44;
+                        c.V0 = c.V0 - 0x4A44;
                         c.V1 = c.V1 & 0xFF;
                         c.V1 = c.V1 + c.V0;
                         c.A0 = (uint)(sbyte)_m.ReadU8(c.V1 + 0x0000);
@@ -709,7 +709,7 @@ namespace Recompiled
             c.A3 = 0;
             c.S0 = 0x1F800000;
             c.V0 = 0x800F0000;
-            c.V0 = _m.ReadU32(c.V0 + -0x24C4);
+            c.V0 = _m.ReadU32(c.V0 - 0x24C4);
             c.A0 = _m.ReadU32(c.S0 + 0x00A4);
             c.A1 = _m.ReadU32(c.V0 + 0x0530);
             c.A0 = c.A0 + 0x0024;

@@ -112,7 +112,7 @@ public static partial class MediEvil_game
                 c.V1 = a.ReadU32((c.S2 + 0x14u));
                 c.V0 = c.V1 + 1u;
                 a.WriteU32((c.S2 + 0x14u), c.V0);
-                c.V0 = ((uint)((int)(c.V0) < 30) ? 1u : 0u);
+                c.V0 = (((int)(c.V0) < 30) ? 1u : 0u);
                 if (c.V0 == 0)
                 {
                     c.V0 = a.ReadU32((c.A2 + 0x0u));
@@ -151,7 +151,7 @@ public static partial class MediEvil_game
                         c.V0 = c.V0 << 2;
                         c.A0 = a.ReadU32((c.S2 + 0x14u));
                         c.V1 = c.V1 - c.V0;
-                        c.A0 = ((uint)((int)(c.A0) < 60) ? 1u : 0u);
+                        c.A0 = (((int)(c.A0) < 60) ? 1u : 0u);
                         if (c.A0 != 0)
                         {
                             a.WriteU32((c.S2 + 0xCu), c.V1);
@@ -226,7 +226,7 @@ public static partial class MediEvil_game
                         c.V1 = c.V1 - c.V0;
                         c.V0 = a.ReadU32((c.S2 + 0x14u));
                         c.V1 = c.V1 + 64u;
-                        c.V0 = ((uint)((int)(c.V0) < 30) ? 1u : 0u);
+                        c.V0 = (((int)(c.V0) < 30) ? 1u : 0u);
                         if (c.V0 != 0)
                         {
                             a.WriteU32((c.S2 + 0x8u), c.V1);
@@ -303,7 +303,7 @@ public static partial class MediEvil_game
                     c.A1 = c.A1 | c.V0;
                     c.V1 = a.ReadU16((c.T0 + 0x8u));
                     c.A0 = a.ReadU16((c.T0 + 0x10u));
-                    c.V0 = ((uint)((int)(c.S1) < 17) ? 1u : 0u);
+                    c.V0 = (((int)(c.S1) < 17) ? 1u : 0u);
                     a.WriteU32((c.T0 + 0x0u), c.A1);
                     a.WriteU16((c.T0 + 0x18u), (ushort)c.V1);
                     a.WriteU16((c.T0 + 0x20u), (ushort)c.A0);
@@ -476,7 +476,7 @@ public static partial class MediEvil_game
                     c.V0 = a.ReadU16((c.S2 + 0xCu));
                     c.S1 = c.S1 + 0x1u;
                     a.WriteU16((c.A1 + 0x0u), (ushort)c.V0);
-                    c.V0 = ((uint)((int)(c.S1) < 17) ? 1u : 0u);
+                    c.V0 = (((int)(c.S1) < 17) ? 1u : 0u);
                     if (c.V0 == 0)
                     {
                         break;
@@ -632,7 +632,7 @@ public static partial class MediEvil_game
             c.S0 = c.V0 + c.V1;
             c.T3 = c.S0 + 0x1u;
             c.T2 = c.S0 + 0x12u;
-            c.V0 = ((uint)((int)(c.T6) < 17) ? 1u : 0u);
+            c.V0 = (((int)(c.T6) < 17) ? 1u : 0u);
             if (c.V0 == 0)
             {
                 c.T1 = c.S0 + 0x13u;
@@ -746,7 +746,7 @@ public static partial class MediEvil_game
                         c.V0 = c.A0 & c.T7;
                         c.V1 = c.V1 | c.V0;
                         c.A2 = a.ReadU16((c.T0 + 0x10u));
-                        c.V0 = ((uint)((int)(c.S1) < 17) ? 1u : 0u);
+                        c.V0 = (((int)(c.S1) < 17) ? 1u : 0u);
                         a.WriteU32((c.T0 + 0x0u), c.V1);
                         a.WriteU16((c.T0 + 0x20u), (ushort)c.A2);
                         if (c.V0 == 0)
@@ -783,7 +783,7 @@ public static partial class MediEvil_game
                     c.V0 = c.V0 & c.T7;
                     c.V1 = c.V1 & c.S4;
                     c.V1 = c.V1 | c.V0;
-                    c.V0 = ((uint)((int)(c.T6) < 17) ? 1u : 0u);
+                    c.V0 = (((int)(c.T6) < 17) ? 1u : 0u);
                     if (c.V0 == 0)
                     {
                         break;

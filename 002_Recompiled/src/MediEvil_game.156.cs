@@ -31,9 +31,9 @@ public static partial class MediEvil_game {
             if (stage <= 1) {
                 c.V0 = (uint)(short)ps.ReadU16(c.S6 + 2);
                 ps.WriteU16(c.SP + 16, (ushort)c.V0);
-                c.V0 = (uint)(short)ps.ReadU16(c.T0 + -26);
+                c.V0 = (uint)(short)ps.ReadU16(c.T0 - 26);
                 ps.WriteU16(c.SP + 18, (ushort)c.V0);
-                c.V0 = (uint)(short)ps.ReadU16(c.T0 + -22);
+                c.V0 = (uint)(short)ps.ReadU16(c.T0 - 22);
                 ps.WriteU16(c.SP + 20, (ushort)c.V0);
                 c.V0 = c.SP + 16;
                 c.V0 = ps.ReadU32(c.V0 + 0);
@@ -182,7 +182,7 @@ public static partial class MediEvil_game {
         c.V0 = Gte.Read(22);
         // The shaded colour is stored even when the corners below are not written.
         ps.WriteU32(c.T2 + 0, c.V0);
-        c.V0 = ps.ReadU32(c.T1 + -22);
+        c.V0 = ps.ReadU32(c.T1 - 22);
         c.V1 = 0xffffff00u;
         c.V0 = c.V0 & c.V1;
         // Only a word with bits above its low byte gets corners and a table link. The cursors
@@ -192,16 +192,16 @@ public static partial class MediEvil_game {
             // In the corner layout, x - w goes at -18 and -2 and x + w at -10 and +6. Likewise, y
             // - h goes at -16 and -8 and y + h at 0 and +8.
             c.V0 = c.V0 - c.A3;
-            ps.WriteU16(c.T1 + -18, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -2, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 18, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 2, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 + c.A3;
-            ps.WriteU16(c.T1 + -10, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 10, (ushort)c.V0);
             ps.WriteU16(c.T1 + 6, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 - c.A1;
-            ps.WriteU16(c.T1 + -16, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -8, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 16, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 8, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 + c.A1;
             ps.WriteU16(c.T1 + 8, (ushort)c.V0);
@@ -237,11 +237,11 @@ public static partial class MediEvil_game {
         // at -1.
         c.V0 = c.S5;
         if (c.V0 != 0) {
-            c.S5 = c.S5 + -1;
+            c.S5 = c.S5 - 1;
             func_8005541C(c, m);
             return;
         }
-        c.S5 = c.S5 + -1;
+        c.S5 = c.S5 - 1;
         // Restores the saved registers and releases the 80-byte frame.
         c.RA = ps.ReadU32(c.SP + 76);
         c.FP = ps.ReadU32(c.SP + 72);
@@ -263,7 +263,7 @@ public static partial class MediEvil_game {
     public static void func_80055574(CpuContext c, IMemory m) {
         PSMemory ps = (PSMemory)m;
         c.V0 = ps.ReadU32(c.S4 + 8);
-        ps.WriteU32(c.T1 + -22, c.V0);
+        ps.WriteU32(c.T1 - 22, c.V0);
         c.A0 = ps.ReadU16(c.S1 + 30);
         c.V0 = ps.ReadU32(c.T0 + 0);
         c.V1 = c.A0 << 1;
@@ -279,22 +279,22 @@ public static partial class MediEvil_game {
         if ((int)c.A1 <= 0) {
             c.A1 = 1;
         }
-        c.V0 = ps.ReadU32(c.T1 + -22);
+        c.V0 = ps.ReadU32(c.T1 - 22);
         c.V1 = 0xffffff00u;
         c.V0 = c.V0 & c.V1;
         if (c.V0 != 0) {
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 - c.A3;
-            ps.WriteU16(c.T1 + -18, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -2, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 18, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 2, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 + c.A3;
-            ps.WriteU16(c.T1 + -10, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 10, (ushort)c.V0);
             ps.WriteU16(c.T1 + 6, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 - c.A1;
-            ps.WriteU16(c.T1 + -16, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -8, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 16, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 8, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 + c.A1;
             ps.WriteU16(c.T1 + 8, (ushort)c.V0);
@@ -323,11 +323,11 @@ public static partial class MediEvil_game {
         c.S2 = c.S2 + 40;
         c.V0 = c.S5;
         if (c.V0 != 0) {
-            c.S5 = c.S5 + -1;
+            c.S5 = c.S5 - 1;
             func_8005541C(c, m);
             return;
         }
-        c.S5 = c.S5 + -1;
+        c.S5 = c.S5 - 1;
         c.RA = ps.ReadU32(c.SP + 76);
         c.FP = ps.ReadU32(c.SP + 72);
         c.S7 = ps.ReadU32(c.SP + 68);
@@ -431,22 +431,22 @@ public static partial class MediEvil_game {
         }
         c.V0 = Gte.Read(22);
         ps.WriteU32(c.T2 + 0, c.V0);
-        c.V0 = ps.ReadU32(c.T1 + -22);
+        c.V0 = ps.ReadU32(c.T1 - 22);
         c.V1 = 0xffffff00u;
         c.V0 = c.V0 & c.V1;
         if (c.V0 != 0) {
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 - c.A3;
-            ps.WriteU16(c.T1 + -18, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -2, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 18, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 2, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 + c.A3;
-            ps.WriteU16(c.T1 + -10, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 10, (ushort)c.V0);
             ps.WriteU16(c.T1 + 6, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 - c.A1;
-            ps.WriteU16(c.T1 + -16, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -8, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 16, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 8, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 + c.A1;
             ps.WriteU16(c.T1 + 8, (ushort)c.V0);
@@ -475,11 +475,11 @@ public static partial class MediEvil_game {
         c.S2 = c.S2 + 40;
         c.V0 = c.S5;
         if (c.V0 != 0) {
-            c.S5 = c.S5 + -1;
+            c.S5 = c.S5 - 1;
             func_8005541C(c, m);
             return;
         }
-        c.S5 = c.S5 + -1;
+        c.S5 = c.S5 - 1;
         c.RA = ps.ReadU32(c.SP + 76);
         c.FP = ps.ReadU32(c.SP + 72);
         c.S7 = ps.ReadU32(c.SP + 68);
@@ -534,22 +534,22 @@ public static partial class MediEvil_game {
         c.A1 = c.LO;
         c.V0 = Gte.Read(22);
         ps.WriteU32(c.T2 + 0, c.V0);
-        c.V0 = ps.ReadU32(c.T1 + -22);
+        c.V0 = ps.ReadU32(c.T1 - 22);
         c.V1 = 0xffffff00u;
         c.V0 = c.V0 & c.V1;
         if (c.V0 != 0) {
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 - c.A3;
-            ps.WriteU16(c.T1 + -18, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -2, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 18, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 2, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 + c.A3;
-            ps.WriteU16(c.T1 + -10, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 10, (ushort)c.V0);
             ps.WriteU16(c.T1 + 6, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 - c.A1;
-            ps.WriteU16(c.T1 + -16, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -8, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 16, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 8, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 + c.A1;
             ps.WriteU16(c.T1 + 8, (ushort)c.V0);
@@ -578,11 +578,11 @@ public static partial class MediEvil_game {
         c.S2 = c.S2 + 40;
         c.V0 = c.S5;
         if (c.V0 != 0) {
-            c.S5 = c.S5 + -1;
+            c.S5 = c.S5 - 1;
             func_8005541C(c, m);
             return;
         }
-        c.S5 = c.S5 + -1;
+        c.S5 = c.S5 - 1;
         c.RA = ps.ReadU32(c.SP + 76);
         c.FP = ps.ReadU32(c.SP + 72);
         c.S7 = ps.ReadU32(c.SP + 68);
@@ -641,22 +641,22 @@ public static partial class MediEvil_game {
         c.A1 = c.V0;
         c.V0 = Gte.Read(22);
         ps.WriteU32(c.T2 + 0, c.V0);
-        c.V0 = ps.ReadU32(c.T1 + -22);
+        c.V0 = ps.ReadU32(c.T1 - 22);
         c.V1 = 0xffffff00u;
         c.V0 = c.V0 & c.V1;
         if (c.V0 != 0) {
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 - c.A3;
-            ps.WriteU16(c.T1 + -18, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -2, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 18, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 2, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 24);
             c.V0 = c.V0 + c.A3;
-            ps.WriteU16(c.T1 + -10, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 10, (ushort)c.V0);
             ps.WriteU16(c.T1 + 6, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 - c.A1;
-            ps.WriteU16(c.T1 + -16, (ushort)c.V0);
-            ps.WriteU16(c.T1 + -8, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 16, (ushort)c.V0);
+            ps.WriteU16(c.T1 - 8, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.SP + 26);
             c.V0 = c.V0 + c.A1;
             ps.WriteU16(c.T1 + 8, (ushort)c.V0);
@@ -685,11 +685,11 @@ public static partial class MediEvil_game {
         c.S2 = c.S2 + 40;
         c.V0 = c.S5;
         if (c.V0 != 0) {
-            c.S5 = c.S5 + -1;
+            c.S5 = c.S5 - 1;
             func_8005541C(c, m);
             return;
         }
-        c.S5 = c.S5 + -1;
+        c.S5 = c.S5 - 1;
         c.RA = ps.ReadU32(c.SP + 76);
         c.FP = ps.ReadU32(c.SP + 72);
         c.S7 = ps.ReadU32(c.SP + 68);

@@ -326,7 +326,7 @@ public static partial class MediEvil_game {
             c.At = 0x1F80_0000;
             mPS.WriteU32(c.At, c.V0);
             c.RA = 0x8005_A194;
-            func_800795E0(c, m);
+            Dispatcher.Call(c, m, 0x800795E0u);
             c.A0 = 0x1F80_0000;
             c.A0 = mPS.ReadU32(c.A0);
             c.RA = 0x8005_A1A4;

@@ -181,7 +181,7 @@ namespace Recompiled {
                     // func_800795E0. It is then passed back as A0 to the second call.
                     ram.WriteU32(c.At, c.V0);
                     c.RA = 0x8005A194u;
-                    func_800795E0(c, m);
+                    Dispatcher.Call(c, m, 0x800795E0u);
                     c.A0 = 0x1F800000u;
                     c.A0 = ram.ReadU32(c.A0);
                     c.RA = 0x8005A1A4u;

@@ -139,7 +139,7 @@ public static partial class MediEvil_game {
         /* sw v0, 0(at) */
         c.RA = (uint)(0x8005A194);
         /* jal 0x800795E0 */
-        func_800795E0(c, m);
+        Dispatcher.Call(c, m, 0x800795E0u);
         // The result stored at 0x1F800000 just above is read back as the argument to the second
         // func_800A3D8C call, so the store must stay before this read.
         c.A0 = (uint)(0x1F800000);

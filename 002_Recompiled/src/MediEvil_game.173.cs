@@ -108,7 +108,7 @@ namespace Recompiled {
 				c.At = 0x1F800000;
 				p.WriteU32(c.At, c.V0);
 				c.RA = 0x8005a194;
-				func_800795E0(c, m);
+				Dispatcher.Call(c, m, 0x800795E0u);
 				c.A0 = 0x1F800000;
 				c.A0 = p.ReadU32(c.A0);
 				c.RA = 0x8005a1a4;

@@ -181,7 +181,7 @@ namespace Recompiled {
                     c.At = 528482304u;
                     a.WriteU32(c.At, c.V0);
                     c.RA = 2147852692u;
-                    func_800795E0(c, m);
+                    Dispatcher.Call(c, m, 0x800795E0u);
                     c.A0 = 528482304u;
                     c.A0 = a.ReadU32(c.A0);
                     c.RA = 2147852708u;

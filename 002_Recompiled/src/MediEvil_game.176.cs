@@ -171,7 +171,7 @@ namespace Recompiled
             c.At = 528482304u;
             mem.WriteU32((uint)(c.At), (uint)(c.V0));
             c.RA = 2147852692u;
-            func_800795E0(c, m);
+            Dispatcher.Call(c, m, 0x800795E0u);
             c.A0 = 528482304u;
             c.A0 = (uint)(mem.ReadU32((uint)(c.A0)));
             c.RA = 2147852708u;

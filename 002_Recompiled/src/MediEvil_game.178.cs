@@ -22,7 +22,7 @@ public static partial class MediEvil_game {
         c.At = 528482304;
         mem.WriteU32(c.At, c.V0);
                                          c.RA = 0x8005A194;
-                                         func_800795E0(c, m);
+                                         Dispatcher.Call(c, m, 0x800795E0u);
         c.A0 = 528482304;
         c.A0 = mem.ReadU32(c.A0);
                                          c.RA = 0x8005A1A4;
@@ -72,7 +72,7 @@ public static partial class MediEvil_game {
         c.At = 528482304;
         mem.WriteU32(c.At, c.V0);
                                          c.RA = 0x8005A194;
-                                         func_800795E0(c, m);
+                                         Dispatcher.Call(c, m, 0x800795E0u);
         c.A0 = 528482304;
         c.A0 = mem.ReadU32(c.A0);
                                          c.RA = 0x8005A1A4;

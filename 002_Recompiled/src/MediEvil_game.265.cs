@@ -152,7 +152,7 @@ public static void func_8006C768(CpuContext c, IMemory m)
                     default:
                         // A table target not handled above goes to the dispatcher, and this method
                         // returns without combining.
-                        Dispatch.Dispatcher.Call(c, m, c.V0);
+                        Dispatcher.Call(c, m, c.V0);
                         return;
                 }
                 // Ops 0x8006C8E0 and 0x8006C910 have already tested and consumed their bytes.
@@ -363,7 +363,7 @@ public static void func_8006C7C0(CpuContext c, IMemory m)
             break;
         }
     }
-    Dispatch.Dispatcher.Call(c, m, c.V0);
+    Dispatcher.Call(c, m, c.V0);
 }
 
 ///% address 0x8006C7F0

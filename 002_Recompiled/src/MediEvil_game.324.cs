@@ -516,11 +516,11 @@ namespace Recompiled
             // S0+0 = (0, -300, 0) and S0+8 = (0, 300, 0). Halfwords +6 and +0xE are not written.
             a.WriteU16(c.S0 + 0x2U, (uint16_t)c.V0);
             c.V0 = 0x12CU;
-            a.WriteU16(c.S0 + 0x0U, 0U);
-            a.WriteU16(c.S0 + 0x4U, 0U);
-            a.WriteU16(c.S0 + 0x8U, 0U);
+            a.WriteU16(c.S0 + 0x0U, 0);
+            a.WriteU16(c.S0 + 0x4U, 0);
+            a.WriteU16(c.S0 + 0x8U, 0);
             a.WriteU16(c.S0 + 0xAU, (uint16_t)c.V0);
-            a.WriteU16(c.S0 + 0xCU, 0U);
+            a.WriteU16(c.S0 + 0xCU, 0);
             // Row parameter starts at -0x400 + 0x155 and steps by 0x155: -683, -342, -1, 340, 681,
             // masked to 0..0xFFF for the lookup. Column parameter runs 0, 0x199, ... up to 9*0x199
             // = 3681.
@@ -687,8 +687,8 @@ namespace Recompiled
                 c.V0 = a.ReadU16(c.A1 + 0x1A6);
                 c.V1 = a.ReadU16(c.A1 + 0x1A4);
                 c.A2 = c.A2 + 0x1;
-                a.WriteU16(c.A1 + 0x1A4U, 0U);
-                a.WriteU16(c.A1 + 0x1A6U, 0U);
+                a.WriteU16(c.A1 + 0x1A4U, 0);
+                a.WriteU16(c.A1 + 0x1A6U, 0);
                 a.WriteU16(c.A1 + 0x1A0U, (uint16_t)c.V0);
                 a.WriteU16(c.A1 + 0x1A2U, (uint16_t)c.V1);
                 c.A1 = c.A1 + 0x8U;
@@ -744,9 +744,9 @@ namespace Recompiled
                 c.V1 = c.V1 + 0x28U;
             }
             c.V1 = c.V1 + 0x28U;
-            a.WriteU16(c.S0 + 0x1640U, 0U);
-            a.WriteU16(c.S0 + 0x1642U, 0U);
-            a.WriteU16(c.S0 + 0x1644U, 0U);
+            a.WriteU16(c.S0 + 0x1640U, 0);
+            a.WriteU16(c.S0 + 0x1642U, 0);
+            a.WriteU16(c.S0 + 0x1644U, 0);
             c.RA = 0x8007D248U;
             func_800A43B8(c, m);
             // Masking to 0..63 and subtracting 0x20 gives -32..31, stored as a halfword.

@@ -207,39 +207,39 @@ namespace Recompiled {
                     // low 16 bits, so a translation outside -32768..32767 is stored wrapped.
                     c.V0 = (uint)(short)mem.ReadU16(c.SP + 80);
                     c.V1 = mem.ReadU32(c.SP + 32);
-                    c.V0 = (int)c.V1 < (int)c.V0 ? 1 : 0;
+                    c.V0 = (int)c.V1 < (int)c.V0 ? 1u : 0u;
                     if (c.V0 != 0) {
                         c.V0 = mem.ReadU16(c.SP + 32);
                         mem.WriteU16(c.SP + 80, (ushort)c.V0);
                     }
                     c.V0 = (uint)(short)mem.ReadU16(c.SP + 88);
-                    c.V0 = (int)c.V0 < (int)c.V1 ? 1 : 0;
+                    c.V0 = (int)c.V0 < (int)c.V1 ? 1u : 0u;
                     if (c.V0 != 0) {
                         c.V0 = mem.ReadU16(c.SP + 32);
                         mem.WriteU16(c.SP + 88, (ushort)c.V0);
                     }
                     c.V0 = (uint)(short)mem.ReadU16(c.SP + 82);
                     c.V1 = mem.ReadU32(c.SP + 36);
-                    c.V0 = (int)c.V1 < (int)c.V0 ? 1 : 0;
+                    c.V0 = (int)c.V1 < (int)c.V0 ? 1u : 0u;
                     if (c.V0 != 0) {
                         c.V0 = mem.ReadU16(c.SP + 36);
                         mem.WriteU16(c.SP + 82, (ushort)c.V0);
                     }
                     c.V0 = (uint)(short)mem.ReadU16(c.SP + 90);
-                    c.V0 = (int)c.V0 < (int)c.V1 ? 1 : 0;
+                    c.V0 = (int)c.V0 < (int)c.V1 ? 1u : 0u;
                     if (c.V0 != 0) {
                         c.V0 = mem.ReadU16(c.SP + 36);
                         mem.WriteU16(c.SP + 90, (ushort)c.V0);
                     }
                     c.V0 = (uint)(short)mem.ReadU16(c.SP + 84);
                     c.V1 = mem.ReadU32(c.SP + 40);
-                    c.V0 = (int)c.V1 < (int)c.V0 ? 1 : 0;
+                    c.V0 = (int)c.V1 < (int)c.V0 ? 1u : 0u;
                     if (c.V0 != 0) {
                         c.V0 = mem.ReadU16(c.SP + 40);
                         mem.WriteU16(c.SP + 84, (ushort)c.V0);
                     }
                     c.V0 = (uint)(short)mem.ReadU16(c.SP + 92);
-                    c.V0 = (int)c.V0 < (int)c.V1 ? 1 : 0;
+                    c.V0 = (int)c.V0 < (int)c.V1 ? 1u : 0u;
                     if (c.V0 != 0) {
                         c.V0 = mem.ReadU16(c.SP + 40);
                         mem.WriteU16(c.SP + 92, (ushort)c.V0);
@@ -248,11 +248,11 @@ namespace Recompiled {
                     // the index test excludes the last visited part. Example: header[3] = 2 visits
                     // parts 0, 1 and 2, and takes the maximum of the first two.
                     c.V1 = mem.ReadU8(c.S1);
-                    c.V0 = (uint)c.S3 < c.V1 ? 1 : 0;
+                    c.V0 = (uint)c.S3 < c.V1 ? 1u : 0u;
                     if (c.V0 != 0) {
                         c.V0 = mem.ReadU32(c.S0 + 8);
                         c.V0 = mem.ReadU8(c.V0 + 3);
-                        c.V0 = (uint)c.S2 < c.V0 ? 1 : 0;
+                        c.V0 = (uint)c.S2 < c.V0 ? 1u : 0u;
                         if (c.V0 != 0) {
                             c.S3 = c.V1;
                         }
@@ -372,7 +372,7 @@ namespace Recompiled {
                             c.V0 = mem.ReadU32(c.S0 + 8);
                             c.V1 += 24;
                             c.V0 = mem.ReadU8(c.V0 + 4);
-                            c.V0 = (uint)c.T0 < c.V0 ? 1 : 0;
+                            c.V0 = (uint)c.T0 < c.V0 ? 1u : 0u;
                             if (c.V0 == 0) {
                                 break;
                             }
@@ -386,7 +386,7 @@ namespace Recompiled {
                     c.S4 += 48;
                     c.V0 = mem.ReadU8(c.V0 + 3);
                     c.V0 += 1;
-                    c.V0 = (uint)c.S2 < c.V0 ? 1 : 0;
+                    c.V0 = (uint)c.S2 < c.V0 ? 1u : 0u;
                     if (c.V0 == 0) {
                         break;
                     }
@@ -567,7 +567,7 @@ namespace Recompiled {
                 c.V0 = mem.ReadU32(c.T2 + 8);
                 c.A1 += 8;
                 c.V0 = mem.ReadU8(c.V0 + 4);
-                c.V0 = (uint)c.T0 < c.V0 ? 1 : 0;
+                c.V0 = (uint)c.T0 < c.V0 ? 1u : 0u;
                 if (c.V0 == 0) {
                     break;
                 }
@@ -607,7 +607,7 @@ namespace Recompiled {
                 c.V0 = mem.ReadU32(c.A0 + 8);
                 c.V1 += 1;
                 c.V0 = mem.ReadU8(c.V0 + 3);
-                c.V0 = (uint)c.V1 < c.V0 ? 1 : 0;
+                c.V0 = (uint)c.V1 < c.V0 ? 1u : 0u;
                 if (c.V0 == 0) {
                     break;
                 }

@@ -4,8 +4,8 @@ using System;
 namespace Recompiled {
     public static partial class MediEvil_game {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6C40(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6C40(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             // GP+2100 holds the address of the argument slot last consumed, not the next one. Each
             // code bumps it by 4 first and reads the slot at old + 4, which equals the new value.
             // Codes that take two slots bump it again afterwards. Example: 0x1000 becomes 0x1008
@@ -61,8 +61,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6C98(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6C98(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V1 = psMem.ReadU32(c.GP + 2100u);
             c.A0 = 0u;
             {
@@ -96,8 +96,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6CB8(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6CB8(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V1 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V0 = (uint)((int)c.V1 + 4);
@@ -131,8 +131,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6CE0(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6CE0(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             // This code emits nothing and uses no argument slot. Only the state passed on in A0
             // changes: 3 here, 2 in func_800A6CE8 and 4 in func_800A6CF0.
             c.A0 = 3u;
@@ -154,8 +154,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6CE8(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6CE8(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.A0 = 2u;
             c.S0 = c.S0 + 1u;
             c.V0 = psMem.ReadU8(c.S0);
@@ -175,8 +175,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6CF0(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6CF0(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.A0 = 4u;
             c.S0 = c.S0 + 1u;
             c.V0 = psMem.ReadU8(c.S0);
@@ -196,8 +196,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6CF8(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6CF8(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -236,8 +236,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6D1C(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6D1C(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -272,8 +272,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6D40(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6D40(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -307,8 +307,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6D64(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6D64(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -342,8 +342,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6D88(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6D88(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -379,8 +379,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6DAC(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6DAC(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -416,8 +416,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6DD0(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6DD0(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             // This scans forward until the byte before S0 equals S1 and the byte at S0 is 0x3E, or
             // until a zero byte. S1 is used as the caller left it.
             c.V0 = psMem.ReadU8(c.S0);
@@ -463,8 +463,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6E14(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6E14(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.A1 = 1u;
             // This reads the signed 16-bit value at GP+1852 and passes it plus one. No argument
             // slot is used, so GP+2100 is left as it is. A1 = 1 serves as both the addend and the
@@ -495,8 +495,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6E30(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6E30(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V0 = psMem.ReadU32(c.GP + 2096u);
             // The current template byte is copied to the output unchanged, and the output pointer
             // moves by one.
@@ -523,8 +523,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6E50(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6E50(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             bool writeCode = true;
             // 0x6C writes 0xE0, 0x72 writes 0xE1 and 0x63 writes 0xE2. Any other byte writes
             // nothing but is still stepped over, and A0 is 0 on every path.
@@ -583,8 +583,8 @@ namespace Recompiled {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800A6EC4(Context.CpuContext c, Memory.IMemory m) {
-            Memory.PSMemory psMem = (Memory.PSMemory)(object)m;
+        public static void func_800A6EC4(CpuContext c, IMemory m) {
+            PSMemory psMem = (PSMemory)(object)m;
             c.V0 = psMem.ReadU8(c.S0);
             // Subtracting 66 maps bytes 66..119 (0x42..0x77) to indexes 0..53. A byte below 66
             // wraps to a huge unsigned value, so one unsigned compare rejects both sides. Outside

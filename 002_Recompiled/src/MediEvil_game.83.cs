@@ -274,7 +274,7 @@ public static partial class MediEvil_game {
             c.V0 = a.ReadU16(c.T0 + 8u);
             c.A1 = c.A1 + 8u;
             a.WriteU16(c.A2, ((ushort)(c.V0)));
-            c.V0 = ((uint) unchecked((int) c.A3 < 8) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.A3 < 8) ? 1u : 0u);
             if (c.V0 == 0u) {
                 break;
             }
@@ -399,14 +399,14 @@ public static partial class MediEvil_game {
                 a.WriteU32(c.GP + 1324u, c.V0);
                 // S2 is below 6 here, so V0 leaves as 1. After all six faces miss, S2 is 6 and V0
                 // is 0.
-                c.V0 = ((uint) unchecked((int) c.S2 < 6) ? 1u : 0u);
+                c.V0 = (unchecked((int) c.S2 < 6) ? 1u : 0u);
                 matched = true;
                 // Only the first matching face is recorded.
                 break;
             }
             c.S2 = c.S2 + 1u;
             c.S0 = c.S0 + 16u;
-            c.V0 = ((uint) unchecked((int) c.S2 < 6) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.S2 < 6) ? 1u : 0u);
             if (c.V0 == 0u) {
                 break;
             }
@@ -414,7 +414,7 @@ public static partial class MediEvil_game {
         }
         if (!matched) {
             c.S1 = c.S1 + 16u;
-            c.V0 = ((uint) unchecked((int) c.S2 < 6) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.S2 < 6) ? 1u : 0u);
         }
         c.T7 = a.ReadU32(c.SP + 40u);
         c.RA = a.ReadU32(c.SP + 84u);
@@ -660,13 +660,13 @@ public static partial class MediEvil_game {
         c.A0 = c.V0 + 21148u;
         // The quotient is clamped to -4096..4096 and offset by 4096, so the halfword table at
         // 0x80110000+21148 is read at entries 0..8192.
-        c.V0 = ((uint) unchecked((int) c.V1 < -4096) ? 1u : 0u);
+        c.V0 = (unchecked((int) c.V1 < -4096) ? 1u : 0u);
         if (c.V0 == 0u) {
-            c.V0 = ((uint) unchecked((int) c.V1 < 4097) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.V1 < 4097) ? 1u : 0u);
         } else {
-            c.V0 = ((uint) unchecked((int) c.V1 < 4097) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.V1 < 4097) ? 1u : 0u);
             c.V1 = 4294963200u;
-            c.V0 = ((uint) unchecked((int) c.V1 < 4097) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.V1 < 4097) ? 1u : 0u);
         }
         if (c.V0 != 0u) {
             c.V0 = c.V1 + 4096u;
@@ -703,13 +703,13 @@ public static partial class MediEvil_game {
             c.V1 = 0u - c.V0;
             c.V0 = 2148401152u;
             c.A0 = c.V0 + 21148u;
-            c.V0 = ((uint) unchecked((int) c.V1 < -4096) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.V1 < -4096) ? 1u : 0u);
             if (c.V0 == 0u) {
-                c.V0 = ((uint) unchecked((int) c.V1 < 4097) ? 1u : 0u);
+                c.V0 = (unchecked((int) c.V1 < 4097) ? 1u : 0u);
             } else {
-                c.V0 = ((uint) unchecked((int) c.V1 < 4097) ? 1u : 0u);
+                c.V0 = (unchecked((int) c.V1 < 4097) ? 1u : 0u);
                 c.V1 = 4294963200u;
-                c.V0 = ((uint) unchecked((int) c.V1 < 4097) ? 1u : 0u);
+                c.V0 = (unchecked((int) c.V1 < 4097) ? 1u : 0u);
             }
             if (c.V0 != 0u) {
                 c.V0 = c.V1 + 4096u;
@@ -766,11 +766,11 @@ public static partial class MediEvil_game {
         // minus it. For example, 100 against 4000 gives -3900, then 196; 4000 against 100 gives
         // 3900, then 196.
         if ((int) c.V1 >= 0) {
-            c.V0 = ((uint) unchecked((int) c.V1 < 2049) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.V1 < 2049) ? 1u : 0u);
         } else {
-            c.V0 = ((uint) unchecked((int) c.V1 < 2049) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.V1 < 2049) ? 1u : 0u);
             c.V1 = c.V1 + 4096u;
-            c.V0 = ((uint) unchecked((int) c.V1 < 2049) ? 1u : 0u);
+            c.V0 = (unchecked((int) c.V1 < 2049) ? 1u : 0u);
         }
         if (c.V0 != 0u) {
             c.V0 = 4096u;

@@ -33,7 +33,7 @@ public static partial class MediEvil_gy1
         c.V0 = c.V0 - 8;
         // This unsigned compare runs on a zero-extended byte, so only states 8 and 9 pass; smaller
         // values wrap to large numbers.
-        c.V0 = (c.V0 < 2 ? 1 : 0);
+        c.V0 = (c.V0 < 2 ? 1u : 0u);
         if(c.V0 != 0)
         {
             c.V0 = 5;
@@ -76,7 +76,7 @@ public static partial class MediEvil_gy1
         // The low byte of state-2 is sign-extended, so states 0 and 1 become -2 and -1 and fail
         // the unsigned test below. States 2..14 select table entries 0..12.
         c.V1 = (uint)((int)c.V0 >> 24);
-        c.V0 = (c.V1 < 13 ? 1 : 0);
+        c.V0 = (c.V1 < 13 ? 1u : 0u);
         if(c.V0 == 0)
         {
             c.V0 = 2147549184;

@@ -75,7 +75,7 @@ namespace Recompiled
                 return;
             }
             c.S0 = unchecked(c.S0 - 1);
-            MediEvil_game.func_800111F4(c, m);
+            MediEvil_hh.func_800111F4(c, m);
         }
         /// <summary>
         /// This is the loop tail shared with the method above. It continues at 0x80010C18 only when
@@ -91,7 +91,7 @@ namespace Recompiled
                 return;
             }
             c.S0 = unchecked(c.S0 - 1);
-            MediEvil_game.func_800111F4(c, m);
+            MediEvil_hh.func_800111F4(c, m);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80010E90_hh(CpuContext c, IMemory m)
@@ -429,7 +429,7 @@ namespace Recompiled
             // A nonzero word at SP+84 hands the rest of this model to func_80010BBC.
             if (c.T9 != 0)
             {
-                MediEvil_game.func_80010BBC(c, m);
+                MediEvil_hh.func_80010BBC(c, m);
                 return;
             }
             c.T8 = ps.ReadU32(c.SP + 168);
@@ -697,7 +697,7 @@ namespace Recompiled
             if (c.V0 != 0)
             {
                 c.S4 = unchecked(c.S4 + c.V1);
-                MediEvil_game.func_80010950(c, m);
+                MediEvil_hh.func_80010950(c, m);
                 return;
             }
             c.S4 = unchecked(c.S4 + c.V1);

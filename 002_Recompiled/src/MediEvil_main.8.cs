@@ -42,7 +42,7 @@ public static partial class MediEvil_main {
             c.V0 = ((uint)unchecked((int)((short)(memory.ReadU16(unchecked(c.V0 - 9508u))))));
             c.V1 = 2149384192u;
             c.V1 = ((ushort)(memory.ReadU16(unchecked(c.V1 - 9508u))));
-            c.V0 = unchecked(((((int)c.V0) < ((int)c.A1)) ? 1 : 0));
+            c.V0 = unchecked(((((int)c.V0) < ((int)c.A1)) ? 1u : 0u));
             if (c.V0 == 0) {
                 goto L0_FALSE;
             }
@@ -65,7 +65,7 @@ public static partial class MediEvil_main {
             c.V0 = ((uint)unchecked((int)((short)(memory.ReadU16(unchecked(c.V0 - 9506u))))));
             c.V1 = 2149384192u;
             c.V1 = ((ushort)(memory.ReadU16(unchecked(c.V1 - 9506u))));
-            c.V0 = unchecked(((((int)c.V0) < ((int)c.A1)) ? 1 : 0));
+            c.V0 = unchecked(((((int)c.V0) < ((int)c.A1)) ? 1u : 0u));
             if (c.V0 == 0) {
                 c.V0 = unchecked(c.A0 << 16);
                 goto L2_FALSE;
@@ -256,7 +256,7 @@ public static partial class MediEvil_main {
             c.V0 = ((uint)unchecked((int)((short)(memory.ReadU16(unchecked(c.V0 - 9508u))))));
             c.V1 = 2149384192u;
             c.V1 = ((ushort)(memory.ReadU16(unchecked(c.V1 - 9508u))));
-            c.V0 = unchecked(((((int)c.V0) < ((int)c.A1)) ? 1 : 0));
+            c.V0 = unchecked(((((int)c.V0) < ((int)c.A1)) ? 1u : 0u));
             if (c.V0 == 0) {
                 goto L0_FALSE;
             }
@@ -277,7 +277,7 @@ public static partial class MediEvil_main {
             c.V0 = ((uint)unchecked((int)((short)(memory.ReadU16(unchecked(c.V0 - 9506u))))));
             c.V1 = 2149384192u;
             c.V1 = ((ushort)(memory.ReadU16(unchecked(c.V1 - 9506u))));
-            c.V0 = unchecked(((((int)c.V0) < ((int)c.A1)) ? 1 : 0));
+            c.V0 = unchecked(((((int)c.V0) < ((int)c.A1)) ? 1u : 0u));
             if (c.V0 == 0) {
                 c.V0 = unchecked(c.A0 << 16);
                 goto L2_FALSE;
@@ -711,7 +711,7 @@ public static partial class MediEvil_main {
                     }
                 }
                 c.V0 = unchecked(((uint)(((int)(c.V0)) >> 2)));
-                c.V0 = unchecked(((((int)c.A2) < ((int)c.V0)) ? 1 : 0));
+                c.V0 = unchecked(((((int)c.A2) < ((int)c.V0)) ? 1u : 0u));
                 if (c.V0 == 0) {
                     c.A0 = unchecked(c.A2 << 2);
                     break;

@@ -33,9 +33,9 @@ public static partial class MediEvil_ps {
         // A2 holds the record at +0x90 and is still used inside the cases.
         c.A2 = a.ReadU32(c.V1+0x90);
         // These three halfwords are zeroed on every call, before the state byte is checked.
-        a.WriteU16(c.A2+0x0a, 0U);
-        a.WriteU16(c.A2+0x0c, 0U);
-        a.WriteU16(c.A2+0x0e, 0U);
+        a.WriteU16(c.A2+0x0a, 0);
+        a.WriteU16(c.A2+0x0c, 0);
+        a.WriteU16(c.A2+0x0e, 0);
         c.V0 = a.ReadU8(c.V1+0x5c);
         // Subtract 5, sign-extend the low byte, then compare unsigned, so only bytes 5..15 pass.
         // Example: 7 gives index 2; 4 gives -1, which fails as unsigned, and 16 gives 11, also

@@ -34,7 +34,7 @@ namespace Recompiled {
             // The face pointer advances by the halfword at [SP+0x70], counted in 4-byte words. For
             // example, 3 moves S1 by 12 bytes.
             c.V0 = (uint)((uint)(mem.ReadU16(((uint)(c.T8) + 0x0))));
-            c.V0 = (uint)((uint)(c.V0) << ((uint)2 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (2 & 0x1F));
             c.S1 = (uint)((uint)(c.S1) + (uint)(c.V0));
             // NCLIP works on the corners from offsets 0, 2 and 6 of the face record. It leaves its
             // result in MAC0 (register 24), which is stored below to the address held at SP+0x74.
@@ -107,7 +107,7 @@ namespace Recompiled {
             }
             {long r_ = (long)((int)c.T2) * (long)((int)c.S6); c.LO = (uint)r_; c.HI = (uint)(r_ >> 32);}
             c.V0 = (uint)(unchecked((int)(c.A2)) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.V1 = (uint)(mem.ReadU8(((uint)(c.A3))));
             c.V0 = (uint)((uint)(c.T7) << ((int)((uint)(c.V0)) & 0x1F));
@@ -131,7 +131,7 @@ namespace Recompiled {
             }
             {long r_ = (long)((int)c.T1) * (long)((int)c.S6); c.LO = (uint)r_; c.HI = (uint)(r_ >> 32);}
             c.V0 = (uint)(unchecked((int)(c.A2)) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.V1 = (uint)(mem.ReadU8(((uint)(c.A3))));
             c.V0 = (uint)((uint)(c.T7) << ((int)((uint)(c.V0)) & 0x1F));
@@ -153,7 +153,7 @@ namespace Recompiled {
             }
             {long r_ = (long)((int)c.T0) * (long)((int)c.S6); c.LO = (uint)r_; c.HI = (uint)(r_ >> 32);}
             c.V0 = (uint)(unchecked((int)(c.A2)) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.V1 = (uint)(mem.ReadU8(((uint)(c.A3))));
             c.V0 = (uint)((uint)(c.T7) << ((int)((uint)(c.V0)) & 0x1F));
@@ -174,7 +174,7 @@ namespace Recompiled {
                 c.A2 = (uint)((uint)(c.A0) + (uint)7);
             }
             c.V0 = (uint)(unchecked((int)(c.A2)) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.A0 = (uint)((uint)(c.T5) + (uint)(c.A1));
             c.A1 = (uint)c.A0;
@@ -194,7 +194,7 @@ namespace Recompiled {
                 c.A1 = (uint)((uint)(c.A0) + (uint)7);
             }
             c.V0 = (uint)(unchecked((int)(c.A1)) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.A0 = (uint)((uint)(c.T4) + (uint)(c.T2));
             c.A1 = (uint)c.A0;
@@ -214,7 +214,7 @@ namespace Recompiled {
                 c.A1 = (uint)((uint)(c.A0) + (uint)7);
             }
             c.V0 = (uint)(unchecked((int)(c.A1)) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.A0 = (uint)((uint)(c.T3) + (uint)(c.T1));
             c.A1 = (uint)c.A0;
@@ -234,7 +234,7 @@ namespace Recompiled {
                 c.A1 = (uint)((uint)(c.A0) + (uint)7);
             }
             c.V0 = (uint)(unchecked((int)(c.A1)) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.A0 = (uint)((uint)(c.S2) + (uint)(c.T0));
             c.A2 = (uint)c.A0;
@@ -264,7 +264,7 @@ namespace Recompiled {
             var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
             c.A2 = (uint)((uint)(c.A0) + (uint)7);
             c.V0 = (uint)(unchecked((int)((uint)(c.A2))) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.V1 = (uint)(mem.ReadU8(((uint)(c.A1))));
             c.V0 = (uint)((uint)(c.T7) << ((int)((uint)(c.V0)) & 0x1F));
@@ -325,7 +325,7 @@ namespace Recompiled {
         public static void func_80011264_td(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
             var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
             c.V0 = (uint)(unchecked((int)((uint)(c.A2))) >> 3);
-            c.V0 = (uint)((uint)(c.V0) << ((uint)3 & 0x1F));
+            c.V0 = (uint)((uint)(c.V0) << (3 & 0x1F));
             c.V0 = (uint)((uint)(c.A0) - (uint)(c.V0));
             c.V1 = (uint)(mem.ReadU8(((uint)(c.A1))));
             c.V0 = (uint)((uint)(c.T7) << ((int)((uint)(c.V0)) & 0x1F));
@@ -547,7 +547,7 @@ namespace Recompiled {
                 c.A0 = (uint)((uint)(c.V0) - (uint)9632);
                 c.V1 = (uint)(mem.ReadU32(((uint)(c.V0) - (9632))));
                 c.V0 = (uint)(mem.ReadU32(((uint)(c.A0) + 0x8)));
-                c.V1 = (uint)((uint)(c.V1) << ((uint)2 & 0x1F));
+                c.V1 = (uint)((uint)(c.V1) << (2 & 0x1F));
                 c.V0 = (uint)((uint)(c.V0) + (uint)(c.V1));
                 c.V1 = (uint)((uint)(c.S4) << 2);
                 c.V0 = (uint)((uint)(c.V0) + (uint)(c.V1));
@@ -594,7 +594,7 @@ namespace Recompiled {
                 {ulong r_ = (ulong)c.A0 * (ulong)c.V0; c.LO = (uint)r_; c.HI = (uint)(r_ >> 32);}
                 c.T8 = (uint)(c.HI);
                 c.V1 = (uint)(c.T8) >> 1;
-                c.V0 = (uint)((uint)(c.V1) << ((uint)1 & 0x1F));
+                c.V0 = (uint)((uint)(c.V1) << (1 & 0x1F));
                 c.V0 = (uint)((uint)(c.V0) + (uint)(c.V1));
                 // count - 3 * (count / 3) gives the 0 to 2 leftover vertices. For example, 10
                 // leaves 1.

@@ -6,7 +6,7 @@ namespace Recompiled;
 
 public static partial class MediEvil_zl {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80011F24(Context.CpuContext ctx, IMemory mem) {
+    public static void func_80011F24(CpuContext ctx, IMemory mem) {
         var ram = (PSMemory)(object)mem;
         ctx.SP = ctx.SP - 64;
         ram.WriteU32(ctx.SP + 52, ctx.S3);
@@ -243,7 +243,7 @@ public static partial class MediEvil_zl {
     /// runs at least once.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_8001203C_zl(Context.CpuContext ctx, IMemory mem) {
+    public static void func_8001203C_zl(CpuContext ctx, IMemory mem) {
         var ram = (PSMemory)(object)mem;
         ctx.A2 = ctx.A2 + 4576;
         ram.WriteU32(ctx.V1 + 48, ctx.V0);
@@ -368,7 +368,7 @@ public static partial class MediEvil_zl {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_800121E4_zl(Context.CpuContext ctx, IMemory mem) {
+    public static void func_800121E4_zl(CpuContext ctx, IMemory mem) {
         var ram = (PSMemory)(object)mem;
         ctx.SP = ctx.SP - 56;
         ram.WriteU32(ctx.SP + 44, ctx.S1);
@@ -703,7 +703,7 @@ public static partial class MediEvil_zl {
     /// the word at S0+636 is nonzero, only the epilogue runs.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_800122CC(Context.CpuContext ctx, IMemory mem) {
+    public static void func_800122CC(CpuContext ctx, IMemory mem) {
         var ram = (PSMemory)(object)mem;
         ctx.V0 = ram.ReadU32(ctx.S0 + 636);
         if (ctx.V0 != 0) {

@@ -93,7 +93,7 @@ namespace Recompiled
       if (c.V0 != 0)
       {
           c.S2 = c.S2 - 1;
-          func_80089434(c, m);
+          Dispatcher.Call(c, m, 0x80089434u);
           return;
       }
       c.S2 = c.S2 - 1;
@@ -183,7 +183,7 @@ namespace Recompiled
       if (c.V0 != 0)
       {
           c.S2 = c.S2 - 1;
-          func_80089434(c, m);
+          Dispatcher.Call(c, m, 0x80089434u);
           return;
       }
       c.S2 = c.S2 - 1;
@@ -270,7 +270,7 @@ namespace Recompiled
       if (c.V0 != 0)
       {
           c.S2 = c.S2 - 1;
-          func_80089434(c, m);
+          Dispatcher.Call(c, m, 0x80089434u);
           return;
       }
       c.S2 = c.S2 - 1;
@@ -332,7 +332,7 @@ namespace Recompiled
       if (c.V0 != 0)
       {
           c.S2 = c.S2 - 1;
-          func_80089434(c, m);
+          Dispatcher.Call(c, m, 0x80089434u);
           return;
       }
       c.S2 = c.S2 - 1;
@@ -362,7 +362,7 @@ namespace Recompiled
       if (c.V0 != 0)
       {
           c.S2 = c.S2 - 1;
-          func_80089434(c, m);
+          Dispatcher.Call(c, m, 0x80089434u);
           return;
       }
       c.S2 = c.S2 - 1;

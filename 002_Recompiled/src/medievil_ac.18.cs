@@ -107,17 +107,17 @@ MediEvil_game.func_800A4E0C(c, m);
             c.V0 = c.V0 + c.V1;
             // The shift turns the summed coordinate into 16.16 fixed point.
             c.V0 = c.V0 << 16;
-            a.WriteU32(c.S0 + -24, c.V0);
+            a.WriteU32(c.S0 - 24, c.V0);
             c.V0 = a.ReadU32(c.S1 + 24);
             c.V1 = a.ReadU32(c.SP + 20);
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 16;
-            a.WriteU32(c.S0 + -20, c.V0);
+            a.WriteU32(c.S0 - 20, c.V0);
             c.V0 = a.ReadU32(c.S1 + 28);
             c.V1 = a.ReadU32(c.SP + 24);
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 16;
-            a.WriteU32(c.S0 + -16, c.V0);
+            a.WriteU32(c.S0 - 16, c.V0);
             c.RA = 0x80016b30;
             MediEvil_game.func_800A43B8(c, m);
             c.S3 = c.S3 + 88;
@@ -125,11 +125,11 @@ MediEvil_game.func_800A4E0C(c, m);
             // The masked value is 0..2047, so subtracting 0x400 offsets the base by -1024..1023
             // before scaling by 512. For example, base 0 with 0x500 yields 256 << 9 = 131072.
             c.V0 = c.V0 & 0x7ff;
-            a.WriteU32(c.S0 + -4, 0);
+            a.WriteU32(c.S0 - 4, 0);
             c.V1 = c.V1 + c.V0;
             c.V1 = c.V1 - 0x400;
             c.V1 = c.V1 << 9;
-            a.WriteU32(c.S0 + -8, c.V1);
+            a.WriteU32(c.S0 - 8, c.V1);
             c.RA = 0x80016b54;
             MediEvil_game.func_800A43B8(c, m);
             c.A0 = c.S2;

@@ -333,7 +333,7 @@ namespace Recompiled {
 			c.V0 = a.ReadU32(c.V1);
 			a.WriteU32(c.S1 + 8U, c.V0);
 			c.RA = 2147558240U;
-			MediEvil_game.func_80012AEC(c, m);
+			MediEvil_ee.func_80012AEC(c, m);
 			c.V0 = (uint)(short)a.ReadU16(c.S1 + 84U);
 			// A1 points at the three words at SP+16 to +24. A0 is the object plus 16, and A2 =
 			// 2148401152 - 30900 = 2148370252.
@@ -578,7 +578,7 @@ namespace Recompiled {
 			c.V0 = a.ReadU32(c.V1);
 			a.WriteU32(c.S1 + 8U, c.V0);
 			c.RA = 2147558240U;
-			MediEvil_game.func_80012AEC(c, m);
+			MediEvil_ee.func_80012AEC(c, m);
 			c.V0 = (uint)(short)a.ReadU16(c.S1 + 84U);
 			c.A1 = c.SP + 16U;
 			a.WriteU32(c.SP + 16U, c.V0);

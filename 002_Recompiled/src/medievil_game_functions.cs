@@ -209,7 +209,7 @@ namespace Recompiled
                     c.At = 528482304;
                     mem.WriteU32(c.At, c.V0);
                     c.RA = 0x8005A194;
-                    func_800795E0(c, m);
+                    Dispatcher.Call(c, m, 0x800795E0u);
                     c.A0 = 528482304;
                     c.A0 = mem.ReadU32(c.A0);
                     c.RA = 0x8005A1A4;
