@@ -35,7 +35,7 @@ public sealed class ChDispatchTable : IOverlay
 
     /// <summary>
     /// Keys are original entry addresses and values are the translated routines, each taking the
-    /// CPU context and memory. Every key lies inside the segment: the lowest, 0x800100A8, is at or
+    /// CPU context and memory. Every key lies inside the segment: the lowest, 0x8001072C, is at or
     /// above Base, and the highest, 0x80014D70, is below Base + Size (0x800162FC). A new entry
     /// should stay in that range. The indexer-style initializer overwrites rather than throws, so a
     /// repeated key silently keeps only its last routine. The table is built once per instance,
@@ -44,19 +44,6 @@ public sealed class ChDispatchTable : IOverlay
     public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } =
         new Dictionary<uint, Action<CpuContext, IMemory>>
         {
-            [0x8001_00a8u] = MediEvil_ch.func_800100A8,
-            [0x8001_00b0u] = MediEvil_ch.func_800100B0,
-            [0x8001_00e0u] = MediEvil_ch.func_800100E0,
-            [0x8001_0110u] = MediEvil_ch.func_80010110,
-            [0x8001_012cu] = MediEvil_ch.func_8001012C,
-            [0x8001_0170u] = MediEvil_ch.func_80010170,
-            [0x8001_0180u] = MediEvil_ch.func_80010180_ch,
-            [0x8001_01d0u] = MediEvil_ch.func_800101D0,
-            [0x8001_01d8u] = MediEvil_ch.func_800101D8_ch,
-            [0x8001_024cu] = MediEvil_ch.func_8001024C,
-            [0x8001_0250u] = MediEvil_ch.func_80010250_ch,
-            [0x8001_026cu] = MediEvil_ch.func_8001026C,
-            [0x8001_04fcu] = MediEvil_ch.func_800104FC_ch,
             [0x8001_072cu] = MediEvil_ch.func_8001072C_ch,
             [0x8001_0784u] = MediEvil_ch.func_80010784,
             [0x8001_0d94u] = MediEvil_ch.func_80010D94_ch,
