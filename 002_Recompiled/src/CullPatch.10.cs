@@ -6,7 +6,7 @@ namespace Recompiled;
 /// <summary>
 /// Cull-stage hotpatches for PSX "MediEvil".
 /// </summary>
-public static class CullPatch
+public static partial class CullPatch
 {
     /// <summary>
     /// Hotpatch for the routine at 0x800B41C8: clips an object against the mesh clip distance, then sets up

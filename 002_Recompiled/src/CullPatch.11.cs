@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled;
 
-public static class CullPatch {
+public static partial class CullPatch {
     public static void func_800A105C(CpuContext c, IMemory m) {
         var psm = (PSMemory)m;
         EntityProbe.Enter(c.A0, 4);

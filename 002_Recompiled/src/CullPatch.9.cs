@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled
 {
-    public static class CullPatch
+    public static partial class CullPatch
     {
         /// <summary>
         /// For each part of the model at A0, clears lighting bytes in every primitive group, then

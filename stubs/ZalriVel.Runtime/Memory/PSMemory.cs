@@ -75,18 +75,21 @@ public sealed class PSMemory : IMemory
     {
         byte[]? a = Map(address, out int o);
         if (a != null) a[o] = value;
+        if (RamLogger.TrackWrites && a == Ram) RamLogger.WriteObserver?.Invoke((uint)o, 1);
     }
 
     public void WriteU16(uint address, ushort value)
     {
         byte[]? a = Map(address, out int o);
         if (a != null && o + 2 <= a.Length) BinaryPrimitives.WriteUInt16LittleEndian(a.AsSpan(o), value);
+        if (RamLogger.TrackWrites && a == Ram) RamLogger.WriteObserver?.Invoke((uint)o, 2);
     }
 
     public void WriteU32(uint address, uint value)
     {
         byte[]? a = Map(address, out int o);
         if (a != null && o + 4 <= a.Length) BinaryPrimitives.WriteUInt32LittleEndian(a.AsSpan(o), value);
+        if (RamLogger.TrackWrites && a == Ram) RamLogger.WriteObserver?.Invoke((uint)o, 4);
     }
 
     /// <summary>LWL: merges the bytes from the aligned word up to <paramref name="address"/> into the top of the register.</summary>
