@@ -1,0 +1,116 @@
+using MediEvil;
+using Recompiled;
+using ZalriVel.Runtime;
+using ZalriVel.Runtime.Config;
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Memory;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>
+/// The game-side patches as the program joins them: Patches.RegisterAll, the game's memory handed
+/// over through Runtime.SetContext, and vertical blanks raised by the runtime.
+/// </summary>
+[Collection("Runtime")]
+public class PatchTests
+{
+    private const uint MenuUnlockFlags = 0x800E_EE3E;
+    private const uint Bindings = 0x800C_DF2C, ActiveMap = 0x800E_E020;
+    private static readonly uint[] OriginalLayout = [0x800C_DE0C, 0x800C_DE2C, 0x800C_DE4C, 0x800C_DDEC];
+    private static readonly uint[] ModernLayout = [0x800C_DE2C, 0x800C_DE4C, 0x800C_DE0C, 0x800C_DDEC];
+
+    private static readonly Lazy<bool> Registered = new(() =>
+    {
+        Settings.FilePath = Path.Combine(Directory.CreateTempSubdirectory("patchtests").FullName, "settings.json");
+        Settings.Load();
+        Patches.RegisterAll();
+        return true;
+    });
+
+    /// <summary>A fresh memory and a context whose GP says the game executable has started.</summary>
+    private static (CpuContext c, PSMemory m) Start()
+    {
+        _ = Registered.Value;
+        var c = new CpuContext { GP = Game.Gp, SP = 0x801F_FFF0 };
+        var m = new PSMemory();
+        Runtime.SetContext(c, m);
+        return (c, m);
+    }
+
+    [Fact]
+    public void CheatsUnlockTheMenuAndPutBackLostEnergy()
+    {
+        var (c, m) = Start();
+        const uint player = 0x8010_0000;
+        m.WriteU32(Game.Gp + 0x568, player);
+        m.WriteU32(player, 300);
+        try
+        {
+            CheatOptions.UnlockMenu.Value = true;
+            CheatOptions.InfiniteHealth.Value = true;
+            Interrupts.VBlank(c, m);
+            Assert.Equal(1, m.ReadU16(MenuUnlockFlags) & 1);
+
+            m.WriteU32(player, 250);
+            Interrupts.VBlank(c, m);
+            Assert.Equal(300u, m.ReadU32(player));
+        }
+        finally
+        {
+            CheatOptions.UnlockMenu.Value = false;
+            CheatOptions.InfiniteHealth.Value = false;
+        }
+    }
+
+    [Fact]
+    public void ModernLayoutSwitchesTheBindingTableAndBack()
+    {
+        var (c, m) = Start();
+        for (uint i = 0; i < 4; i++)
+        {
+            m.WriteU32(Bindings + i * 4, OriginalLayout[i]);
+            m.WriteU32(ActiveMap + i * 4, OriginalLayout[i]);
+        }
+        try
+        {
+            ControlOptions.ModernLayout.Value = true;
+            Interrupts.VBlank(c, m);
+            Assert.Equal(ModernLayout, Read(m, Bindings));
+            Assert.Equal(ModernLayout, Read(m, ActiveMap));
+
+            ControlOptions.ModernLayout.Value = false;
+            Interrupts.VBlank(c, m);
+            Assert.Equal(OriginalLayout, Read(m, Bindings));
+            Assert.Equal(OriginalLayout, Read(m, ActiveMap));
+        }
+        finally
+        {
+            ControlOptions.ModernLayout.Value = false;
+        }
+    }
+
+    [Fact]
+    public void QualityOfLifeTogglesReachTheCachedCopies()
+    {
+        _ = Registered.Value;
+        try
+        {
+            QualityOfLifeOptions.CameraControl.Value = true;
+            QualityOfLifeOptions.InvertCameraY.Value = true;
+            Assert.True(QualityOfLife.CameraControl);
+            Assert.True(QualityOfLife.InvertCameraY);
+
+            QualityOfLifeOptions.CameraControl.Value = false;
+            Assert.False(QualityOfLife.CameraControl);
+        }
+        finally
+        {
+            QualityOfLifeOptions.CameraControl.Value = false;
+            QualityOfLifeOptions.InvertCameraY.Value = false;
+        }
+    }
+
+    private static uint[] Read(IMemory m, uint address) =>
+        [m.ReadU32(address), m.ReadU32(address + 4), m.ReadU32(address + 8), m.ReadU32(address + 12)];
+}
