@@ -111,6 +111,53 @@ public class PatchTests
         }
     }
 
+    /// <summary>
+    /// func_8009A61C, which CullPatch replaces, tells whether a box's eight corners are on screen.
+    /// Corners projected 20 pixels left of the picture are off screen in the original 4:3 picture
+    /// and on it once the picture is widened to 16:9.
+    /// </summary>
+    [Fact]
+    public void CullingKeepsCornersInTheWidenedMargin()
+    {
+        var (c, m) = Start();
+        // Identity rotation, no translation, projection distance 256 and no screen offset, so a
+        // corner at depth 256 lands at its own x and y.
+        Gte.WriteControl(0, 0x1000);
+        Gte.WriteControl(2, 0x1000);
+        Gte.WriteControl(4, 0x1000);
+        foreach (var reg in new[] { 1, 3, 5, 6, 7, 24, 25 }) Gte.WriteControl(reg, 0);
+        Gte.WriteControl(26, 256);
+        m.WriteU16(0x1F80_0098, 320);
+        m.WriteU16(0x1F80_009A, 240);
+        const uint box = 0x8010_0000;
+        for (uint i = 0; i < 8; i++)
+        {
+            m.WriteU32(box + i * 8, unchecked((uint)(ushort)-20) | 100u << 16);
+            m.WriteU32(box + i * 8 + 4, 256);
+        }
+
+        uint Visible()
+        {
+            c.A0 = box;
+            c.A1 = 0x8010_0100;
+            MediEvil_game.func_8009A61C(c, m);
+            return c.V0;
+        }
+
+        try
+        {
+            WidescreenOptions.OriginalAspect.Value = true;
+            Assert.Equal(0u, Visible());
+            WidescreenOptions.OriginalAspect.Value = false;
+            WidescreenOptions.Aspect.Value = 16f / 9f;
+            Assert.Equal(2u, Visible());
+        }
+        finally
+        {
+            WidescreenOptions.OriginalAspect.Value = false;
+        }
+    }
+
     private static uint[] Read(IMemory m, uint address) =>
         [m.ReadU32(address), m.ReadU32(address + 4), m.ReadU32(address + 8), m.ReadU32(address + 12)];
 }
