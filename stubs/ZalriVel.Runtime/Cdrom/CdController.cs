@@ -12,7 +12,7 @@ namespace ZalriVel.Runtime.Cdrom;
 public sealed class DiscFs : IDisposable
 {
     public const int SectorSize = 2048;
-    private const int RawSectorSize = 2352;
+    public const int RawSectorSize = 2352;
     private static readonly byte[] Sync = [0x00, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x00];
 
     private readonly FileStream _image;
@@ -22,6 +22,9 @@ public sealed class DiscFs : IDisposable
 
     /// <summary>The path that was opened (the .cue sheet, or the image itself).</summary>
     public string Path { get; }
+
+    /// <summary>The cue sheet's CD audio tracks (number, first and last sector); none for a plain image.</summary>
+    public IReadOnlyList<(int Number, int StartLba, int LastLba)> AudioTracks { get; private set; } = [];
 
     /// <summary>The number of sectors in the image.</summary>
     public int SectorCount => (int)(_image.Length / _stride);
@@ -48,6 +51,7 @@ public sealed class DiscFs : IDisposable
         {
             if (stride == 0) stride = GuessStride(stream);
             var fs = new DiscFs(path, stream, stride);
+            if (path.EndsWith(".cue", StringComparison.OrdinalIgnoreCase)) fs.AudioTracks = AudioIn(path, fs.SectorCount);
             fs.ReadSector(16, out byte[] pvd);
             if (pvd[0] != 1 || Encoding.ASCII.GetString(pvd, 1, 5) != "CD001")
                 throw new InvalidDataException("No ISO 9660 volume descriptor at sector 16.");
@@ -84,6 +88,26 @@ public sealed class DiscFs : IDisposable
         return (image, stride);
     }
 
+    /// <summary>The AUDIO tracks of a one-file cue sheet, each running to the next track's INDEX 01 (or the image's end).</summary>
+    private static List<(int Number, int StartLba, int LastLba)> AudioIn(string cue, int sectors)
+    {
+        var starts = new List<(int Number, bool Audio, int Lba)>();
+        foreach (string line in File.ReadAllLines(cue))
+        {
+            string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length >= 3 && w[0].Equals("TRACK", StringComparison.OrdinalIgnoreCase) && int.TryParse(w[1], out int n))
+                starts.Add((n, w[2].Equals("AUDIO", StringComparison.OrdinalIgnoreCase), -1));
+            else if (w.Length >= 3 && w[0].Equals("INDEX", StringComparison.OrdinalIgnoreCase) && w[1] == "01" && starts.Count > 0
+                && w[2].Split(':') is [var mm, var ss, var ff])
+                starts[^1] = starts[^1] with { Lba = (int.Parse(mm) * 60 + int.Parse(ss)) * 75 + int.Parse(ff) };
+        }
+        var tracks = new List<(int, int, int)>();
+        for (int i = 0; i < starts.Count; i++)
+            if (starts[i].Audio && starts[i].Lba >= 0)
+                tracks.Add((starts[i].Number, starts[i].Lba, (i + 1 < starts.Count ? starts[i + 1].Lba : sectors) - 1));
+        return tracks;
+    }
+
     /// <summary>A raw image has the sector sync pattern at its volume descriptor's sector; else it holds user data only.</summary>
     private static int GuessStride(FileStream s)
     {
@@ -112,6 +136,33 @@ public sealed class DiscFs : IDisposable
             _raw.AsSpan(offset, SectorSize).CopyTo(data);
         }
     }
+
+    /// <summary>Copies the whole 2352-byte sector (for an image of user data only, with the sync, header and form-1 subheader such a sector carries).</summary>
+    public void ReadRawSector(int lba, Span<byte> raw)
+    {
+        if (_stride == RawSectorSize)
+        {
+            lock (_gate)
+            {
+                if (lba < 0 || (long)(lba + 1) * _stride > _image.Length)
+                    throw new IOException($"Sector {lba} is past the end of the image.");
+                _image.Position = (long)lba * _stride;
+                _image.ReadExactly(raw[..RawSectorSize]);
+            }
+            return;
+        }
+        raw[..RawSectorSize].Clear();
+        Sync.CopyTo(raw);
+        int abs = lba + 150;
+        raw[12] = Bcd(abs / 75 / 60);
+        raw[13] = Bcd(abs / 75 % 60);
+        raw[14] = Bcd(abs % 75);
+        raw[15] = 2;
+        raw[18] = raw[22] = 0x08;
+        ReadSector(lba, raw.Slice(24, SectorSize));
+    }
+
+    private static byte Bcd(int v) => (byte)(v / 10 << 4 | v % 10);
 
     public void ReadSector(int lba, out byte[] data)
     {
@@ -203,6 +254,14 @@ public sealed class CdController
     public void ReadSector(int lba, Span<byte> data)
     {
         Fs.ReadSector(lba, data);
+        LastLba = lba;
+        SectorsRead++;
+    }
+
+    /// <summary>Reads a whole raw sector (for reads of 2340-byte sectors).</summary>
+    public void ReadRawSector(int lba, Span<byte> raw)
+    {
+        Fs.ReadRawSector(lba, raw);
         LastLba = lba;
         SectorsRead++;
     }

@@ -81,6 +81,7 @@ public sealed class PSMemory : IMemory
     public void WriteU16(uint address, ushort value)
     {
         byte[]? a = Map(address, out int o);
+        if (a == Io && o == 0x70) value &= ReadU16(address); // the interrupt status: writing 0 acknowledges, 1 keeps
         if (a != null && o + 2 <= a.Length) BinaryPrimitives.WriteUInt16LittleEndian(a.AsSpan(o), value);
         if (RamLogger.TrackWrites && a == Ram) RamLogger.WriteObserver?.Invoke((uint)o, 2);
     }
@@ -88,6 +89,7 @@ public sealed class PSMemory : IMemory
     public void WriteU32(uint address, uint value)
     {
         byte[]? a = Map(address, out int o);
+        if (a == Io && o == 0x70) value &= ReadU32(address); // the interrupt status: writing 0 acknowledges, 1 keeps
         if (a != null && o + 4 <= a.Length) BinaryPrimitives.WriteUInt32LittleEndian(a.AsSpan(o), value);
         if (RamLogger.TrackWrites && a == Ram) RamLogger.WriteObserver?.Invoke((uint)o, 4);
     }
