@@ -1,7 +1,6 @@
 using MediEvil;
 using Recompiled;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using Xunit;
@@ -22,8 +21,7 @@ public class PatchTests
 
     private static readonly Lazy<bool> Registered = new(() =>
     {
-        Settings.FilePath = Path.Combine(Directory.CreateTempSubdirectory("patchtests").FullName, "settings.json");
-        Settings.Load();
+        TestSettings.UseTempFolder();
         Patches.RegisterAll();
         return true;
     });
