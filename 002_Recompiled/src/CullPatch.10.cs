@@ -192,13 +192,15 @@ public static partial class CullPatch
         ps.WriteU32(c.A1, hostV0_mee9);
         // Clip test: the object is dropped when its depth is strictly greater than the clip
         // distance for the halfword at FP+8. An object at exactly that depth is still drawn.
-        c.V0 = TerrainPatch.MeshClipDistance(ps.ReadU16(c.FP + 8), m);
+        var clip = TerrainPatch.MeshClipDistance(ps.ReadU16(c.FP + 8), m);
+        c.V0 = clip;
         c.V1 = ps.ReadU32(c.SP + 128);
         c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
         if (c.V0 != 0u)
         {
             goto cull_push_submit_packet_done;
         }
+        EntityProbe.Depth(clip);
 
         c.V1 = ps.ReadU8(c.SP + 132);
         c.T1 = ps.ReadU32(c.SP + 136);

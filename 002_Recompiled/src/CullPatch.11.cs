@@ -241,11 +241,13 @@ public static partial class CullPatch {
         c.V1 = psm.ReadU32(c.SP + 144);
         // Objects whose depth is beyond the clip distance for this mesh are not drawn. The
         // comparison is unsigned.
-        c.V0 = TerrainPatch.MeshClipDistance(psm.ReadU16(c.T1 + 8), m);
+        var clip = TerrainPatch.MeshClipDistance(psm.ReadU16(c.T1 + 8), m);
+        c.V0 = clip;
         c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
         if (c.V0 != 0) {
             goto L_800A13A0;
         }
+        EntityProbe.Depth(clip);
         // Bit 2 tests bounds taken from a chain of pointers, offset by the sign-extended low 16
         // bits of S0 times 64 (S0 = 3 gives 192). Bit 1 tests the bounds at +12. With neither bit,
         // the object skips the visibility test.
