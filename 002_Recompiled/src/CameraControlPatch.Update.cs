@@ -87,8 +87,9 @@ public static partial class CameraControlPatch
         WritePoint(m, end, fx + tx, fy + ty, fz + tz);
         WritePoint(m, hit, fx + tx, fy + ty, fz + tz);
 
-        // The callee's frame goes below the workspace.
-        c.SP = start;
+        // The callee's frame, and the 16 bytes of argument slots above it that it may write, go
+        // below the workspace.
+        c.SP = start - 16;
         c.A0 = start;
         c.A1 = end;
         c.A2 = hit;
