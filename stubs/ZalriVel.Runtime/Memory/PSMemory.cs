@@ -75,6 +75,7 @@ public sealed class PSMemory : IMemory
     {
         byte[]? a = Map(address, out int o);
         if (a != null) a[o] = value;
+        if (RamLogger.TrackWrites && a == Ram) RamLogger.WriteObserver?.Invoke((uint)o, 1);
     }
 
     public void WriteU16(uint address, ushort value)
@@ -82,6 +83,7 @@ public sealed class PSMemory : IMemory
         byte[]? a = Map(address, out int o);
         if (a == Io && o == 0x70) value &= ReadU16(address); // the interrupt status: writing 0 acknowledges, 1 keeps
         if (a != null && o + 2 <= a.Length) BinaryPrimitives.WriteUInt16LittleEndian(a.AsSpan(o), value);
+        if (RamLogger.TrackWrites && a == Ram) RamLogger.WriteObserver?.Invoke((uint)o, 2);
     }
 
     public void WriteU32(uint address, uint value)
@@ -89,6 +91,7 @@ public sealed class PSMemory : IMemory
         byte[]? a = Map(address, out int o);
         if (a == Io && o == 0x70) value &= ReadU32(address); // the interrupt status: writing 0 acknowledges, 1 keeps
         if (a != null && o + 4 <= a.Length) BinaryPrimitives.WriteUInt32LittleEndian(a.AsSpan(o), value);
+        if (RamLogger.TrackWrites && a == Ram) RamLogger.WriteObserver?.Invoke((uint)o, 4);
     }
 
     /// <summary>LWL: merges the bytes from the aligned word up to <paramref name="address"/> into the top of the register.</summary>
