@@ -10,8 +10,8 @@ public sealed class AcDispatchTable : IOverlay
 {
 	public string Name => "ac";
 	/// <summary>
-	/// The overlays lie on the disc one after another in name order, each in whole sectors: "ac" is
-	/// the 25 sectors just before "ag" (219685), the fewest that hold its code.
+	/// The overlays lie on the disc one after another in name order, each in whole sectors: "ac"
+	/// is the 25 sectors just before "ag" (219685), the fewest that hold its code.
 	/// </summary>
 	public int LbaStart => 219660;
 	public uint Base => 0x80010000u;

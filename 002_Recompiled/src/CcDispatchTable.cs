@@ -10,8 +10,8 @@ public sealed class CcDispatchTable : IOverlay
 {
 	public string Name => "cc";
 	/// <summary>
-	/// The overlays lie on the disc one after another in name order, each in whole sectors: "cc" is
-	/// the 21 sectors between "ag" (219685 + 19) and "ch" (219725).
+	/// The overlays lie on the disc one after another in name order, each in whole sectors: "cc"
+	/// is the 21 sectors between "ag" (219685 + 19) and "ch" (219725).
 	/// </summary>
 	public int LbaStart => 219704;
 	public uint Base => 0x80010000u;

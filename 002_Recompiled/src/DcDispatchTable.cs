@@ -10,8 +10,9 @@ public sealed class DcDispatchTable : IOverlay
 {
 	public string Name => "dc";
 	/// <summary>
-	/// The overlays lie on the disc one after another in name order, each in whole sectors: "dc" is
-	/// after "credits" (219742 + 7); "dc" and "ee" share the 58 sectors up to "eh" (219807), and "ee" takes the 28 that hold its code.
+	/// The overlays lie on the disc one after another in name order, each in whole sectors: "dc"
+	/// is after "credits" (219742 + 7); "dc" and "ee" share the 58 sectors up to "eh" (219807),
+	/// and "ee" takes the 28 that hold its code.
 	/// </summary>
 	public int LbaStart => 219749;
 	public uint Base => 0x80010000u;

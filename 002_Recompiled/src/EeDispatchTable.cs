@@ -10,8 +10,9 @@ public sealed class EeDispatchTable : IOverlay
 {
 	public string Name => "ee";
 	/// <summary>
-	/// The overlays lie on the disc one after another in name order, each in whole sectors: "ee" is
-	/// the 28 sectors just before "eh" (219807), the fewest that hold its code; "dc" has the rest from 219749.
+	/// The overlays lie on the disc one after another in name order, each in whole sectors: "ee"
+	/// is the 28 sectors just before "eh" (219807), the fewest that hold its code; "dc" has the
+	/// rest from 219749.
 	/// </summary>
 	public int LbaStart => 219779;
 	public uint Base => 0x80010000u;

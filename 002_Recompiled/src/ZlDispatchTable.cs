@@ -10,8 +10,8 @@ public sealed class ZlDispatchTable : IOverlay
 {
 	public string Name => "zl";
 	/// <summary>
-	/// The overlays lie on the disc one after another in name order, each in whole sectors: "zl" is
-	/// after "tl" (220093 + 18), the fewest sectors that hold its code.
+	/// The overlays lie on the disc one after another in name order, each in whole sectors: "zl"
+	/// is after "tl" (220093 + 18), the fewest sectors that hold its code.
 	/// </summary>
 	public int LbaStart => 220111;
 	public uint Base => 0x80010000u;
