@@ -8,7 +8,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using Recompiled;
 namespace Recompiled {
-public static class MediEvil_ac {
+public static partial class MediEvil_ac {
 /// <summary>
 /// A0 is the effect object, A1 is stored at +16, and A2 points at an x,y,z point of 32-bit words.
 /// The count at +12 sets how many 88-byte records are written, starting from the pointer at +40. A
@@ -107,17 +107,17 @@ MediEvil_game.func_800A4E0C(c, m);
             c.V0 = c.V0 + c.V1;
             // The shift turns the summed coordinate into 16.16 fixed point.
             c.V0 = c.V0 << 16;
-            a.WriteU32(c.S0 + -24, c.V0);
+            a.WriteU32(c.S0 - 24, c.V0);
             c.V0 = a.ReadU32(c.S1 + 24);
             c.V1 = a.ReadU32(c.SP + 20);
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 16;
-            a.WriteU32(c.S0 + -20, c.V0);
+            a.WriteU32(c.S0 - 20, c.V0);
             c.V0 = a.ReadU32(c.S1 + 28);
             c.V1 = a.ReadU32(c.SP + 24);
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 16;
-            a.WriteU32(c.S0 + -16, c.V0);
+            a.WriteU32(c.S0 - 16, c.V0);
             c.RA = 0x80016b30;
             MediEvil_game.func_800A43B8(c, m);
             c.S3 = c.S3 + 88;
@@ -125,11 +125,11 @@ MediEvil_game.func_800A4E0C(c, m);
             // The masked value is 0..2047, so subtracting 0x400 offsets the base by -1024..1023
             // before scaling by 512. For example, base 0 with 0x500 yields 256 << 9 = 131072.
             c.V0 = c.V0 & 0x7ff;
-            a.WriteU32(c.S0 + -4, 0);
+            a.WriteU32(c.S0 - 4, 0);
             c.V1 = c.V1 + c.V0;
             c.V1 = c.V1 - 0x400;
             c.V1 = c.V1 << 9;
-            a.WriteU32(c.S0 + -8, c.V1);
+            a.WriteU32(c.S0 - 8, c.V1);
             c.RA = 0x80016b54;
             MediEvil_game.func_800A43B8(c, m);
             c.A0 = c.S2;
