@@ -19,6 +19,7 @@ public static class MainMenuBar
 
         MenuRegistry.Menu("menu.view")
             .Panel<OutputPanel>("panel.output")
+            .Popup<ShadersPopup>("menu.shaders")
             .Item("menu.reset_layout", () => InterfaceLayout.Reset(PanelManager.Panels));
 
         MenuRegistry.Menu("menu.mods")
