@@ -68,9 +68,17 @@ public static class DiscImage
 
         Directory.CreateDirectory(folder);
         string bin = Path.Combine(folder, "disc.bin");
+        // Only the sectors that hold something are written: the rest of the file stays sparse, so
+        // overlay sectors far into the disc cost no space.
         using (var f = File.Create(bin))
-            for (int lba = 0; lba < total; lba++)
-                f.Write(RawSector(lba, user.GetValueOrDefault(lba) ?? new byte[Sector]));
+        {
+            f.SetLength((long)total * 2352);
+            foreach (var (lba, data) in user)
+            {
+                f.Position = (long)lba * 2352;
+                f.Write(RawSector(lba, data));
+            }
+        }
         string cue = Path.Combine(folder, "disc.cue");
         File.WriteAllText(cue, "FILE \"disc.bin\" BINARY\n  TRACK 01 MODE2/2352\n    INDEX 01 00:00:00\n");
         return cue;

@@ -10,7 +10,7 @@ public partial class ImGuiInterface
     /// <summary>
     /// Runs once the controller has created the ImGui context, before the first frame: the
     /// layout file holds ImGui's settings, so ImGui writes no file of its own; the dock needs
-    /// docking on; then the fonts, and the saved window layout.
+    /// docking on; then the theme's colors, the fonts, and the saved window layout.
     /// </summary>
     private unsafe void Configure()
     {
@@ -18,6 +18,7 @@ public partial class ImGuiInterface
         io.IniFilename = null;
         io.ConfigFlags |= ImGuiConfigFlags.DockingEnable;
 
+        Theme.Apply();
         _fontScale = Theme.Scale;
         LoadFonts();
         InterfaceLayout.ApplyImGui();
