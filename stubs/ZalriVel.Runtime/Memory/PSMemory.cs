@@ -1,17 +1,18 @@
-// Stand-in for the host runtime's memory: 2 MB of RAM with its mirrors, the scratchpad and the I/O ports.
+// Stand-in for the host runtime's memory: 8 MB of RAM, the scratchpad and the I/O ports.
 using System.Buffers.Binary;
 using ZalriVel.Runtime.Cdrom;
 
 namespace ZalriVel.Runtime.Memory;
 
 /// <summary>
-/// The address space: 2 MB of RAM seen through KUSEG (0x00000000), KSEG0 (0x80000000) and KSEG1
-/// (0xA0000000) and mirrored four times over the first 8 MB; the 1 KB scratchpad at 0x1F800000;
+/// The address space: 8 MB of RAM seen through KUSEG (0x00000000), KSEG0 (0x80000000) and KSEG1
+/// (0xA0000000), as on the development units: the game keeps to the first 2 MB, and the game-side
+/// patches put their polygon pools and render buffers above it (0x80200000 up); the 1 KB scratchpad at 0x1F800000;
 /// the I/O ports at 0x1F801000 kept as plain bytes. Everything else reads as zero and ignores writes.
 /// </summary>
 public sealed class PSMemory : IMemory
 {
-    public const int RamSize = 2 * 1024 * 1024;
+    public const int RamSize = 8 * 1024 * 1024;
     public const int ScratchSize = 1024;
     public const uint ScratchBase = 0x1F80_0000;
     public const uint IoBase = 0x1F80_1000;
