@@ -156,6 +156,46 @@ public class PatchTests
         }
     }
 
+    /// <summary>
+    /// func_8004F2B0 draws the screen fade as one quad over the 320-pixel picture; widened to 16:9
+    /// it reaches 53 pixels past each side.
+    /// </summary>
+    [Fact]
+    public void ScreenFadeCoversTheWidenedPicture()
+    {
+        var (c, m) = Start();
+        const uint buffer = 0x8018_0000, fade = 0x8017_0000, state = 0x8017_1000, def = 0x8017_2000, view = 0x8017_3000;
+        m.WriteU32(0x800E_DDFC, buffer + 0x1000); // end of the primitive buffer
+        m.WriteU32(fade + 8, 2);                 // a mode that takes the computed colour
+        m.WriteU32(fade + 32, state);
+        m.WriteU32(state, def);
+        m.WriteU32(0x1F80_0088, view);
+        m.WriteU16(view + 16, 320);
+        m.WriteU16(view + 18, 240);
+        m.WriteU32(view + 120, 0x8017_4000);     // ordering table
+
+        short[] Corners()
+        {
+            m.WriteU32(0x1F80_0010, buffer);
+            c.A0 = fade;
+            MediEvil_game.func_8004F2B0(c, m);
+            return [(short)m.ReadU16(buffer + 8), (short)m.ReadU16(buffer + 12), (short)m.ReadU16(buffer + 16), (short)m.ReadU16(buffer + 20)];
+        }
+
+        try
+        {
+            WidescreenOptions.OriginalAspect.Value = true;
+            Assert.Equal(new short[] { 0, 320, 0, 320 }, Corners());
+            WidescreenOptions.OriginalAspect.Value = false;
+            WidescreenOptions.Aspect.Value = 16f / 9f;
+            Assert.Equal(new short[] { -53, 373, -53, 373 }, Corners());
+        }
+        finally
+        {
+            WidescreenOptions.OriginalAspect.Value = false;
+        }
+    }
+
     private static uint[] Read(IMemory m, uint address) =>
         [m.ReadU32(address), m.ReadU32(address + 4), m.ReadU32(address + 8), m.ReadU32(address + 12)];
 }
