@@ -4,6 +4,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using Xunit;
+using ZalriVel.UI;
 
 namespace Tests;
 
@@ -107,6 +108,17 @@ public class PatchTests
             QualityOfLifeOptions.CameraControl.Value = false;
             QualityOfLifeOptions.InvertCameraY.Value = false;
         }
+    }
+
+    [Fact]
+    public void QualityOfLifePanelOpensFromItsMenuEntry()
+    {
+        _ = Registered.Value;
+        var panel = PanelManager.Get<QualityOfLifePanel>();
+        Assert.NotNull(panel);
+        var open = panel.IsOpen;
+        MenuRegistry.Roots.Single(n => n.LabelKey == "panel.qol").OnClick!();
+        Assert.Equal(!open, panel.IsOpen);
     }
 
     /// <summary>
