@@ -208,6 +208,41 @@ public class PatchTests
         }
     }
 
+    /// <summary>
+    /// MRAllocateDynamicPolys takes its pools from the game's heap; PolyPoolPatch moves them to the
+    /// larger fixed region, and MRFreeDynamicPolys hands the heap block back, freed.
+    /// </summary>
+    [Fact]
+    public void PolygonPoolsMoveAboveTheGameAndTheirHeapBlockIsFreed()
+    {
+        var (c, m) = Start();
+        const uint buckets = 0x800F_38A4, pools = 0x800E_DDF4, header = 0x8014_0000, block = header + 20;
+        for (uint i = 0; i < 12; i++)
+        {
+            uint head = buckets + i * 20;
+            m.WriteU32(head + 8, head);
+            m.WriteU32(head + 12, head);
+            m.WriteU32(head + 16, 0x7FFF_FFFF);
+        }
+        // One free 256 KiB block, in the bucket of the largest sizes.
+        uint last = buckets + 11 * 20;
+        m.WriteU32(last + 8, header);
+        m.WriteU32(last + 12, header);
+        m.WriteU32(header + 8, last);
+        m.WriteU32(header + 12, last);
+        m.WriteU32(header + 16, 0x4_0000);
+
+        c.A0 = 0x8000;
+        c.A1 = 0x1000;
+        MediEvil_game.func_800A47C0(c, m);
+        Assert.Equal(0x8020_0000u, m.ReadU32(pools));
+        Assert.True(MrHeap.IsAllocated(block));
+
+        MediEvil_game.func_800A4830(c, m);
+        Assert.Equal(0u, m.ReadU32(pools));
+        Assert.False(MrHeap.IsAllocated(block));
+    }
+
     private static uint[] Read(IMemory m, uint address) =>
         [m.ReadU32(address), m.ReadU32(address + 4), m.ReadU32(address + 8), m.ReadU32(address + 12)];
 }
