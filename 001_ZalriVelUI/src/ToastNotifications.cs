@@ -13,6 +13,7 @@ public static class ToastNotifications
     private sealed record Toast(string Title, string Message, string? Icon, double Until, float Duration);
 
     private static readonly List<Toast> _toasts = new();
+    private static double _drawnAt = -1;
 
     /// <summary>Stacks the toasts at the bottom centre instead of the bottom right corner.</summary>
     public static bool Centered { get; set; }
@@ -21,10 +22,13 @@ public static class ToastNotifications
     public static void ShowText(string title, string message, string? icon, float duration)
         => _toasts.Add(new Toast(title, message, icon, ImGui.GetTime() + duration, duration));
 
-    /// <summary>Draws the live toasts above everything, newest at the bottom; call once a frame.</summary>
+    /// <summary>Draws the live toasts above everything, newest at the bottom.</summary>
     public static void Draw()
     {
+        // The game's picture and the big-picture shell both draw the toasts: only the first call a frame does.
         var now = ImGui.GetTime();
+        if (now == _drawnAt) return;
+        _drawnAt = now;
         _toasts.RemoveAll(t => t.Until <= now);
         if (_toasts.Count == 0) return;
 
@@ -51,9 +55,9 @@ public static class ToastNotifications
             ImGui.TextUnformatted(toast.Icon is null ? toast.Title : toast.Icon + "  " + toast.Title);
             if (toast.Message.Length > 0)
             {
-                ImGui.PushTextWrapPos(0f);
-                ImGui.TextDisabled(toast.Message);
-                ImGui.PopTextWrapPos();
+                // The message may hold [[Name]] icon markup, such as a pad's buttons.
+                using (ImGuiUtils.Color(ImGuiCol.Text, ImGui.GetStyle().Colors[(int)ImGuiCol.TextDisabled]))
+                    InlineIcons.Text(toast.Message);
             }
             y -= ImGui.GetWindowHeight() + margin * 0.5f;
             ImGui.End();

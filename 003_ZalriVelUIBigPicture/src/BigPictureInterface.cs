@@ -87,6 +87,9 @@ public class BigPictureInterface : ImGuiInterface
         if (_session.IsOpen)
         {
             _shell.Draw();
+            // The shell's window never comes to the front by itself: the dock, with the game's
+            // picture, goes behind it.
+            MainDock.SendToBack();
             return;
         }
 
