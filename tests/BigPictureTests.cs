@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using Xunit;
 using ZalriVel.Runtime.Host;
 using ZalriVel.UI;
+using ZalriVel.UI.BigPicture;
 using ZalriVel.UI.BigPicture.Components;
 using ZalriVel.UI.BigPicture.Components.Widgets;
 using ZalriVel.UI.BigPicture.Input;
@@ -88,6 +89,52 @@ public class BigPictureTests
         finally
         {
             SettingsPages.Remove("bp_test");
+            ImGuiNET.ImGui.DestroyContext();
+        }
+    }
+
+    [SkippableFact]
+    public unsafe void EscapeOpensTheShellAboveTheDockThatHoldsTheGame()
+    {
+        Skip.IfNot(RuntimeInformation.OSArchitecture == Architecture.X64);
+        TestSettings.UseTempFolder();
+        BigPictureOptions.Asked.Value = true;
+        BigPictureOptions.HintSeen.Value = true;
+
+        ImGuiNET.ImGui.CreateContext();
+        try
+        {
+            var io = ImGuiNET.ImGui.GetIO();
+            io.NativePtr->IniFilename = null;
+            io.DisplaySize = new Vector2(1280, 720);
+            io.DeltaTime = 1f / 60f;
+            io.ConfigFlags |= ImGuiNET.ImGuiConfigFlags.DockingEnable;
+            io.Fonts.GetTexDataAsRGBA32(out IntPtr _, out int _, out int _);
+            var ui = new BigPictureInterface();
+            Ui.Components = new BigPictureComponents(new WidgetSet(new MenuInput(), new HintChannel()));
+
+            // The pointer rests on the shell's rail, where the dock (the game's picture) lies too.
+            io.AddMousePosEvent(100, 400);
+            for (int frame = 0; frame < 5; frame++)
+            {
+                if (frame == 1) io.AddKeyEvent(ImGuiNET.ImGuiKey.Escape, true);
+                if (frame == 2) io.AddKeyEvent(ImGuiNET.ImGuiKey.Escape, false);
+                ImGuiNET.ImGui.NewFrame();
+                ui.Draw();
+                ImGuiNET.ImGui.Render();
+            }
+
+            // The window under the pointer is the shell's, not the dock's: the shell is in front.
+            ImGuiNET.ImGui.NewFrame();
+            ui.Draw();
+            ImGuiNET.ImGui.Begin("##bp-shell");
+            bool shellHovered = ImGuiNET.ImGui.IsWindowHovered(ImGuiNET.ImGuiHoveredFlags.ChildWindows);
+            ImGuiNET.ImGui.End();
+            ImGuiNET.ImGui.Render();
+            Assert.True(shellHovered);
+        }
+        finally
+        {
             ImGuiNET.ImGui.DestroyContext();
         }
     }

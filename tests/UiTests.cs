@@ -111,4 +111,12 @@ public class UiTests
             PopupManager.Shutdown();
         }
     }
+
+    [Fact]
+    public void TheHubNamesItsModTypeInTheInterfacesLanguage()
+    {
+        // The hub's cards show each entry's type by the label key the runtime gives it.
+        string key = ZalriVel.Runtime.Hub.ModHub.FindType("mod")!.LabelKey;
+        Assert.NotEqual(key, Localization.T(key));
+    }
 }
