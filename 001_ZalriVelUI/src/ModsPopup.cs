@@ -28,7 +28,7 @@ public sealed class ModsPopup : Popup
             return;
         }
 
-        ImGui.TextDisabled(Localization.T("mods.restart_hint"));
+        ImGuiUtils.Hint(Localization.T("mods.restart_hint"));
         ImGui.Spacing();
 
         foreach (ModLoader.Mod mod in mods)
