@@ -119,4 +119,27 @@ public class UiTests
         string key = ZalriVel.Runtime.Hub.ModHub.FindType("mod")!.LabelKey;
         Assert.NotEqual(key, Localization.T(key));
     }
+
+    [SkippableFact]
+    public void ToastsDrawTheirIconMarkupOnceAFrame()
+    {
+        Skip.IfNot(RuntimeInformation.OSArchitecture == Architecture.X64);
+        TestSettings.UseTempFolder();
+        var resolver = InlineIcons.Resolver;
+        int drawn = 0;
+        InlineIcons.Resolver = name => name == "ui_test" ? new InlineIcon(size => size, (_, _, _, _) => drawn++) : null;
+        using var imgui = new HeadlessImGui();
+        try
+        {
+            // The game's picture and the big-picture shell both draw the toasts in a frame.
+            imgui.Frame(() => ToastNotifications.ShowText("Menu", "Press [[ui_test]] to open the menu.", null, 0.05f));
+            imgui.Frame(() => { ToastNotifications.Draw(); ToastNotifications.Draw(); });
+            Assert.Equal(1, drawn);
+        }
+        finally
+        {
+            InlineIcons.Resolver = resolver;
+            for (int i = 0; i < 4; i++) imgui.Frame(ToastNotifications.Draw);
+        }
+    }
 }
