@@ -243,6 +243,73 @@ public class PatchTests
         Assert.False(MrHeap.IsAllocated(block));
     }
 
+    /// <summary>
+    /// func_8002D21C, the game's camera update, ends with the free camera. A full right stick turns
+    /// the camera 2.6 / 30 = 0.0867 rad about the focus in one frame. With this memory the game's
+    /// update leaves the focus at the origin, so the camera at (0, 0, -1000) goes to
+    /// (-1000 sin, 0, -1000 cos) = (-86.6, 0, -996.2).
+    /// </summary>
+    [Fact]
+    public void RightStickSwingsTheCameraAboutTheFocus()
+    {
+        var (c, m) = Start();
+        const uint plugin = 0x8010_0000, viewport = 0x8010_1000, frame = 0x8010_2000, data = 0x8010_3000;
+        m.WriteU32(Game.Gp + 0x484, plugin);
+        m.WriteU32(Game.Gp + 0x5E0, viewport);
+        m.WriteU32(Game.Gp + 0x470, data);
+        m.WriteU32(viewport + 0x7C, frame);
+        foreach (uint i in new uint[] { 0, 4, 8 }) m.WriteU16(frame + 0x0C + i * 2, 0x1000);
+        m.WriteU32(frame + 0x28, unchecked((uint)-1000));
+        try
+        {
+            QualityOfLifeOptions.NoCameraCollision.Value = true;
+            QualityOfLifeOptions.CameraControl.Value = true;
+            ZalriVel.Runtime.Hardware.Controller.RightX = 0xFF;
+            MediEvil_game.func_8002D21C(c, m);
+            Assert.Equal(new[] { -87, 0, -996 }, new[] { (int)m.ReadU32(frame + 0x20), (int)m.ReadU32(frame + 0x24), (int)m.ReadU32(frame + 0x28) });
+        }
+        finally
+        {
+            ZalriVel.Runtime.Hardware.Controller.RightX = 0x80;
+            QualityOfLifeOptions.CameraControl.Value = false;
+            QualityOfLifeOptions.NoCameraCollision.Value = false;
+        }
+    }
+
+    /// <summary>
+    /// With the probe on, each vertical blank walks the main viewport's mesh instances; a mesh whose
+    /// NO_DISPLAY bit turns on is logged with its distance from the camera (3-4-5: 500, 300 across).
+    /// </summary>
+    [Fact]
+    public void EntityProbeLogsAMeshThatHides()
+    {
+        var (c, m) = Start();
+        const uint viewport = 0x8010_1000, camera = 0x8010_2000, root = 0x8010_3000, inst = 0x8010_4000, mesh = 0x8010_5000, anim = 0x8010_6000;
+        m.WriteU32(Game.Gp + 0x5E0, viewport);
+        m.WriteU32(viewport + 124, camera);
+        m.WriteU32(viewport + 260, root);
+        m.WriteU32(root, inst);
+        m.WriteU32(inst + 8, mesh);
+        m.WriteU32(mesh + 12, anim);
+        m.WriteU32(anim + 96 + 20, 300);
+        m.WriteU32(anim + 96 + 24, 400);
+        string log = Path.Combine(AppContext.BaseDirectory, "entity_probe.log");
+        File.Delete(log);
+        try
+        {
+            EntityProbe.Enabled.Value = true;
+            Interrupts.VBlank(c, m);
+            m.WriteU16(mesh + 10, 0x40);
+            Interrupts.VBlank(c, m);
+        }
+        finally
+        {
+            EntityProbe.Enabled.Value = false;
+        }
+        var hide = File.ReadAllLines(log).Single(l => l.StartsWith("HIDE"));
+        Assert.EndsWith($"inst={inst:X8} obj={mesh:X8} flags=0040 dist3d=500 distXZ=300 por=(sem func_ na pilha)", hide);
+    }
+
     private static uint[] Read(IMemory m, uint address) =>
         [m.ReadU32(address), m.ReadU32(address + 4), m.ReadU32(address + 8), m.ReadU32(address + 12)];
 }
