@@ -310,6 +310,42 @@ public class PatchTests
         Assert.EndsWith($"inst={inst:X8} obj={mesh:X8} flags=0040 dist3d=500 distXZ=300 por=(sem func_ na pilha)", hide);
     }
 
+    /// <summary>
+    /// MRRenderViewport (func_8009FD78) takes the draw distance for the main viewport, and a static
+    /// mesh drawn in it (func_800B41C8) is kept up to its clip distance times that scale: the
+    /// probe's log shows the mesh appear against a clip of 1000 × 2.
+    /// </summary>
+    [Fact]
+    public void DrawDistanceScalesTheMeshClipInTheMainViewport()
+    {
+        var (c, m) = Start();
+        const uint viewport = 0x8010_1000, mesh = 0x8011_0000, header = 0x8011_1000, descriptor = 0x8011_2000;
+        m.WriteU32(Game.Gp + 0x5E0, viewport);
+        m.WriteU32(0x800F_0000 - 8708, 0xFFFF_FFFF); // room left in the primitive buffer
+        m.WriteU32(mesh + 8, header);
+        m.WriteU32(header + 44, descriptor);
+        m.WriteU16(descriptor + 8, 1000);
+        string log = Path.Combine(AppContext.BaseDirectory, "entity_probe.log");
+        File.Delete(log);
+        try
+        {
+            RenderOptions.DrawDistance.Value = 2f;
+            EntityProbe.Enabled.Value = true;
+            for (int i = 0; i < 3; i++) Interrupts.VBlank(c, m);
+            c.A0 = viewport;
+            MediEvil_game.func_8009FD78(c, m);
+            c.A0 = mesh;
+            c.A1 = 0x8012_0000;
+            MediEvil_game.func_800B41C8(c, m);
+        }
+        finally
+        {
+            EntityProbe.Enabled.Value = false;
+            RenderOptions.DrawDistance.Value = 1f;
+        }
+        Assert.Contains($"inst={mesh:X8} kind=3 sz=0 clip=2000 ", File.ReadAllLines(log).Single(l => l.StartsWith("APPEAR")));
+    }
+
     private static uint[] Read(IMemory m, uint address) =>
         [m.ReadU32(address), m.ReadU32(address + 4), m.ReadU32(address + 8), m.ReadU32(address + 12)];
 }
