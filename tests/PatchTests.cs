@@ -216,21 +216,8 @@ public class PatchTests
     public void PolygonPoolsMoveAboveTheGameAndTheirHeapBlockIsFreed()
     {
         var (c, m) = Start();
-        const uint buckets = 0x800F_38A4, pools = 0x800E_DDF4, header = 0x8014_0000, block = header + 20;
-        for (uint i = 0; i < 12; i++)
-        {
-            uint head = buckets + i * 20;
-            m.WriteU32(head + 8, head);
-            m.WriteU32(head + 12, head);
-            m.WriteU32(head + 16, 0x7FFF_FFFF);
-        }
-        // One free 256 KiB block, in the bucket of the largest sizes.
-        uint last = buckets + 11 * 20;
-        m.WriteU32(last + 8, header);
-        m.WriteU32(last + 12, header);
-        m.WriteU32(header + 8, last);
-        m.WriteU32(header + 12, last);
-        m.WriteU32(header + 16, 0x4_0000);
+        const uint pools = 0x800E_DDF4, block = FreeBlock + 20;
+        FreeHeap(m);
 
         c.A0 = 0x8000;
         c.A1 = 0x1000;
@@ -344,6 +331,56 @@ public class PatchTests
             RenderOptions.DrawDistance.Value = 1f;
         }
         Assert.Contains($"inst={mesh:X8} kind=3 sz=0 clip=2000 ", File.ReadAllLines(log).Single(l => l.StartsWith("APPEAR")));
+    }
+
+    /// <summary>
+    /// func_80041BF8 sorts the live objects by squared distance against the show and hide limits of
+    /// the table at 0x800EE930 (100 and 400). At object distance 2 both are taken four times over
+    /// while it runs, so an object 30 away (900) is in the middle band (bit 29 of +0x50) instead of
+    /// far (bits 29 and 30); the limits are put back afterwards.
+    /// </summary>
+    [Fact]
+    public void ObjectDistanceKeepsFartherObjectsOutOfTheFarBand()
+    {
+        RenderOptions.ObjectDistance.Value = 2f; // its default, taken when the runtime is ready
+        var (c, m) = Start();
+        const uint first = 0x800E_E7EC, second = 0x800E_E884, table = 0x8010_0000, obj = 0x8010_1000, record = 0x8010_2000;
+        FreeHeap(m);
+        m.WriteU32(0x800E_E930, table);
+        m.WriteU32(table, 100);
+        m.WriteU32(table + 4, 400);
+        m.WriteU32(first + 4, obj);
+        m.WriteU32(obj + 4, first);
+        m.WriteU32(second + 4, second);
+        m.WriteU32(obj + 8, record);
+        m.WriteU32(obj + 0x24, 30);
+        m.WriteU32(obj + 0x4C, 0x40);
+        c.V0 = 0;
+        c.V1 = 1; // not equal: no cell rebuild first
+        MediEvil_game.func_80041BF8(c, m);
+        Assert.Equal(0x2000_0000u, m.ReadU32(obj + 0x50));
+        Assert.Equal([100u, 400u], [m.ReadU32(table), m.ReadU32(table + 4)]);
+    }
+
+    private const uint FreeBlock = 0x8014_0000;
+
+    /// <summary>The game's heap: twelve empty size buckets, then one free 256 KiB block in the last.</summary>
+    private static void FreeHeap(IMemory m)
+    {
+        const uint buckets = 0x800F_38A4;
+        for (uint i = 0; i < 12; i++)
+        {
+            uint head = buckets + i * 20;
+            m.WriteU32(head + 8, head);
+            m.WriteU32(head + 12, head);
+            m.WriteU32(head + 16, 0x7FFF_FFFF);
+        }
+        uint last = buckets + 11 * 20;
+        m.WriteU32(last + 8, FreeBlock);
+        m.WriteU32(last + 12, FreeBlock);
+        m.WriteU32(FreeBlock + 8, last);
+        m.WriteU32(FreeBlock + 12, last);
+        m.WriteU32(FreeBlock + 16, 0x4_0000);
     }
 
     private static uint[] Read(IMemory m, uint address) =>
