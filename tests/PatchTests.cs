@@ -216,21 +216,8 @@ public class PatchTests
     public void PolygonPoolsMoveAboveTheGameAndTheirHeapBlockIsFreed()
     {
         var (c, m) = Start();
-        const uint buckets = 0x800F_38A4, pools = 0x800E_DDF4, header = 0x8014_0000, block = header + 20;
-        for (uint i = 0; i < 12; i++)
-        {
-            uint head = buckets + i * 20;
-            m.WriteU32(head + 8, head);
-            m.WriteU32(head + 12, head);
-            m.WriteU32(head + 16, 0x7FFF_FFFF);
-        }
-        // One free 256 KiB block, in the bucket of the largest sizes.
-        uint last = buckets + 11 * 20;
-        m.WriteU32(last + 8, header);
-        m.WriteU32(last + 12, header);
-        m.WriteU32(header + 8, last);
-        m.WriteU32(header + 12, last);
-        m.WriteU32(header + 16, 0x4_0000);
+        const uint pools = 0x800E_DDF4, block = FreeBlock + 20;
+        FreeHeap(m);
 
         c.A0 = 0x8000;
         c.A1 = 0x1000;
@@ -241,6 +228,159 @@ public class PatchTests
         MediEvil_game.func_800A4830(c, m);
         Assert.Equal(0u, m.ReadU32(pools));
         Assert.False(MrHeap.IsAllocated(block));
+    }
+
+    /// <summary>
+    /// func_8002D21C, the game's camera update, ends with the free camera. A full right stick turns
+    /// the camera 2.6 / 30 = 0.0867 rad about the focus in one frame. With this memory the game's
+    /// update leaves the focus at the origin, so the camera at (0, 0, -1000) goes to
+    /// (-1000 sin, 0, -1000 cos) = (-86.6, 0, -996.2).
+    /// </summary>
+    [Fact]
+    public void RightStickSwingsTheCameraAboutTheFocus()
+    {
+        var (c, m) = Start();
+        const uint plugin = 0x8010_0000, viewport = 0x8010_1000, frame = 0x8010_2000, data = 0x8010_3000;
+        m.WriteU32(Game.Gp + 0x484, plugin);
+        m.WriteU32(Game.Gp + 0x5E0, viewport);
+        m.WriteU32(Game.Gp + 0x470, data);
+        m.WriteU32(viewport + 0x7C, frame);
+        foreach (uint i in new uint[] { 0, 4, 8 }) m.WriteU16(frame + 0x0C + i * 2, 0x1000);
+        m.WriteU32(frame + 0x28, unchecked((uint)-1000));
+        try
+        {
+            QualityOfLifeOptions.NoCameraCollision.Value = true;
+            QualityOfLifeOptions.CameraControl.Value = true;
+            ZalriVel.Runtime.Hardware.Controller.RightX = 0xFF;
+            MediEvil_game.func_8002D21C(c, m);
+            Assert.Equal(new[] { -87, 0, -996 }, new[] { (int)m.ReadU32(frame + 0x20), (int)m.ReadU32(frame + 0x24), (int)m.ReadU32(frame + 0x28) });
+        }
+        finally
+        {
+            ZalriVel.Runtime.Hardware.Controller.RightX = 0x80;
+            QualityOfLifeOptions.CameraControl.Value = false;
+            QualityOfLifeOptions.NoCameraCollision.Value = false;
+        }
+    }
+
+    /// <summary>
+    /// With the probe on, each vertical blank walks the main viewport's mesh instances; a mesh whose
+    /// NO_DISPLAY bit turns on is logged with its distance from the camera (3-4-5: 500, 300 across).
+    /// </summary>
+    [Fact]
+    public void EntityProbeLogsAMeshThatHides()
+    {
+        var (c, m) = Start();
+        const uint viewport = 0x8010_1000, camera = 0x8010_2000, root = 0x8010_3000, inst = 0x8010_4000, mesh = 0x8010_5000, anim = 0x8010_6000;
+        m.WriteU32(Game.Gp + 0x5E0, viewport);
+        m.WriteU32(viewport + 124, camera);
+        m.WriteU32(viewport + 260, root);
+        m.WriteU32(root, inst);
+        m.WriteU32(inst + 8, mesh);
+        m.WriteU32(mesh + 12, anim);
+        m.WriteU32(anim + 96 + 20, 300);
+        m.WriteU32(anim + 96 + 24, 400);
+        string log = Path.Combine(AppContext.BaseDirectory, "entity_probe.log");
+        File.Delete(log);
+        try
+        {
+            EntityProbe.Enabled.Value = true;
+            Interrupts.VBlank(c, m);
+            m.WriteU16(mesh + 10, 0x40);
+            Interrupts.VBlank(c, m);
+        }
+        finally
+        {
+            EntityProbe.Enabled.Value = false;
+        }
+        var hide = File.ReadAllLines(log).Single(l => l.StartsWith("HIDE"));
+        Assert.EndsWith($"inst={inst:X8} obj={mesh:X8} flags=0040 dist3d=500 distXZ=300 por=(sem func_ na pilha)", hide);
+    }
+
+    /// <summary>
+    /// MRRenderViewport (func_8009FD78) takes the draw distance for the main viewport, and a static
+    /// mesh drawn in it (func_800B41C8) is kept up to its clip distance times that scale: the
+    /// probe's log shows the mesh appear against a clip of 1000 × 2.
+    /// </summary>
+    [Fact]
+    public void DrawDistanceScalesTheMeshClipInTheMainViewport()
+    {
+        var (c, m) = Start();
+        const uint viewport = 0x8010_1000, mesh = 0x8011_0000, header = 0x8011_1000, descriptor = 0x8011_2000;
+        m.WriteU32(Game.Gp + 0x5E0, viewport);
+        m.WriteU32(0x800F_0000 - 8708, 0xFFFF_FFFF); // room left in the primitive buffer
+        m.WriteU32(mesh + 8, header);
+        m.WriteU32(header + 44, descriptor);
+        m.WriteU16(descriptor + 8, 1000);
+        string log = Path.Combine(AppContext.BaseDirectory, "entity_probe.log");
+        File.Delete(log);
+        try
+        {
+            RenderOptions.DrawDistance.Value = 2f;
+            EntityProbe.Enabled.Value = true;
+            for (int i = 0; i < 3; i++) Interrupts.VBlank(c, m);
+            c.A0 = viewport;
+            MediEvil_game.func_8009FD78(c, m);
+            c.A0 = mesh;
+            c.A1 = 0x8012_0000;
+            MediEvil_game.func_800B41C8(c, m);
+        }
+        finally
+        {
+            EntityProbe.Enabled.Value = false;
+            RenderOptions.DrawDistance.Value = 1f;
+        }
+        Assert.Contains($"inst={mesh:X8} kind=3 sz=0 clip=2000 ", File.ReadAllLines(log).Single(l => l.StartsWith("APPEAR")));
+    }
+
+    /// <summary>
+    /// func_80041BF8 sorts the live objects by squared distance against the show and hide limits of
+    /// the table at 0x800EE930 (100 and 400). At object distance 2 both are taken four times over
+    /// while it runs, so an object 30 away (900) is in the middle band (bit 29 of +0x50) instead of
+    /// far (bits 29 and 30); the limits are put back afterwards.
+    /// </summary>
+    [Fact]
+    public void ObjectDistanceKeepsFartherObjectsOutOfTheFarBand()
+    {
+        RenderOptions.ObjectDistance.Value = 2f; // its default, taken when the runtime is ready
+        var (c, m) = Start();
+        const uint first = 0x800E_E7EC, second = 0x800E_E884, table = 0x8010_0000, obj = 0x8010_1000, record = 0x8010_2000;
+        FreeHeap(m);
+        m.WriteU32(0x800E_E930, table);
+        m.WriteU32(table, 100);
+        m.WriteU32(table + 4, 400);
+        m.WriteU32(first + 4, obj);
+        m.WriteU32(obj + 4, first);
+        m.WriteU32(second + 4, second);
+        m.WriteU32(obj + 8, record);
+        m.WriteU32(obj + 0x24, 30);
+        m.WriteU32(obj + 0x4C, 0x40);
+        c.V0 = 0;
+        c.V1 = 1; // not equal: no cell rebuild first
+        MediEvil_game.func_80041BF8(c, m);
+        Assert.Equal(0x2000_0000u, m.ReadU32(obj + 0x50));
+        Assert.Equal([100u, 400u], [m.ReadU32(table), m.ReadU32(table + 4)]);
+    }
+
+    private const uint FreeBlock = 0x8014_0000;
+
+    /// <summary>The game's heap: twelve empty size buckets, then one free 256 KiB block in the last.</summary>
+    private static void FreeHeap(IMemory m)
+    {
+        const uint buckets = 0x800F_38A4;
+        for (uint i = 0; i < 12; i++)
+        {
+            uint head = buckets + i * 20;
+            m.WriteU32(head + 8, head);
+            m.WriteU32(head + 12, head);
+            m.WriteU32(head + 16, 0x7FFF_FFFF);
+        }
+        uint last = buckets + 11 * 20;
+        m.WriteU32(last + 8, FreeBlock);
+        m.WriteU32(last + 12, FreeBlock);
+        m.WriteU32(FreeBlock + 8, last);
+        m.WriteU32(FreeBlock + 12, last);
+        m.WriteU32(FreeBlock + 16, 0x4_0000);
     }
 
     private static uint[] Read(IMemory m, uint address) =>
