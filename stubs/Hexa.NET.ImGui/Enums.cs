@@ -15,37 +15,24 @@ public enum ImGuiWindowFlags
     AlwaysAutoResize = 64,
     NoBackground = 128,
     NoSavedSettings = 256,
-    NoMouseInputs = 512,
-    MenuBar = 1024,
     HorizontalScrollbar = 2048,
     NoFocusOnAppearing = 4096,
     NoBringToFrontOnFocus = 8192,
-    AlwaysVerticalScrollbar = 16384,
-    AlwaysHorizontalScrollbar = 32768,
     AlwaysUseWindowPadding = 65536,
     NoNavInputs = 262144,
     NoNavFocus = 524288,
     NoNav = 786432,
     NoInputs = 786944,
-    UnsavedDocument = 1048576,
     NoDocking = 2097152,
     NavFlattened = 8388608,
-    ChildWindow = 16777216,
     Tooltip = 33554432,
     Popup = 67108864,
-    Modal = 134217728,
-    ChildMenu = 268435456,
-    DockNodeHost = 536870912,
 }
 
 public enum ImGuiKey
 {
     None = 0,
-    ImGuiMod_None = 0,
-    KeysData_OFFSET = 0,
-    NamedKey_COUNT = 140,
     Tab = 512,
-    NamedKey_BEGIN = 512,
     LeftArrow = 513,
     RightArrow = 514,
     UpArrow = 515,
@@ -174,26 +161,10 @@ public enum ImGuiKey
     GamepadRStickRight = 638,
     GamepadRStickUp = 639,
     GamepadRStickDown = 640,
-    MouseLeft = 641,
-    MouseRight = 642,
-    MouseMiddle = 643,
-    MouseX1 = 644,
-    MouseX2 = 645,
-    MouseWheelX = 646,
-    MouseWheelY = 647,
-    ReservedForModCtrl = 648,
-    ReservedForModShift = 649,
-    ReservedForModAlt = 650,
-    ReservedForModSuper = 651,
-    NamedKey_END = 652,
-    KeysData_SIZE = 652,
-    COUNT = 652,
     ImGuiMod_Ctrl = 4096,
-    ImGuiMod_Shortcut = 4096,
     ImGuiMod_Shift = 8192,
     ImGuiMod_Alt = 16384,
     ImGuiMod_Super = 32768,
-    ImGuiMod_Mask = 61440,
 }
 
 public enum ImGuiCol
@@ -204,18 +175,12 @@ public enum ImGuiCol
     ChildBg = 3,
     PopupBg = 4,
     Border = 5,
-    BorderShadow = 6,
     FrameBg = 7,
     FrameBgHovered = 8,
     FrameBgActive = 9,
     TitleBg = 10,
     TitleBgActive = 11,
-    TitleBgCollapsed = 12,
     MenuBarBg = 13,
-    ScrollbarBg = 14,
-    ScrollbarGrab = 15,
-    ScrollbarGrabHovered = 16,
-    ScrollbarGrabActive = 17,
     CheckMark = 18,
     SliderGrab = 19,
     SliderGrabActive = 20,
@@ -226,34 +191,10 @@ public enum ImGuiCol
     HeaderHovered = 25,
     HeaderActive = 26,
     Separator = 27,
-    SeparatorHovered = 28,
-    SeparatorActive = 29,
-    ResizeGrip = 30,
-    ResizeGripHovered = 31,
-    ResizeGripActive = 32,
     Tab = 33,
     TabHovered = 34,
     TabActive = 35,
-    TabUnfocused = 36,
-    TabUnfocusedActive = 37,
-    DockingPreview = 38,
-    DockingEmptyBg = 39,
-    PlotLines = 40,
-    PlotLinesHovered = 41,
-    PlotHistogram = 42,
-    PlotHistogramHovered = 43,
-    TableHeaderBg = 44,
-    TableBorderStrong = 45,
-    TableBorderLight = 46,
-    TableRowBg = 47,
-    TableRowBgAlt = 48,
-    TextSelectedBg = 49,
-    DragDropTarget = 50,
     NavCursor = 51,
-    NavWindowingHighlight = 52,
-    NavWindowingDimBg = 53,
-    ModalWindowDimBg = 54,
-    COUNT = 55,
 }
 
 public enum ImGuiStyleVar
@@ -263,7 +204,6 @@ public enum ImGuiStyleVar
     WindowPadding = 2,
     WindowRounding = 3,
     WindowBorderSize = 4,
-    WindowMinSize = 5,
     WindowTitleAlign = 6,
     ChildRounding = 7,
     ChildBorderSize = 8,
@@ -275,56 +215,25 @@ public enum ImGuiStyleVar
     ItemSpacing = 14,
     ItemInnerSpacing = 15,
     IndentSpacing = 16,
-    CellPadding = 17,
     ScrollbarSize = 18,
     ScrollbarRounding = 19,
     GrabMinSize = 20,
     GrabRounding = 21,
     TabRounding = 22,
-    ButtonTextAlign = 23,
-    SelectableTextAlign = 24,
-    COUNT = 25,
 }
 
 [Flags]
 public enum ImGuiTableFlags
 {
     None = 0,
-    Resizable = 1,
-    Reorderable = 2,
-    Hideable = 4,
-    Sortable = 8,
     NoSavedSettings = 16,
-    ContextMenuInBody = 32,
     RowBg = 64,
-    BordersInnerH = 128,
-    BordersOuterH = 256,
-    BordersH = 384,
     BordersInnerV = 512,
-    BordersInner = 640,
-    BordersOuterV = 1024,
-    BordersOuter = 1280,
-    BordersV = 1536,
     Borders = 1920,
-    NoBordersInBody = 2048,
-    NoBordersInBodyUntilResize = 4096,
     SizingFixedFit = 8192,
-    SizingFixedSame = 16384,
     SizingStretchProp = 24576,
     SizingStretchSame = 32768,
-    SizingMask = 57344,
-    NoHostExtendX = 65536,
-    NoHostExtendY = 131072,
-    NoKeepColumnsVisible = 262144,
-    PreciseWidths = 524288,
-    NoClip = 1048576,
-    PadOuterX = 2097152,
-    NoPadOuterX = 4194304,
-    NoPadInnerX = 8388608,
-    ScrollX = 16777216,
     ScrollY = 33554432,
-    SortMulti = 67108864,
-    SortTristate = 134217728,
 }
 
 [Flags]
@@ -332,31 +241,10 @@ public enum ImGuiTableColumnFlags
 {
     None = 0,
     Disabled = 1,
-    DefaultHide = 2,
-    DefaultSort = 4,
     WidthStretch = 8,
     WidthFixed = 16,
-    WidthMask = 24,
     NoResize = 32,
-    NoReorder = 64,
-    NoHide = 128,
-    NoClip = 256,
-    NoSort = 512,
-    NoSortAscending = 1024,
-    NoSortDescending = 2048,
-    NoHeaderLabel = 4096,
-    NoHeaderWidth = 8192,
-    PreferSortAscending = 16384,
-    PreferSortDescending = 32768,
-    IndentEnable = 65536,
-    IndentDisable = 131072,
-    IndentMask = 196608,
-    IsEnabled = 16777216,
     IsVisible = 33554432,
-    IsSorted = 67108864,
-    IsHovered = 134217728,
-    StatusMask = 251658240,
-    NoDirectResize = 1073741824,
 }
 
 public enum ImGuiCond
@@ -365,16 +253,13 @@ public enum ImGuiCond
     Always = 1,
     Once = 2,
     FirstUseEver = 4,
-    Appearing = 8,
 }
 
 [Flags]
 public enum ImGuiSelectableFlags
 {
     None = 0,
-    DontClosePopups = 1,
     SpanAllColumns = 2,
-    AllowDoubleClick = 4,
     Disabled = 8,
     AllowOverlap = 16,
 }
@@ -384,32 +269,15 @@ public enum ImGuiHoveredFlags
 {
     None = 0,
     ChildWindows = 1,
-    RootWindow = 2,
-    RootAndChildWindows = 3,
-    AnyWindow = 4,
-    NoPopupHierarchy = 8,
-    DockHierarchy = 16,
-    AllowWhenBlockedByPopup = 32,
     AllowWhenBlockedByActiveItem = 128,
-    AllowWhenOverlapped = 256,
-    RectOnly = 416,
     AllowWhenDisabled = 512,
-    NoNavOverride = 1024,
-    DelayNormal = 2048,
-    DelayShort = 4096,
-    NoSharedDelay = 8192,
 }
 
 [Flags]
 public enum ImGuiDockNodeFlags
 {
     None = 0,
-    KeepAliveOnly = 1,
-    NoDockingInCentralNode = 4,
-    PassthruCentralNode = 8,
-    NoSplit = 16,
     NoResize = 32,
-    AutoHideTabBar = 64,
 }
 
 [Flags]
@@ -418,27 +286,14 @@ public enum ImGuiConfigFlags
     None = 0,
     NavEnableKeyboard = 1,
     NavEnableGamepad = 2,
-    NavEnableSetMousePos = 4,
-    NavNoCaptureKeyboard = 8,
-    NoMouse = 16,
-    NoMouseCursorChange = 32,
     DockingEnable = 64,
-    ViewportsEnable = 1024,
-    DpiEnableScaleViewports = 16384,
-    DpiEnableScaleFonts = 32768,
-    IsSRGB = 1048576,
-    IsTouchScreen = 2097152,
 }
 
 [Flags]
 public enum ImGuiButtonFlags
 {
     None = 0,
-    MouseButtonLeft = 1,
-    MouseButtonDefault = 1,
     MouseButtonRight = 2,
-    MouseButtonMiddle = 4,
-    MouseButtonMask = 7,
     // 1.89.1 reaches an invisible button by navigation without a flag, so this one adds none.
     EnableNav = 0,
 }
@@ -447,19 +302,6 @@ public enum ImGuiButtonFlags
 public enum ImDrawFlags
 {
     None = 0,
-    Closed = 1,
-    RoundCornersTopLeft = 16,
-    RoundCornersTopRight = 32,
-    RoundCornersTop = 48,
-    RoundCornersBottomLeft = 64,
-    RoundCornersLeft = 80,
-    RoundCornersBottomRight = 128,
-    RoundCornersRight = 160,
-    RoundCornersBottom = 192,
-    RoundCornersAll = 240,
-    RoundCornersDefault = 240,
-    RoundCornersNone = 256,
-    RoundCornersMask = 496,
 }
 
 public enum ImGuiMouseButton
@@ -467,50 +309,24 @@ public enum ImGuiMouseButton
     Left = 0,
     Right = 1,
     Middle = 2,
-    COUNT = 5,
 }
 
 [Flags]
 public enum ImGuiPopupFlags
 {
     None = 0,
-    MouseButtonLeft = 0,
     MouseButtonRight = 1,
-    MouseButtonDefault = 1,
-    MouseButtonMiddle = 2,
-    MouseButtonMask = 31,
-    NoOpenOverExistingPopup = 32,
-    NoOpenOverItems = 64,
     AnyPopupId = 128,
     AnyPopupLevel = 256,
-    AnyPopup = 384,
 }
 
 [Flags]
 public enum ImGuiInputTextFlags
 {
     None = 0,
-    CharsDecimal = 1,
     CharsHexadecimal = 2,
-    CharsUppercase = 4,
-    CharsNoBlank = 8,
-    AutoSelectAll = 16,
     EnterReturnsTrue = 32,
-    CallbackCompletion = 64,
-    CallbackHistory = 128,
-    CallbackAlways = 256,
-    CallbackCharFilter = 512,
-    AllowTabInput = 1024,
-    CtrlEnterForNewLine = 2048,
-    NoHorizontalScroll = 4096,
-    AlwaysOverwrite = 8192,
     ReadOnly = 16384,
-    Password = 32768,
-    NoUndoRedo = 65536,
-    CharsScientific = 131072,
-    CallbackResize = 262144,
-    CallbackEdit = 524288,
-    EscapeClearsAll = 1048576,
 }
 
 [Flags]
@@ -518,73 +334,30 @@ public enum ImGuiFocusedFlags
 {
     None = 0,
     ChildWindows = 1,
-    RootWindow = 2,
-    RootAndChildWindows = 3,
-    AnyWindow = 4,
-    NoPopupHierarchy = 8,
-    DockHierarchy = 16,
 }
 
 [Flags]
 public enum ImGuiColorEditFlags
 {
     None = 0,
-    NoAlpha = 2,
-    NoPicker = 4,
-    NoOptions = 8,
     NoSmallPreview = 16,
     NoInputs = 32,
-    NoTooltip = 64,
     NoLabel = 128,
     NoSidePreview = 256,
-    NoDragDrop = 512,
-    NoBorder = 1024,
-    AlphaBar = 65536,
-    AlphaPreview = 131072,
-    AlphaPreviewHalf = 262144,
-    HDR = 524288,
     DisplayRgb = 1048576,
-    DisplayHSV = 2097152,
-    DisplayHex = 4194304,
-    DisplayMask = 7340032,
-    Uint8 = 8388608,
     Float = 16777216,
-    DataTypeMask = 25165824,
-    PickerHueBar = 33554432,
-    PickerHueWheel = 67108864,
-    PickerMask = 100663296,
-    InputRGB = 134217728,
-    DefaultOptions = 177209344,
-    InputHSV = 268435456,
-    InputMask = 402653184,
 }
 
 [Flags]
 public enum ImGuiTabBarFlags
 {
     None = 0,
-    Reorderable = 1,
-    AutoSelectNewTabs = 2,
-    TabListPopupButton = 4,
-    NoCloseWithMiddleMouseButton = 8,
-    NoTabListScrollingButtons = 16,
-    NoTooltip = 32,
-    FittingPolicyResizeDown = 64,
-    FittingPolicyDefault = 64,
-    FittingPolicyScroll = 128,
-    FittingPolicyMask = 192,
 }
 
 [Flags]
 public enum ImGuiTabItemFlags
 {
     None = 0,
-    UnsavedDocument = 1,
-    SetSelected = 2,
-    NoCloseWithMiddleMouseButton = 4,
-    NoPushId = 8,
-    NoTooltip = 16,
-    NoReorder = 32,
     Leading = 64,
     Trailing = 128,
 }
@@ -593,25 +366,12 @@ public enum ImGuiTabItemFlags
 public enum ImGuiSliderFlags
 {
     None = 0,
-    AlwaysClamp = 16,
-    Logarithmic = 32,
-    NoRoundToFormat = 64,
-    NoInput = 128,
-    InvalidMask = 1879048207,
 }
 
 [Flags]
 public enum ImGuiComboFlags
 {
     None = 0,
-    PopupAlignLeft = 1,
-    HeightSmall = 2,
-    HeightRegular = 4,
-    HeightLarge = 8,
-    HeightLargest = 16,
-    HeightMask = 30,
-    NoArrowButton = 32,
-    NoPreview = 64,
 }
 
 [Flags]
@@ -626,20 +386,9 @@ public enum ImGuiTreeNodeFlags
 {
     None = 0,
     Selected = 1,
-    Framed = 2,
-    AllowItemOverlap = 4,
-    NoTreePushOnOpen = 8,
-    NoAutoOpenOnLog = 16,
     CollapsingHeader = 26,
-    DefaultOpen = 32,
-    OpenOnDoubleClick = 64,
-    OpenOnArrow = 128,
     Leaf = 256,
-    Bullet = 512,
     FramePadding = 1024,
-    SpanAvailWidth = 2048,
-    SpanFullWidth = 4096,
-    NavLeftJumpsBackHere = 8192,
 }
 
 [Flags]
@@ -647,26 +396,12 @@ public enum ImGuiBackendFlags
 {
     None = 0,
     HasGamepad = 1,
-    HasMouseCursors = 2,
-    HasSetMousePos = 4,
     RendererHasVtxOffset = 8,
-    PlatformHasViewports = 1024,
-    HasMouseHoveredViewport = 2048,
-    RendererHasViewports = 4096,
 }
 
 public enum ImGuiMouseCursor
 {
-    Arrow = 0,
-    TextInput = 1,
-    ResizeAll = 2,
-    ResizeNS = 3,
-    ResizeEW = 4,
-    ResizeNESW = 5,
-    ResizeNWSE = 6,
     Hand = 7,
-    NotAllowed = 8,
-    COUNT = 9,
     None = -1,
 }
 

@@ -24,10 +24,6 @@ public readonly unsafe partial struct ImDrawListPtr
     public void AddRect(Vector2 @p_min, Vector2 @p_max, uint @col, float @rounding, ImDrawFlags @flags, float @thickness) => _p.AddRect(@p_min, @p_max, @col, @rounding, (ImGuiNET.ImDrawFlags)@flags, @thickness);
     public void AddCircleFilled(Vector2 @center, float @radius, uint @col) => _p.AddCircleFilled(@center, @radius, @col);
     public void AddCircleFilled(Vector2 @center, float @radius, uint @col, int @num_segments) => _p.AddCircleFilled(@center, @radius, @col, @num_segments);
-    public void AddCircle(Vector2 @center, float @radius, uint @col) => _p.AddCircle(@center, @radius, @col);
-    public void AddCircle(Vector2 @center, float @radius, uint @col, int @num_segments) => _p.AddCircle(@center, @radius, @col, @num_segments);
-    public void AddCircle(Vector2 @center, float @radius, uint @col, int @num_segments, float @thickness) => _p.AddCircle(@center, @radius, @col, @num_segments, @thickness);
-    public void AddTriangleFilled(Vector2 @p1, Vector2 @p2, Vector2 @p3, uint @col) => _p.AddTriangleFilled(@p1, @p2, @p3, @col);
     public void ChannelsSetCurrent(int @n) => _p.ChannelsSetCurrent(@n);
     public void PushClipRect(Vector2 @clip_rect_min, Vector2 @clip_rect_max) => _p.PushClipRect(@clip_rect_min, @clip_rect_max);
     public void PushClipRect(Vector2 @clip_rect_min, Vector2 @clip_rect_max, bool @intersect_with_current_clip_rect) => _p.PushClipRect(@clip_rect_min, @clip_rect_max, @intersect_with_current_clip_rect);
@@ -47,7 +43,6 @@ public readonly unsafe partial struct ImFontPtr
     public static implicit operator ImFontPtr(ImGuiNET.ImFontPtr p) => new(p);
     public static implicit operator ImGuiNET.ImFontPtr(ImFontPtr p) => p._p;
 
-    public ref float FontSize => ref _p.FontSize;
 }
 
 public readonly unsafe partial struct ImFontAtlasPtr
@@ -60,11 +55,8 @@ public readonly unsafe partial struct ImFontAtlasPtr
     public static implicit operator ImGuiNET.ImFontAtlasPtr(ImFontAtlasPtr p) => p._p;
 
     public ImFontPtr AddFontDefault() => _p.AddFontDefault();
-    public ImFontPtr AddFontFromFileTTF(string @filename, float @size_pixels) => _p.AddFontFromFileTTF(@filename, @size_pixels);
-    public ImFontPtr AddFontFromMemoryTTF(IntPtr @font_data, int @font_size, float @size_pixels) => _p.AddFontFromMemoryTTF(@font_data, @font_size, @size_pixels);
     public void Clear() => _p.Clear();
     public bool Build() => _p.Build();
-    public IntPtr GetGlyphRangesDefault() => _p.GetGlyphRangesDefault();
 }
 
 public readonly unsafe partial struct ImGuiIOPtr
@@ -83,11 +75,7 @@ public readonly unsafe partial struct ImGuiIOPtr
     public ref float MouseWheel => ref _p.MouseWheel;
     public ImFontAtlasPtr Fonts => _p.Fonts;
     public ref ImGuiConfigFlags ConfigFlags => ref Unsafe.As<ImGuiNET.ImGuiConfigFlags, ImGuiConfigFlags>(ref _p.ConfigFlags);
-    public ref float FontGlobalScale => ref _p.FontGlobalScale;
     public ref Vector2 DisplaySize => ref _p.DisplaySize;
-    public ref bool WantCaptureKeyboard => ref _p.WantCaptureKeyboard;
-    public ref bool WantCaptureMouse => ref _p.WantCaptureMouse;
-    public ref bool WantTextInput => ref _p.WantTextInput;
 }
 
 public readonly unsafe partial struct ImGuiStylePtr
@@ -105,21 +93,10 @@ public readonly unsafe partial struct ImGuiStylePtr
     public ref Vector2 WindowPadding => ref _p.WindowPadding;
     public ref float Alpha => ref _p.Alpha;
     public ref float WindowRounding => ref _p.WindowRounding;
-    public ref float ChildRounding => ref _p.ChildRounding;
     public ref float PopupRounding => ref _p.PopupRounding;
     public ref float GrabRounding => ref _p.GrabRounding;
-    public ref float ScrollbarRounding => ref _p.ScrollbarRounding;
-    public ref float TabRounding => ref _p.TabRounding;
     public ref float WindowBorderSize => ref _p.WindowBorderSize;
     public ref float ChildBorderSize => ref _p.ChildBorderSize;
-    public ref float PopupBorderSize => ref _p.PopupBorderSize;
-    public ref float FrameBorderSize => ref _p.FrameBorderSize;
-    public ref Vector2 ItemInnerSpacing => ref _p.ItemInnerSpacing;
-    public ref float IndentSpacing => ref _p.IndentSpacing;
-    public ref float ScrollbarSize => ref _p.ScrollbarSize;
-    public ref float GrabMinSize => ref _p.GrabMinSize;
-    public ref Vector2 WindowTitleAlign => ref _p.WindowTitleAlign;
-    public void ScaleAllSizes(float @scale_factor) => _p.ScaleAllSizes(@scale_factor);
 }
 
 public readonly unsafe partial struct ImGuiViewportPtr

@@ -14,7 +14,6 @@ internal static unsafe partial class Glfw
     public const int OpenGLCoreProfile = 0x00032001;
     public const int Press = 1;
     public const int Release = 0;
-    public const int Repeat = 2;
 
     [StructLayout(LayoutKind.Sequential)]
     public struct VidMode
@@ -33,8 +32,6 @@ internal static unsafe partial class Glfw
     public delegate void KeyCallback(nint window, int key, int scancode, int action, int mods);
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     public delegate void CharCallback(nint window, uint codepoint);
-    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public delegate void MouseButtonCallback(nint window, int button, int action, int mods);
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     public delegate void ScrollCallback(nint window, double x, double y);
 
@@ -60,7 +57,6 @@ internal static unsafe partial class Glfw
     [DllImport(Lib, EntryPoint = "glfwGetVideoMode")] public static extern VidMode* GetVideoMode(nint monitor);
     [DllImport(Lib, EntryPoint = "glfwSetKeyCallback")] public static extern nint SetKeyCallback(nint window, KeyCallback callback);
     [DllImport(Lib, EntryPoint = "glfwSetCharCallback")] public static extern nint SetCharCallback(nint window, CharCallback callback);
-    [DllImport(Lib, EntryPoint = "glfwSetMouseButtonCallback")] public static extern nint SetMouseButtonCallback(nint window, MouseButtonCallback callback);
     [DllImport(Lib, EntryPoint = "glfwSetScrollCallback")] public static extern nint SetScrollCallback(nint window, ScrollCallback callback);
     [DllImport(Lib, EntryPoint = "glfwGetCursorPos")] public static extern void GetCursorPos(nint window, out double x, out double y);
     [DllImport(Lib, EntryPoint = "glfwGetMouseButton")] public static extern int GetMouseButton(nint window, int button);

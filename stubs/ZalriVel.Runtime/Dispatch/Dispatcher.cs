@@ -21,8 +21,6 @@ public static class Dispatcher
     /// <summary>The overlay loads seen, oldest first.</summary>
     public static List<string> LoadHistory { get; } = new();
 
-    public static IReadOnlyDictionary<string, IOverlay> Registered => Tables;
-
     public static void Register(string name, IOverlay overlay) => Tables[name] = overlay;
 
     /// <summary>Makes a stand-in's own code (the BIOS vectors) the function at <paramref name="address"/>.</summary>
