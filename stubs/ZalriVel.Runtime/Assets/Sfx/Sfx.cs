@@ -1,4 +1,6 @@
 // Stand-in for the host runtime's sound-effect replacement: the samples the game plays and their decoder.
+using ZalriVel.Runtime.Assets.Textures;
+
 namespace ZalriVel.Runtime.Assets.Sfx;
 
 /// <summary>The console's SPU ADPCM: 16-byte blocks of 28 four-bit samples with a shift, a filter and loop flags.</summary>
@@ -20,15 +22,20 @@ public static class SpuAdpcm
             for (int i = 0; i < 28; i++)
             {
                 int nibble = (adpcm[b + 2 + i / 2] >> ((i & 1) * 4)) & 0xF;
-                int s = ((short)(nibble << 12) >> shift) + ((old * Pos[filter] + older * Neg[filter] + 32) >> 6);
-                s = Math.Clamp(s, short.MinValue, short.MaxValue);
-                pcm.Add((short)s);
-                older = old;
-                old = s;
+                pcm.Add(Step((short)(nibble << 12), shift, filter, ref old, ref older));
             }
             if ((adpcm[b + 1] & 1) != 0) break;
         }
         return pcm.ToArray();
+    }
+
+    /// <summary>One sample: the shifted nibble (or XA byte) plus the filter's prediction from the last two, which it moves on.</summary>
+    internal static short Step(int sample, int shift, int filter, ref int old, ref int older)
+    {
+        int s = Math.Clamp((sample >> shift) + ((old * Pos[filter] + older * Neg[filter] + 32) >> 6), short.MinValue, short.MaxValue);
+        older = old;
+        old = s;
+        return (short)s;
     }
 
     /// <summary>True when the sample's end block jumps back to its loop start.</summary>
@@ -84,8 +91,7 @@ public static class SampleRegistry
     public static SeenSample? See(byte[] adpcm, int rate)
     {
         if (!Enabled || adpcm.Length < 16) return null;
-        ulong hash = 14695981039346656037;
-        foreach (byte b in adpcm) hash = (hash ^ b) * 1099511628211;
+        ulong hash = TextureRegistry.Fnv(adpcm);
         lock (Gate)
         {
             if (!Seen.TryGetValue(hash, out var s))

@@ -1,4 +1,6 @@
 // Stand-in for the host runtime's record of the textures the game draws, filled by the GPU stand-in.
+using System.Runtime.InteropServices;
+
 namespace ZalriVel.Runtime.Assets.Textures;
 
 /// <summary>One texture the game drew: its hashes, size and an RGBA picture of it.</summary>
@@ -89,7 +91,7 @@ public static class TextureRegistry
                 index[y * w + x] = Texel(vram, pageX, pageY, bpp, u + x, v + y);
         var clut = new ushort[colors];
         for (int i = 0; i < colors; i++) clut[i] = Vram(vram, clutX + i, clutY);
-        ulong indexHash = Fnv(index), clutHash = colors == 0 ? 0 : Fnv(clut);
+        ulong indexHash = Fnv(MemoryMarshal.AsBytes(index.AsSpan())), clutHash = colors == 0 ? 0 : Fnv(MemoryMarshal.AsBytes(clut.AsSpan()));
 
         lock (Gate)
         {
@@ -133,14 +135,11 @@ public static class TextureRegistry
         o[3] = (byte)(c == 0 ? 0 : 255);
     }
 
-    internal static ulong Fnv(ReadOnlySpan<ushort> data)
+    /// <summary>FNV-1a over the bytes (VRAM words low byte first); the sound-effect record hashes its samples with it too.</summary>
+    internal static ulong Fnv(ReadOnlySpan<byte> data)
     {
         ulong h = 14695981039346656037;
-        foreach (ushort d in data)
-        {
-            h = (h ^ (byte)d) * 1099511628211;
-            h = (h ^ (byte)(d >> 8)) * 1099511628211;
-        }
+        foreach (byte d in data) h = (h ^ d) * 1099511628211;
         return h;
     }
 }

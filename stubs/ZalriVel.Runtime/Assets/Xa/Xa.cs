@@ -181,9 +181,6 @@ public sealed record XaEntry(string PackId, XaEntryDto Entry);
 /// <summary>Decodes the disc's own audio: XA ADPCM sectors and CD audio, to 16-bit PCM.</summary>
 public static class XaExport
 {
-    private static readonly int[] Pos = [0, 60, 115, 98];
-    private static readonly int[] Neg = [0, 0, -52, -55];
-
     public static AudioClip? Decode(DiscAudioTrack track, int maxSeconds)
         => track.Kind == DiscAudioKind.Cdda
             ? DecodeCdda(track.StartLba, track.LastLba, maxSeconds)
@@ -266,11 +263,7 @@ public static class XaExport
                 {
                     int b = raw[group + 16 + j * 4 + (eightBit ? u : u / 2)];
                     int sample = eightBit ? (sbyte)b << 8 : (short)(((b >> ((u & 1) * 4)) & 0xF) << 12);
-                    int s = (sample >> shift) + ((history[ch] * Pos[filter] + history[ch + 1] * Neg[filter] + 32) >> 6);
-                    s = Math.Clamp(s, short.MinValue, short.MaxValue);
-                    history[ch + 1] = history[ch];
-                    history[ch] = s;
-                    decoded[u][j] = (short)s;
+                    decoded[u][j] = Sfx.SpuAdpcm.Step(sample, shift, filter, ref history[ch], ref history[ch + 1]);
                 }
             }
             if (stereo)
