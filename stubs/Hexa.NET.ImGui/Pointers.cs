@@ -19,16 +19,13 @@ public readonly unsafe partial struct ImDrawListPtr
     public void AddText(Vector2 @pos, uint @col, string @text_begin) => _p.AddText(@pos, @col, @text_begin);
     public void AddText(ImFontPtr @font, float @font_size, Vector2 @pos, uint @col, string @text_begin) => _p.AddText(@font, @font_size, @pos, @col, @text_begin);
     public void AddRect(Vector2 @p_min, Vector2 @p_max, uint @col) => _p.AddRect(@p_min, @p_max, @col);
-    public void AddRect(Vector2 @p_min, Vector2 @p_max, uint @col, float @rounding) => _p.AddRect(@p_min, @p_max, @col, @rounding);
     public void AddRect(Vector2 @p_min, Vector2 @p_max, uint @col, float @rounding, ImDrawFlags @flags) => _p.AddRect(@p_min, @p_max, @col, @rounding, (ImGuiNET.ImDrawFlags)@flags);
     public void AddRect(Vector2 @p_min, Vector2 @p_max, uint @col, float @rounding, ImDrawFlags @flags, float @thickness) => _p.AddRect(@p_min, @p_max, @col, @rounding, (ImGuiNET.ImDrawFlags)@flags, @thickness);
     public void AddCircleFilled(Vector2 @center, float @radius, uint @col) => _p.AddCircleFilled(@center, @radius, @col);
     public void AddCircleFilled(Vector2 @center, float @radius, uint @col, int @num_segments) => _p.AddCircleFilled(@center, @radius, @col, @num_segments);
     public void ChannelsSetCurrent(int @n) => _p.ChannelsSetCurrent(@n);
-    public void PushClipRect(Vector2 @clip_rect_min, Vector2 @clip_rect_max) => _p.PushClipRect(@clip_rect_min, @clip_rect_max);
     public void PushClipRect(Vector2 @clip_rect_min, Vector2 @clip_rect_max, bool @intersect_with_current_clip_rect) => _p.PushClipRect(@clip_rect_min, @clip_rect_max, @intersect_with_current_clip_rect);
     public void PopClipRect() => _p.PopClipRect();
-    public void AddLine(Vector2 @p1, Vector2 @p2, uint @col) => _p.AddLine(@p1, @p2, @col);
     public void AddLine(Vector2 @p1, Vector2 @p2, uint @col, float @thickness) => _p.AddLine(@p1, @p2, @col, @thickness);
     public void ChannelsSplit(int @count) => _p.ChannelsSplit(@count);
     public void ChannelsMerge() => _p.ChannelsMerge();
@@ -54,9 +51,7 @@ public readonly unsafe partial struct ImFontAtlasPtr
     public static implicit operator ImFontAtlasPtr(ImGuiNET.ImFontAtlasPtr p) => new(p);
     public static implicit operator ImGuiNET.ImFontAtlasPtr(ImFontAtlasPtr p) => p._p;
 
-    public ImFontPtr AddFontDefault() => _p.AddFontDefault();
     public void Clear() => _p.Clear();
-    public bool Build() => _p.Build();
 }
 
 public readonly unsafe partial struct ImGuiIOPtr
@@ -124,7 +119,6 @@ public readonly unsafe partial struct ImGuiListClipperPtr
     public static implicit operator ImGuiListClipperPtr(ImGuiNET.ImGuiListClipperPtr p) => new(p);
     public static implicit operator ImGuiNET.ImGuiListClipperPtr(ImGuiListClipperPtr p) => p._p;
 
-    public void Begin(int @items_count) => _p.Begin(@items_count);
     public void Begin(int @items_count, float @items_height) => _p.Begin(@items_count, @items_height);
     public bool Step() => _p.Step();
     public ref int DisplayStart => ref _p.DisplayStart;
