@@ -110,7 +110,9 @@ public sealed class RamMapPanel : IPanel
             Vector2 at = (ImGui.GetMousePos() - origin) / cell;
             int block = Math.Clamp((int)at.Y, 0, Blocks / Row - 1) * Row + Math.Clamp((int)at.X, 0, Row - 1);
             uint start = KSeg0 + (uint)(block * BlockSize);
-            ImGui.SetTooltip($"{start:X8} - {start + BlockSize - 1:X8}\n{_fill[block] * 100:0}%");
+            ImGui.BeginTooltip();
+            ImGui.TextUnformatted($"{start:X8} - {start + BlockSize - 1:X8}\n{_fill[block] * 100:0}%");
+            ImGui.EndTooltip();
         }
     }
 }
