@@ -14,7 +14,6 @@ public static class DisplaySettings
             {
                 SettingsWidgets.Slider(RenderOptions.DrawDistance, "settings.display.draw_distance", 1f, 3f, "%.1fx");
                 SettingsWidgets.Slider(RenderOptions.ObjectDistance, "settings.display.object_distance", 1f, 3f, "%.1fx");
-                SettingsWidgets.Slider(RenderOptions.Fov, "settings.display.fov", 0.8f, 1.6f, "%.2fx");
                 SettingsWidgets.Toggle(RenderOptions.BetterRendering, "settings.display.better_rendering");
             }, order: 0, titleKey: "settings.display.render")
             .Add("aspect", () =>
