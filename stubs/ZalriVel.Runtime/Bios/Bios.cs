@@ -16,7 +16,7 @@ public static partial class Bios
     /// <summary>Where the vectors' function tables sit in kernel RAM, as on the console.</summary>
     public const uint TableA0 = 0x0200, TableB0 = 0x0874, TableC0 = 0x0674;
 
-    /// <summary>The kernel's text output, and notes of calls with nothing behind them, for a console panel.</summary>
+    /// <summary>A note of each BREAK the game reaches (with its return address), for a console panel.</summary>
     public static List<string> ConsoleLines { get; } = new();
 
     private static readonly Dictionary<(int Vector, uint Function), Action<CpuContext, IMemory>> Functions = new()
