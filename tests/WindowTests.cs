@@ -14,22 +14,24 @@ namespace Tests;
 [Collection("Runtime")]
 public class WindowTests
 {
-    [SkippableFact]
-    public void ImGuiFrameDrawsInTheWindow()
+    private static IWindow OpenWindow()
     {
         Skip.IfNot(RuntimeInformation.OSArchitecture == Architecture.X64, "ImGui's native library is x64 only");
         Skip.If(string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")), "no display");
-        IWindow window;
         try
         {
-            window = Window.Create(WindowOptions.Default with { Size = new Vector2D<int>(640, 480), Title = "test" });
+            return Window.Create(WindowOptions.Default with { Size = new Vector2D<int>(640, 480), Title = "test" });
         }
         catch (Exception e) when (e is InvalidOperationException or DllNotFoundException)
         {
             throw new SkipException("no GLFW window: " + e.Message);
         }
+    }
 
-        using (window)
+    [SkippableFact]
+    public void ImGuiFrameDrawsInTheWindow()
+    {
+        using (var window = OpenWindow())
         {
             var gl = GL.GetApi(window);
             using var input = window.CreateInput();
@@ -48,5 +50,19 @@ public class WindowTests
             Assert.True(data.TotalIdxCount > 0);
             Assert.Equal(GLEnum.NoError, gl.GetError());
         }
+    }
+
+    // The crash popup's "Copy details" must reach the desktop's clipboard, and a paste must read it.
+    [SkippableFact]
+    public void ImGuiCopiesThroughTheWindowsClipboard()
+    {
+        using var window = OpenWindow();
+        using var input = window.CreateInput();
+        using var controller = new ImGuiController(GL.GetApi(window), window, input);
+
+        ImGui.SetClipboardText("crash details");
+        Assert.Equal("crash details", input.Keyboards[0].ClipboardText);
+        input.Keyboards[0].ClipboardText = "pasted";
+        Assert.Equal("pasted", ImGuiNET.ImGui.GetClipboardText());
     }
 }

@@ -1,4 +1,5 @@
 using System.Numerics;
+using System.Runtime.InteropServices;
 using ImGuiNET;
 using Silk.NET.Input;
 using Silk.NET.OpenGL;
@@ -48,6 +49,15 @@ public sealed class ImGuiController : IDisposable
     private IntPtr _context;
     private uint _program, _vao, _vbo, _ebo, _fontTexture;
     private int _projLocation, _textureLocation;
+    // ImGui keeps only the function pointers: these keep the delegates alive.
+    private readonly GetClipboardFn? _getClipboard;
+    private readonly SetClipboardFn? _setClipboard;
+    private IntPtr _clipboard;
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    private delegate IntPtr GetClipboardFn(IntPtr userData);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    private delegate void SetClipboardFn(IntPtr userData, IntPtr text);
 
     public ImGuiController(GL gl, IWindow window, IInputContext input, Action? onConfigureIO = null)
     {
@@ -70,6 +80,16 @@ public sealed class ImGuiController : IDisposable
             _keyboard.KeyDown += OnKeyDown;
             _keyboard.KeyUp += OnKeyUp;
             _keyboard.KeyChar += OnKeyChar;
+            // ImGui's copy and paste go through the window's clipboard; the text it reads stays until the next read.
+            var keyboard = _keyboard;
+            _getClipboard = _ =>
+            {
+                Marshal.FreeCoTaskMem(_clipboard);
+                return _clipboard = Marshal.StringToCoTaskMemUTF8(keyboard.ClipboardText);
+            };
+            _setClipboard = (_, text) => keyboard.ClipboardText = Marshal.PtrToStringUTF8(text) ?? "";
+            io.GetClipboardTextFn = Marshal.GetFunctionPointerForDelegate(_getClipboard);
+            io.SetClipboardTextFn = Marshal.GetFunctionPointerForDelegate(_setClipboard);
         }
         _mouse = input.Mice.FirstOrDefault();
         if (_mouse != null)
@@ -394,6 +414,7 @@ public sealed class ImGuiController : IDisposable
         {
             ImGui.DestroyContext(_context);
             _context = IntPtr.Zero;
+            Marshal.FreeCoTaskMem(_clipboard);
         }
     }
 }

@@ -50,6 +50,8 @@ public interface IKeyboard
     event Action<IKeyboard, Key, int>? KeyUp;
     event Action<IKeyboard, char>? KeyChar;
     bool IsKeyPressed(Key key);
+    /// <summary>The desktop's clipboard, as text.</summary>
+    string ClipboardText { get; set; }
 }
 
 public interface IMouse
@@ -112,6 +114,12 @@ internal sealed class GlfwInput : IInputContext, IKeyboard, IMouse
     public event Action<IMouse, ScrollWheel>? Scroll;
 
     public bool IsKeyPressed(Key key) => key != Key.Unknown && Glfw.GetKey(_window.Handle, (int)key) == Glfw.Press;
+
+    public string ClipboardText
+    {
+        get => Marshal.PtrToStringUTF8(Glfw.GetClipboardString(_window.Handle)) ?? "";
+        set => Glfw.SetClipboardString(_window.Handle, value);
+    }
 
     public Vector2 Position
     {

@@ -64,6 +64,8 @@ internal static unsafe partial class Glfw
     [DllImport(Lib, EntryPoint = "glfwJoystickIsGamepad")] public static extern int JoystickIsGamepad(int jid);
     [DllImport(Lib, EntryPoint = "glfwGetGamepadState")] public static extern int GetGamepadState(int jid, out GamepadState state);
     [DllImport(Lib, EntryPoint = "glfwGetGamepadName")] public static extern nint GetGamepadName(int jid);
+    [DllImport(Lib, EntryPoint = "glfwSetClipboardString")] public static extern void SetClipboardString(nint window, [MarshalAs(UnmanagedType.LPUTF8Str)] string text);
+    [DllImport(Lib, EntryPoint = "glfwGetClipboardString")] public static extern nint GetClipboardString(nint window);
 
     /// <summary>The last GLFW error's description, or null.</summary>
     public static string? LastError()
