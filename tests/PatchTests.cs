@@ -1,7 +1,9 @@
 using MediEvil;
 using Recompiled;
 using ZalriVel.Runtime;
+using ZalriVel.Runtime.Cdrom;
 using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using Xunit;
 using ZalriVel.UI;
@@ -234,12 +236,23 @@ public class PatchTests
     /// func_8002D21C, the game's camera update, ends with the free camera. A full right stick turns
     /// the camera 2.6 / 30 = 0.0867 rad about the focus in one frame. With this memory the game's
     /// update leaves the focus at the origin, so the camera at (0, 0, -1000) goes to
-    /// (-1000 sin, 0, -1000 cos) = (-86.6, 0, -996.2).
+    /// (-1000 sin, 0, -1000 cos) = (-86.6, 0, -996.2). The wall probe, the game overlay's
+    /// IsPointOccluded, answers while a level overlay is in memory too and finds no wall here; the
+    /// next level overlay puts the first out.
     /// </summary>
     [Fact]
     public void RightStickSwingsTheCameraAboutTheFocus()
     {
         var (c, m) = Start();
+        // The game overlay's and zl's sectors lie before the end of zl's, the last on this disc.
+        var dir = Directory.CreateTempSubdirectory("disc").FullName;
+        using var fs = DiscFs.Open(DiscImage.Write(dir, new Dictionary<string, byte[]>(), new Dictionary<int, byte[]> { [220111] = new byte[67584] }));
+        m.SetCd(new CdController(fs, m));
+        Dispatcher.Register("game", new GameDispatchTable());
+        Dispatcher.Register("zl", new ZlDispatchTable());
+        Dispatcher.Register("cr", new CrDispatchTable());
+        Dispatcher.Load("game");
+        Dispatcher.Load("zl");
         const uint plugin = 0x8010_0000, viewport = 0x8010_1000, frame = 0x8010_2000, data = 0x8010_3000;
         m.WriteU32(Game.Gp + 0x484, plugin);
         m.WriteU32(Game.Gp + 0x5E0, viewport);
@@ -249,17 +262,20 @@ public class PatchTests
         m.WriteU32(frame + 0x28, unchecked((uint)-1000));
         try
         {
-            QualityOfLifeOptions.NoCameraCollision.Value = true;
             QualityOfLifeOptions.CameraControl.Value = true;
             ZalriVel.Runtime.Hardware.Controller.RightX = 0xFF;
             MediEvil_game.func_8002D21C(c, m);
             Assert.Equal(new[] { -87, 0, -996 }, new[] { (int)m.ReadU32(frame + 0x20), (int)m.ReadU32(frame + 0x24), (int)m.ReadU32(frame + 0x28) });
+            // 0x80011DB8, a zl function past cr's end, is gone with zl.
+            Dispatcher.Load("cr");
+            Assert.EndsWith("(overlays in memory: game, cr).", Assert.Throws<InvalidOperationException>(() => Dispatcher.Call(c, m, 0x8001_1DB8)).Message);
         }
         finally
         {
             ZalriVel.Runtime.Hardware.Controller.RightX = 0x80;
             QualityOfLifeOptions.CameraControl.Value = false;
-            QualityOfLifeOptions.NoCameraCollision.Value = false;
+            Dispatcher.Reset();
+            Directory.Delete(dir, recursive: true);
         }
     }
 

@@ -6,16 +6,17 @@ using ZalriVel.Runtime.Memory;
 namespace ZalriVel.Runtime.Dispatch;
 
 /// <summary>
-/// Keeps the registered dispatch tables, the resident "main" table and the one overlay loaded at a
-/// time, and calls the function registered for a jump target among them.
+/// Keeps the registered dispatch tables, the resident "main" table and the overlays in memory, and
+/// calls the function registered for a jump target among them.
 /// </summary>
 public static class Dispatcher
 {
     private static readonly Dictionary<string, IOverlay> Tables = new();
     private static IOverlay? _main;
+    private static readonly List<IOverlay> InMemory = new();
     private static readonly Dictionary<uint, Action<CpuContext, IMemory>> Natives = new();
 
-    /// <summary>The overlay whose code is in memory now (besides main), or null.</summary>
+    /// <summary>The overlay loaded last (besides main), still in memory, or null.</summary>
     public static IOverlay? Loaded { get; private set; }
 
     /// <summary>The overlay loads seen, oldest first.</summary>
@@ -28,7 +29,7 @@ public static class Dispatcher
 
     /// <summary>
     /// Loads an overlay: reads its Size bytes from the disc at LbaStart into Base (a table with no
-    /// sectors is only made current), makes its functions the ones for its address range and raises
+    /// sectors is only made current), puts out the overlays whose range it overlaps and raises
     /// <see cref="OverlayLoadedEvent"/>.
     /// </summary>
     public static void Load(string name)
@@ -62,7 +63,11 @@ public static class Dispatcher
         if (overlay.Name == "main" || overlay.LbaStart < 0 && overlay.Size == 0)
             _main = overlay;
         else
+        {
+            InMemory.RemoveAll(o => o == overlay || o.Base < overlay.Base + overlay.Size && overlay.Base < o.Base + o.Size);
+            InMemory.Add(overlay);
             Loaded = overlay;
+        }
         LoadHistory.Add(overlay.Name);
         Event.Raise(new OverlayLoadedEvent(overlay.Name));
     }
@@ -73,25 +78,24 @@ public static class Dispatcher
         Tables.Clear();
         _main = null;
         Loaded = null;
+        InMemory.Clear();
         LoadHistory.Clear();
     }
 
-    /// <summary>Runs the function registered for <paramref name="address"/> in the loaded overlay or in main.</summary>
+    /// <summary>Runs the function registered for <paramref name="address"/> in the overlay in memory whose range holds it, or in main.</summary>
     public static void Call(CpuContext c, IMemory m, uint address)
     {
         Action<CpuContext, IMemory>? f = null;
-        IOverlay? o = Loaded;
-        if (o != null && address - o.Base < o.Size)
-            o.Functions.TryGetValue(address, out f);
+        foreach (IOverlay o in InMemory)
+            if (address - o.Base < o.Size && o.Functions.TryGetValue(address, out f))
+                break;
         if (f == null && _main != null)
             _main.Functions.TryGetValue(address, out f);
-        if (f == null && o != null)
-            o.Functions.TryGetValue(address, out f);
         if (f == null)
             Natives.TryGetValue(address, out f);
         if (f == null)
             throw new InvalidOperationException(
-                $"No recompiled function at 0x{address:X8} (loaded overlay: {o?.Name ?? "none"}).");
+                $"No recompiled function at 0x{address:X8} (overlays in memory: {(InMemory.Count == 0 ? "none" : string.Join(", ", InMemory.Select(o => o.Name)))}).");
         f(c, m);
     }
 }
