@@ -43,7 +43,7 @@ public static class EntityProbe
             // Entries are keyed by addresses from the previous level, so they are dropped before
             // the new one is matched against them.
             _live.Clear(); _hidden.Clear();
-            Write("--- overlay loaded / level change ---");
+            if (_on) Write("--- overlay loaded / level change ---");
         });
     }
 
