@@ -1,4 +1,5 @@
 // Stand-in for the console SDK's CD library: commands, reads and callbacks, served from the disc image through Runtime.Cd.
+using ZalriVel.Runtime.Assets.Xa;
 using ZalriVel.Runtime.Cdrom;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
@@ -9,22 +10,24 @@ namespace ZalriVel.Runtime.Sdk;
 /// <summary>
 /// The CD library over the image: commands complete at once, CdRead copies its sectors at once and
 /// reports completion at the next vertical blank, and a ReadN/ReadS hands sectors over frame by frame
-/// (through the ready callback, or CdReady + CdGetSector). Arguments come in A0..A3, results go in V0.
+/// (through the ready callback, or CdReady + CdGetSector); in XA mode each real-time audio sector it
+/// streams (of the file and channel set, with the filter on) is reported to <see cref="XaRegistry"/>.
+/// Arguments come in A0..A3, results go in V0.
 /// </summary>
 public static class LibCd
 {
     // Commands and interrupt codes as the library names them.
     private const int CdlSetloc = 0x02, CdlReadN = 0x06, CdlStandby = 0x07, CdlStop = 0x08, CdlPause = 0x09,
-        CdlInit = 0x0A, CdlSetmode = 0x0E, CdlGetlocL = 0x10, CdlGetlocP = 0x11, CdlGetTN = 0x13, CdlGetTD = 0x14,
+        CdlInit = 0x0A, CdlSetfilter = 0x0D, CdlSetmode = 0x0E, CdlGetlocL = 0x10, CdlGetlocP = 0x11, CdlGetTN = 0x13, CdlGetTD = 0x14,
         CdlReadS = 0x1B;
     private const uint CdlNoIntr = 0, CdlDataReady = 1, CdlComplete = 2;
-    private const int ModeSize1 = 0x20;
+    private const int ModeSize1 = 0x20, ModeXa = 0x40, ModeFilter = 0x08;
     private const int SectorsPerFrame = 8;
 
     /// <summary>Where the library's result bytes live in kernel RAM, for the callbacks' result pointer.</summary>
     private const uint ResultArea = 0x0000_0E00;
 
-    private static int _loc, _mode, _lastCom;
+    private static int _loc, _mode, _lastCom, _filterFile, _filterChannel;
     private static bool _reading;
     private static int _readLba;
     private static readonly byte[] Result = new byte[8];
@@ -117,6 +120,9 @@ public static class LibCd
                 break;
             case CdlSetmode:
                 _mode = m.ReadU8(param);
+                break;
+            case CdlSetfilter:
+                (_filterFile, _filterChannel) = (m.ReadU8(param), m.ReadU8(param + 1));
                 break;
             case CdlGetlocL:
                 if (_sectorLba >= 0)
@@ -258,6 +264,18 @@ public static class LibCd
         raw[12..].CopyTo(into);
     }
 
+    /// <summary>In XA mode, reports a real-time audio sector (of the filter's file and channel, with the filter on) with its length to the stream record.</summary>
+    internal static void Hear(int lba)
+    {
+        if ((_mode & ModeXa) == 0 || !XaRegistry.Enabled) return;
+        var raw = new byte[DiscFs.RawSectorSize];
+        Cd.Fs.ReadRawSector(lba, raw);
+        if (!XaExport.IsAudio(raw, out int file, out int channel)
+            || (_mode & ModeFilter) != 0 && (file != _filterFile || channel != _filterChannel)) return;
+        var (rate, stereo, samples) = XaExport.Format(raw);
+        XaRegistry.See((byte)file, (byte)channel, lba, (double)samples / (stereo ? 2 : 1) / rate);
+    }
+
     /// <summary>int CdReadSync(int mode, u_char *result): the sectors left to read: 0, since CdRead has copied them.</summary>
     public static void CdReadSync(CpuContext c, IMemory m)
     {
@@ -317,6 +335,7 @@ public static class LibCd
             }
             _sectorSize = (_mode & ModeSize1) != 0 ? 2340 : DiscFs.SectorSize;
             ReadSector(_readLba, Sector, _sectorSize);
+            Hear(_readLba);
             _sectorLba = _readLba++;
             _loc = _readLba;
             _sectorTaken = 0;

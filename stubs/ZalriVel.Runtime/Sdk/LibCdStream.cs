@@ -114,6 +114,7 @@ public static class LibCdStream
         for (int i = 0; i < SectorsPerFrame && !_held && lba < cd.Fs.SectorCount; i++, lba++)
         {
             cd.ReadSector(lba, data);
+            LibCd.Hear(lba);
             if (BitConverter.ToUInt16(data, 0) != 0x0160) continue; // not a stream sector (audio, padding)
             int sec = BitConverter.ToUInt16(data, 4), count = BitConverter.ToUInt16(data, 6);
             if (sec == 0) Gathered.Clear();

@@ -63,7 +63,7 @@ public sealed class SeenSample
 /// <summary>A pack's replacement for a sample.</summary>
 public sealed record SfxAsset(string PackId, string File, SfxEntryDto? Options);
 
-/// <summary>The samples played while collection is on; the SPU stand-in calls <see cref="See"/> at each key-on.</summary>
+/// <summary>The samples played while collection is on. Nothing calls <see cref="See"/> yet: no sample reaches the SPU stand-in (see the README's known gaps).</summary>
 public static class SampleRegistry
 {
     private static readonly object Gate = new();

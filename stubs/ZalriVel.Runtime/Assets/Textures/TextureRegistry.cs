@@ -1,4 +1,4 @@
-// Stand-in for the host runtime's record of the textures the game draws, filled by the GPU stand-in.
+// Stand-in for the host runtime's record of the textures the game draws, filled by the GPU library stand-in.
 using System.Runtime.InteropServices;
 
 namespace ZalriVel.Runtime.Assets.Textures;
@@ -25,8 +25,9 @@ public sealed class SeenTexture
 }
 
 /// <summary>
-/// The textures seen while something collects them. The GPU stand-in calls <see cref="See"/> for each
-/// textured image it is handed; hashes are FNV-1a over the texel indices and over the palette.
+/// The textures seen while something collects them. The GPU library stand-in (LibGpu's DrawOTag and
+/// DrawPrim) calls <see cref="See"/> for each textured primitive it is handed, with the UV rectangle the
+/// primitive covers; hashes are FNV-1a over the texel indices and over the palette.
 /// </summary>
 public static class TextureRegistry
 {

@@ -129,7 +129,7 @@ public sealed class SeenStream
     public long LastSeen { get; internal set; }
 }
 
-/// <summary>The streams heard while collection is on; the CD stand-in calls <see cref="See"/> for each XA audio sector it plays.</summary>
+/// <summary>The streams heard while collection is on; the CD library stand-in calls <see cref="See"/> for each XA audio sector a read streams in XA mode.</summary>
 public static class XaRegistry
 {
     private static readonly object Gate = new();
