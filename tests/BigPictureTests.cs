@@ -1,6 +1,7 @@
 using System.Numerics;
 using System.Runtime.InteropServices;
 using Xunit;
+using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Host;
 using ZalriVel.UI;
 using ZalriVel.UI.BigPicture;
@@ -10,6 +11,7 @@ using ZalriVel.UI.BigPicture.Input;
 using ZalriVel.UI.BigPicture.Navigation;
 using ZalriVel.UI.BigPicture.Session;
 using ZalriVel.UI.BigPicture.Shell;
+using ZalriVel.UI.BigPicture.Style;
 using ZalriVel.UI.BigPicture.Tabs;
 
 namespace Tests;
@@ -90,6 +92,55 @@ public class BigPictureTests
         {
             SettingsPages.Remove("bp_test");
             ImGuiNET.ImGui.DestroyContext();
+        }
+    }
+
+    [SkippableFact]
+    public void ArrowsAndEnterChangeAnOptionOnASettingsPageInsideTheShell()
+    {
+        Skip.IfNot(RuntimeInformation.OSArchitecture == Architecture.X64);
+        TestSettings.UseTempFolder();
+        var first = Options.Bool("bp_test.first", false);
+        var second = Options.Bool("bp_test.second", false);
+        SettingsPages.Page("bp_test", "settings.title", -200)
+            .Add("first", () => SettingsWidgets.Toggle(first, "settings.interface.show_fps"))
+            .Add("second", () => SettingsWidgets.Toggle(second, "settings.audio.mute"));
+        using var imgui = new UiTests.HeadlessImGui();
+        var input = new MenuInput();
+        var hints = new HintChannel();
+        var session = new ShellSession(input);
+        var navigation = new ShellNavigation(new ShellTabs(), input, session.Resume);
+        var shell = new BigPictureShell(navigation, input, hints);
+        var back = new BackRouter(session, navigation, input);
+        var profile = new HostProfile(new BigPicturePopupStyle(input));
+        session.Opened += navigation.Reset;
+        Ui.Components = new BigPictureComponents(new WidgetSet(input, hints));
+        try
+        {
+            // Each key goes down and up over two frames, with the shell's style applied as the interface applies it.
+            foreach (var key in new[] { ImGuiNET.ImGuiKey.Escape, ImGuiNET.ImGuiKey.DownArrow, ImGuiNET.ImGuiKey.Enter,
+                ImGuiNET.ImGuiKey.Enter, ImGuiNET.ImGuiKey.DownArrow, ImGuiNET.ImGuiKey.DownArrow, ImGuiNET.ImGuiKey.Enter })
+                foreach (bool down in new[] { true, false })
+                {
+                    ImGuiNET.ImGui.GetIO().AddKeyEvent(key, down);
+                    profile.ApplyStyle(session.IsOpen);
+                    imgui.Frame(() =>
+                    {
+                        input.Track(default);
+                        back.Update();
+                        if (session.IsOpen)
+                            shell.Draw();
+                    });
+                }
+
+            Assert.Equal(ShellFocus.Content, navigation.Focus.Area);
+            Assert.False(first.Value);
+            Assert.True(second.Value);
+        }
+        finally
+        {
+            profile.ApplyStyle(false);
+            SettingsPages.Remove("bp_test");
         }
     }
 

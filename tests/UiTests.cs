@@ -10,7 +10,7 @@ namespace Tests;
 public class UiTests
 {
     /// <summary>An ImGui context with a built font atlas and a screen, drawn frame by frame without a window.</summary>
-    private sealed unsafe class HeadlessImGui : IDisposable
+    internal sealed unsafe class HeadlessImGui : IDisposable
     {
         public HeadlessImGui()
         {

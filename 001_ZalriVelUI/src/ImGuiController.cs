@@ -268,7 +268,7 @@ public sealed class ImGuiController : IDisposable
         ImGui.GetIO().AddMouseWheelEvent(wheel.X, wheel.Y);
     }
 
-    /// <summary>The first gamepad drives ImGui's gamepad navigation while that is enabled.</summary>
+    /// <summary>Tells ImGui whether a gamepad is there; the big-picture shell feeds its keys (PadFeed), once a frame.</summary>
     private void UpdateGamepad(ImGuiIOPtr io)
     {
         var pad = _input.Gamepads.FirstOrDefault();
@@ -278,45 +278,6 @@ public sealed class ImGuiController : IDisposable
             return;
         }
         io.BackendFlags |= ImGuiBackendFlags.HasGamepad;
-        if ((io.ConfigFlags & ImGuiConfigFlags.NavEnableGamepad) == 0)
-            return;
-
-        var buttons = pad.Buttons;
-        void Button(ImGuiKey key, ButtonName name) => io.AddKeyEvent(key, buttons[(int)name].Pressed);
-        Button(ImGuiKey.GamepadStart, ButtonName.Start);
-        Button(ImGuiKey.GamepadBack, ButtonName.Back);
-        Button(ImGuiKey.GamepadFaceDown, ButtonName.A);
-        Button(ImGuiKey.GamepadFaceRight, ButtonName.B);
-        Button(ImGuiKey.GamepadFaceLeft, ButtonName.X);
-        Button(ImGuiKey.GamepadFaceUp, ButtonName.Y);
-        Button(ImGuiKey.GamepadDpadLeft, ButtonName.DPadLeft);
-        Button(ImGuiKey.GamepadDpadRight, ButtonName.DPadRight);
-        Button(ImGuiKey.GamepadDpadUp, ButtonName.DPadUp);
-        Button(ImGuiKey.GamepadDpadDown, ButtonName.DPadDown);
-        Button(ImGuiKey.GamepadL1, ButtonName.LeftBumper);
-        Button(ImGuiKey.GamepadR1, ButtonName.RightBumper);
-        Button(ImGuiKey.GamepadL3, ButtonName.LeftStick);
-        Button(ImGuiKey.GamepadR3, ButtonName.RightStick);
-
-        var triggers = pad.Triggers;
-        io.AddKeyAnalogEvent(ImGuiKey.GamepadL2, triggers[0].Position > 0.1f, triggers[0].Position);
-        io.AddKeyAnalogEvent(ImGuiKey.GamepadR2, triggers[1].Position > 0.1f, triggers[1].Position);
-
-        // Each stick axis is two one-sided keys; the inner fifth of the travel is dead.
-        var sticks = pad.Thumbsticks;
-        void Axis(ImGuiKey key, float value)
-        {
-            float v = Math.Clamp((value - 0.2f) / 0.8f, 0f, 1f);
-            io.AddKeyAnalogEvent(key, v > 0.1f, v);
-        }
-        Axis(ImGuiKey.GamepadLStickLeft, -sticks[0].X);
-        Axis(ImGuiKey.GamepadLStickRight, sticks[0].X);
-        Axis(ImGuiKey.GamepadLStickUp, -sticks[0].Y);
-        Axis(ImGuiKey.GamepadLStickDown, sticks[0].Y);
-        Axis(ImGuiKey.GamepadRStickLeft, -sticks[1].X);
-        Axis(ImGuiKey.GamepadRStickRight, sticks[1].X);
-        Axis(ImGuiKey.GamepadRStickUp, -sticks[1].Y);
-        Axis(ImGuiKey.GamepadRStickDown, sticks[1].Y);
     }
 
     private static ImGuiKey ToImGuiKey(Key key) => key switch

@@ -48,6 +48,12 @@ public static unsafe partial class ImGui
     {
     }
 
+    /// <summary>Newer versions press a button under keyboard navigation with Enter as with Space; 1.89.1 only with Space.</summary>
+    public static bool InvisibleButton(string strId, Vector2 size, ImGuiButtonFlags flags)
+        => ImGuiNET.ImGui.InvisibleButton(strId, size, (ImGuiNET.ImGuiButtonFlags)flags)
+            || ((ImGuiNET.ImGui.GetIO().ConfigFlags & ImGuiNET.ImGuiConfigFlags.NavEnableKeyboard) != 0
+                && ImGuiNET.ImGui.IsItemFocused() && ImGuiNET.ImGui.IsKeyPressed(ImGuiNET.ImGuiKey.Enter, false));
+
     /// <summary>A new list clipper; the caller destroys it.</summary>
     public static ImGuiListClipperPtr ImGuiListClipper()
         => new ImGuiNET.ImGuiListClipperPtr(ImGuiNET.ImGuiNative.ImGuiListClipper_ImGuiListClipper());

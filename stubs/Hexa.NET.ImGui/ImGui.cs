@@ -105,7 +105,6 @@ public static unsafe partial class ImGui
     public static bool InputTextWithHint(string @label, string @hint, ref string @input, uint @maxLength) => ImGuiNET.ImGui.InputTextWithHint(@label, @hint, ref @input, @maxLength);
     public static bool InputTextWithHint(string @label, string @hint, ref string @input, uint @maxLength, ImGuiInputTextFlags @flags) => ImGuiNET.ImGui.InputTextWithHint(@label, @hint, ref @input, @maxLength, (ImGuiNET.ImGuiInputTextFlags)@flags);
     public static bool InvisibleButton(string @str_id, Vector2 @size) => ImGuiNET.ImGui.InvisibleButton(@str_id, @size);
-    public static bool InvisibleButton(string @str_id, Vector2 @size, ImGuiButtonFlags @flags) => ImGuiNET.ImGui.InvisibleButton(@str_id, @size, (ImGuiNET.ImGuiButtonFlags)@flags);
     public static bool IsAnyItemActive() => ImGuiNET.ImGui.IsAnyItemActive();
     public static bool IsAnyItemFocused() => ImGuiNET.ImGui.IsAnyItemFocused();
     public static bool IsAnyMouseDown() => ImGuiNET.ImGui.IsAnyMouseDown();

@@ -65,6 +65,9 @@ public class HostProfile
         ToastNotifications.Centered = active;
         PopupManager.Fullscreen = active;
         PopupManager.Style = active ? _popups : null;
+        // The pages move by ImGui's keyboard and gamepad navigation while the shell shows.
+        ImGuiIOPtr io = ImGui.GetIO();
+        io.ConfigFlags = active ? io.ConfigFlags | NavFlags : io.ConfigFlags & ~NavFlags;
     }
 }
 
