@@ -1,5 +1,6 @@
 // Stand-in for the host runtime's input: the window's keyboard and first gamepad, fed to the game's pad port and read for the menus.
 using Silk.NET.Input;
+using Silk.NET.Windowing;
 using ZalriVel.Runtime.Hardware;
 
 namespace ZalriVel.Runtime.Host;
@@ -53,8 +54,10 @@ public static class InputManager
     /// <summary>While true the window's input reaches the game's pad port; while false the pad reads as released.</summary>
     public static bool GameInputEnabled { get; set; } = true;
 
-    /// <summary>Whether a gamepad is connected.</summary>
-    public static bool IsConnected { get; private set; }
+    /// <summary>Whether a gamepad is connected; until the first frame reads the window's input, GLFW's joysticks are polled without a window.</summary>
+    public static bool IsConnected => _connected ?? (Glfw.Init() != 0 && Enumerable.Range(0, 16).Any(jid => Glfw.JoystickIsGamepad(jid) != 0));
+
+    private static bool? _connected;
 
     /// <summary>The glyph family of the connected gamepad (Xbox when none is).</summary>
     public static PadStyle MenuPadStyle { get; private set; }
@@ -66,7 +69,7 @@ public static class InputManager
     internal static void Update(IInputContext input)
     {
         var pad = input.Gamepads.FirstOrDefault();
-        IsConnected = pad != null;
+        _connected = pad != null;
         MenuPadStyle = pad == null ? PadStyle.Xbox : StyleOf(pad.Name);
 
         var buttons = pad?.Buttons;
