@@ -29,6 +29,14 @@ public static class HostLoop
         var gl = GL.GetApi(window);
         using var input = window.CreateInput();
         HostWindow.Attach(window, gl);
+        // A quit that ends the process (Environment.Exit) skips the finally below: the interface closes then all the same,
+        // on the exit's thread, where the GL context is not current; its GL objects go with the process.
+        EventHandler exit = (_, _) =>
+        {
+            try { ui.Close(); }
+            catch (EntryPointNotFoundException) { }
+        };
+        AppDomain.CurrentDomain.ProcessExit += exit;
         try
         {
             ui.Load(new HostContext(gl, window, input));
@@ -78,14 +86,15 @@ public static class HostLoop
                     else if (!ui.BlocksExit)
                         break;
                 }
-                else if (bootThread != null && !discAsked && !ui.PickingDisc)
+                else if (bootThread != null && !discAsked)
                 {
-                    // The boot waits for a valid disc first: ask for one once if the settings name none.
+                    // The boot waits for a valid disc first: ask for one once, saying why the saved one
+                    // is not usable (also when the picker is already open); with none saved an open picker says so.
                     discAsked = true;
                     var path = Runtime.CdPath;
                     var reason = Runtime.ValidateDisc(path);
-                    if (reason != null)
-                        ui.PickDisc(string.IsNullOrWhiteSpace(path) ? reason : path);
+                    if (reason != null && (!ui.PickingDisc || !string.IsNullOrWhiteSpace(path)))
+                        ui.PickDisc(reason);
                 }
 
                 if (Runtime.Title.Length > 0 && window.Title != Runtime.Title)
@@ -103,7 +112,7 @@ public static class HostLoop
                 gl.ClearColor(clear.X, clear.Y, clear.Z, 1f);
                 gl.Clear(ClearBufferMask.ColorBufferBit);
 
-                Interp.Interp.Record(delta, window.Monitor?.VideoMode.RefreshRate ?? 60, WindowOptions.Default.VSync);
+                Interp.Interp.Record(delta, window.Monitor?.VideoMode.RefreshRate is int hz and > 0 ? hz : 60, WindowOptions.Default.VSync);
                 ui.BeginFrame(delta);
                 ui.Draw();
                 ui.EndFrame();
@@ -112,7 +121,8 @@ public static class HostLoop
         }
         finally
         {
-            // The boot's waits end, and the interface closes while the context is still current.
+            // The boot's waits end, and the interface closes (once) while the context is still current.
+            AppDomain.CurrentDomain.ProcessExit -= exit;
             Runtime.Quit.Cancel();
             ui.Close();
             HostWindow.Attach(null, null);
