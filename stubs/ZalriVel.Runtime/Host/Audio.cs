@@ -1,5 +1,6 @@
 // Stand-in for the host's sound device: keeps the master level and the previewed samples, plays nothing.
 using System.Diagnostics;
+using ZalriVel.Runtime.Config;
 
 namespace ZalriVel.Runtime.Host;
 
@@ -7,7 +8,7 @@ namespace ZalriVel.Runtime.Host;
 public static class Audio
 {
     private static readonly object Gate = new();
-    private static float _master = 1f;
+    private static float _master = Settings.System.Audio.EffectiveMaster;
     private static short[]? _preview;
     private static int _previewChannels;
     private static int _previewRate;
