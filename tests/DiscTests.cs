@@ -1,6 +1,7 @@
 using Xunit;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Cdrom;
+using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
@@ -148,6 +149,8 @@ public sealed class DiscTests : IDisposable
     public void MemoryCardFileWrittenIsReadBackFromTheCardImage()
     {
         string folder = TestSettings.UseTempFolder();
+        // A path cleared on the Paths page is saved empty: the card is the default file.
+        Settings.System.CardA.Path = "";
         var m = new PSMemory();
         var c = new CpuContext { SP = 0x801F_FF00 };
         byte[] save = Bytes(256, 9);

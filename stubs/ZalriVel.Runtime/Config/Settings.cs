@@ -127,7 +127,7 @@ public sealed class SystemSettings
 public sealed class MemoryCardSettings
 {
     public bool Enabled { get; set; } = true;
-    /// <summary>The card's file; null for the default beside the settings file.</summary>
+    /// <summary>The card's file; null or empty for the default beside the settings file.</summary>
     public string? Path { get; set; }
 }
 

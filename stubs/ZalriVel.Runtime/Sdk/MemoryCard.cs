@@ -30,7 +30,7 @@ public sealed class MemoryCard
     {
         bool b = (port & 0x11) != 0;
         MemoryCardSettings s = b ? Settings.System.CardB : Settings.System.CardA;
-        return new MemoryCard(s.Path ?? System.IO.Path.Combine(Settings.Folder, b ? "card_b.mcd" : "card_a.mcd"), s.Enabled);
+        return new MemoryCard(s.Path is { Length: > 0 } path ? path : System.IO.Path.Combine(Settings.Folder, b ? "card_b.mcd" : "card_a.mcd"), s.Enabled);
     }
 
     /// <summary>The image; a card whose file is missing is a fresh formatted one, written out now.</summary>
