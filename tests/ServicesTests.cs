@@ -104,6 +104,10 @@ public sealed class ServicesTests : IDisposable
         ShaderManager.SetParam(glow, 0.8f);
         ShaderManager.Reload();
         Assert.Equal(0.8f, PostFx.Parameters[1].Value);
+        // The value is kept in the settings for the next start.
+        Settings.Load();
+        ShaderManager.Apply(repository.LocalRelative(entry));
+        Assert.Equal(0.8f, PostFx.Parameters[1].Value);
         ShaderManager.ResetParams();
         Assert.Equal(0.5f, PostFx.Parameters[1].Value);
         ShaderManager.Apply("");

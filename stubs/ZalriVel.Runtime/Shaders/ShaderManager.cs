@@ -1,4 +1,4 @@
-// Stand-in for the host runtime's shader manager: the chosen preset, its parameter values and the repository to install from.
+// Stand-in for the host runtime's shader manager: the chosen preset, its parameter values (kept per preset in the settings) and the repository to install from.
 using ZalriVel.Runtime.Assets;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Hle;
@@ -7,7 +7,7 @@ namespace ZalriVel.Runtime.Shaders;
 
 /// <summary>
 /// Chooses the post-processing preset (a path relative to the shaders folder beside the settings),
-/// keeps the parameter values set for it and names the repository that presets install from.
+/// keeps the parameter values set for it (per preset, in the settings) and names the repository that presets install from.
 /// </summary>
 public static class ShaderManager
 {
@@ -17,7 +17,9 @@ public static class ShaderManager
     private static readonly Option<string> BranchOption = Options.String("shaders.branch", "");
     private static readonly Dictionary<string, float> Values = new(StringComparer.Ordinal);
 
-    static ShaderManager() => Load();
+    static ShaderManager() => Apply(Selected);
+
+    private static string ValuesKey => "shaders.values." + Selected;
 
     /// <summary>The folder the presets are installed in.</summary>
     internal static string Folder => Path.Combine(Settings.Folder, "shaders");
@@ -48,6 +50,8 @@ public static class ShaderManager
     {
         SelectedOption.Value = relative;
         Values.Clear();
+        if (Settings.TryGetOption(ValuesKey, out Dictionary<string, float> saved))
+            foreach (var (name, value) in saved) Values[name] = value;
         Load();
     }
 
@@ -66,6 +70,7 @@ public static class ShaderManager
     public static void ResetParams()
     {
         Values.Clear();
+        Settings.SetOption(ValuesKey, Values);
         foreach (SlangParameter p in PostFx.Parameters) p.Value = p.Default;
     }
 
@@ -73,6 +78,7 @@ public static class ShaderManager
     {
         p.Value = value;
         Values[p.Name] = value;
+        Settings.SetOption(ValuesKey, Values);
     }
 
     /// <summary>Opens the shaders folder in the desktop's file manager.</summary>
