@@ -94,7 +94,7 @@ public static partial class Bios
         f(c, m);
     }
 
-    /// <summary>BREAK: the game stops at a break (its startup ends with one after main returns).</summary>
+    /// <summary>BREAK (the game's startup has one after main returns): adds a console line and the game goes on.</summary>
     public static void Break(CpuContext c, IMemory m) => ConsoleLines.Add($"break (RA {c.RA:X8})");
 
     /// <summary>SYSCALL with A0 = 1 (EnterCriticalSection: V0 = 1 when interrupts were on) or 2 (ExitCriticalSection).</summary>
