@@ -114,6 +114,10 @@ public sealed class ImGuiController : IDisposable
             io.AddMouseButtonEvent(0, _mouse.IsButtonPressed(MouseButton.Left));
             io.AddMouseButtonEvent(1, _mouse.IsButtonPressed(MouseButton.Right));
             io.AddMouseButtonEvent(2, _mouse.IsButtonPressed(MouseButton.Middle));
+            // ImGui's cursor from the last frame: None hides the window's.
+            var mode = ImGui.GetMouseCursor() == ImGuiMouseCursor.None ? CursorMode.Hidden : CursorMode.Normal;
+            if (_mouse.Cursor.CursorMode != mode)
+                _mouse.Cursor.CursorMode = mode;
         }
 
         UpdateGamepad(io);

@@ -22,9 +22,6 @@ public partial class ImGuiInterface : IUserInterface
     /// </summary>
     protected virtual bool KeepsLayout => true;
 
-    /// <summary>Whether the main menu bar is drawn this frame.</summary>
-    protected virtual bool ShowsMenuBar => Autohide.BarVisible;
-
     /// <summary>
     /// Creates the drawing components this interface uses. The host never
     /// names a concrete component; this override is the only place in an
@@ -176,7 +173,7 @@ public partial class ImGuiInterface : IUserInterface
         var overlay = Autohide.BarOverlay;
 
         // In normal mode the bar is drawn before the dock, so the dock is laid out below it.
-        if (!overlay && ShowsMenuBar)
+        if (!overlay && Autohide.BarVisible)
             MainMenuBar.Draw();
 
         MainDock.Draw(overlay);
@@ -184,7 +181,7 @@ public partial class ImGuiInterface : IUserInterface
         PanelManager.DrawPanels();
 
         // In overlay mode the bar is drawn after the panels, so it sits on top of them.
-        if (overlay && ShowsMenuBar)
+        if (overlay && Autohide.BarVisible)
             MainMenuBar.Draw();
 
         // Popups are drawn last, so they appear above the panels and the bar.

@@ -45,9 +45,6 @@ public class BigPictureInterface : ImGuiInterface
         };
     }
 
-    /// <summary>The shell's header takes the bar's place while it shows.</summary>
-    protected override bool ShowsMenuBar => !_session.IsOpen && base.ShowsMenuBar;
-
     protected override UiComponents CreateComponents() => new BigPictureComponents(new WidgetSet(_input, _hints));
 
     public override void Load(HostContext host)

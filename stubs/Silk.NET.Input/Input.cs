@@ -29,6 +29,12 @@ public enum MouseButton
     Middle = 2,
 }
 
+public enum CursorMode
+{
+    Normal,
+    Hidden,
+}
+
 /// <summary>Gamepad buttons, in GLFW's gamepad order.</summary>
 public enum ButtonName
 {
@@ -54,9 +60,15 @@ public interface IKeyboard
     string ClipboardText { get; set; }
 }
 
+public interface ICursor
+{
+    CursorMode CursorMode { get; set; }
+}
+
 public interface IMouse
 {
     Vector2 Position { get; }
+    ICursor Cursor { get; }
     bool IsButtonPressed(MouseButton button);
     event Action<IMouse, ScrollWheel>? Scroll;
 }
@@ -83,7 +95,7 @@ public static class InputWindowExtensions
     public static IInputContext CreateInput(this IWindow window) => new GlfwInput((GlfwWindow)window);
 }
 
-internal sealed class GlfwInput : IInputContext, IKeyboard, IMouse
+internal sealed class GlfwInput : IInputContext, IKeyboard, IMouse, ICursor
 {
     private const int MaxJoysticks = 16;
     private readonly GlfwWindow _window;
@@ -127,6 +139,14 @@ internal sealed class GlfwInput : IInputContext, IKeyboard, IMouse
     }
 
     public bool IsButtonPressed(MouseButton button) => Glfw.GetMouseButton(_window.Handle, (int)button) == Glfw.Press;
+
+    public ICursor Cursor => this;
+
+    public CursorMode CursorMode
+    {
+        get => Glfw.GetInputMode(_window.Handle, Glfw.Cursor) == Glfw.CursorHidden ? CursorMode.Hidden : CursorMode.Normal;
+        set => Glfw.SetInputMode(_window.Handle, Glfw.Cursor, value == CursorMode.Hidden ? Glfw.CursorHidden : Glfw.CursorNormal);
+    }
 
     private void OnKey(nint window, int key, int scancode, int action, int mods)
     {

@@ -14,6 +14,9 @@ internal static unsafe partial class Glfw
     public const int OpenGLCoreProfile = 0x00032001;
     public const int Press = 1;
     public const int Release = 0;
+    public const int Cursor = 0x00033001;
+    public const int CursorNormal = 0x00034001;
+    public const int CursorHidden = 0x00034002;
 
     [StructLayout(LayoutKind.Sequential)]
     public struct VidMode
@@ -59,6 +62,8 @@ internal static unsafe partial class Glfw
     [DllImport(Lib, EntryPoint = "glfwSetCharCallback")] public static extern nint SetCharCallback(nint window, CharCallback callback);
     [DllImport(Lib, EntryPoint = "glfwSetScrollCallback")] public static extern nint SetScrollCallback(nint window, ScrollCallback callback);
     [DllImport(Lib, EntryPoint = "glfwGetCursorPos")] public static extern void GetCursorPos(nint window, out double x, out double y);
+    [DllImport(Lib, EntryPoint = "glfwGetInputMode")] public static extern int GetInputMode(nint window, int mode);
+    [DllImport(Lib, EntryPoint = "glfwSetInputMode")] public static extern void SetInputMode(nint window, int mode, int value);
     [DllImport(Lib, EntryPoint = "glfwGetMouseButton")] public static extern int GetMouseButton(nint window, int button);
     [DllImport(Lib, EntryPoint = "glfwGetKey")] public static extern int GetKey(nint window, int key);
     [DllImport(Lib, EntryPoint = "glfwJoystickIsGamepad")] public static extern int JoystickIsGamepad(int jid);
