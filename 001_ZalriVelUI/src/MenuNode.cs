@@ -73,7 +73,12 @@ namespace ZalriVel.UI
             if (!ImGui.BeginMenu(label)) return;
             // A snapshot, so an entry may change the menu while it is drawn.
             foreach (var entry in Entries.ToArray())
-                entry.Draw();
+            {
+                // A dropdown is a desktop menu: its items are ImGui menu items, not the components' rows.
+                if (entry is not MenuItemEntry item) { entry.Draw(); continue; }
+                if (ImGui.MenuItem(Localization.T(item.LabelKey), "", item.Panel?.Invoke()?.IsOpen == true, item.Enabled?.Invoke() ?? true))
+                    item.OnClick?.Invoke();
+            }
             ImGui.EndMenu();
         }
     }
