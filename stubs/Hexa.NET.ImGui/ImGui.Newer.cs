@@ -48,11 +48,24 @@ public static unsafe partial class ImGui
     {
     }
 
-    /// <summary>Newer versions press a button under keyboard navigation with Enter as with Space; 1.89.1 only with Space.</summary>
+    private static int _enterFrame = -1;
+
+    /// <summary>
+    /// Newer versions press a button under keyboard navigation with Enter as with Space; 1.89.1 only with Space.
+    /// As there, the press goes to the item focused when it came: the first focused one drawn, not one that
+    /// takes the focus later in the frame.
+    /// </summary>
     public static bool InvisibleButton(string strId, Vector2 size, ImGuiButtonFlags flags)
-        => ImGuiNET.ImGui.InvisibleButton(strId, size, (ImGuiNET.ImGuiButtonFlags)flags)
-            || ((ImGuiNET.ImGui.GetIO().ConfigFlags & ImGuiNET.ImGuiConfigFlags.NavEnableKeyboard) != 0
-                && ImGuiNET.ImGui.IsItemFocused() && ImGuiNET.ImGui.IsKeyPressed(ImGuiNET.ImGuiKey.Enter, false));
+    {
+        if (ImGuiNET.ImGui.InvisibleButton(strId, size, (ImGuiNET.ImGuiButtonFlags)flags))
+            return true;
+        if ((ImGuiNET.ImGui.GetIO().ConfigFlags & ImGuiNET.ImGuiConfigFlags.NavEnableKeyboard) == 0
+            || !ImGuiNET.ImGui.IsItemFocused() || !ImGuiNET.ImGui.IsKeyPressed(ImGuiNET.ImGuiKey.Enter, false)
+            || _enterFrame == ImGuiNET.ImGui.GetFrameCount())
+            return false;
+        _enterFrame = ImGuiNET.ImGui.GetFrameCount();
+        return true;
+    }
 
     /// <summary>A new list clipper; the caller destroys it.</summary>
     public static ImGuiListClipperPtr ImGuiListClipper()

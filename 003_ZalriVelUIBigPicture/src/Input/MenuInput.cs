@@ -22,10 +22,11 @@ public class MenuInput
     public virtual bool Down => Pressed(ImGuiKey.DownArrow, ImGuiKey.GamepadDpadDown, ImGuiKey.GamepadLStickDown);
     public virtual bool PreviousTab => ImGui.IsKeyPressed(ImGuiKey.GamepadL1);
     public virtual bool NextTab => ImGui.IsKeyPressed(ImGuiKey.GamepadR1);
-    // Without repeat, so a held button does not activate again.
-    public virtual bool Accept => ImGui.IsKeyPressed(ImGuiKey.Enter, false)
+    // Without repeat, so a held button does not activate again. A press that came while a popup
+    // was open answered the popup, even if the popup closed on it before the shell reads it.
+    public virtual bool Accept => !_popupWasOpen && (ImGui.IsKeyPressed(ImGuiKey.Enter, false)
         || ImGui.IsKeyPressed(ImGuiKey.Space, false)
-        || ImGui.IsKeyPressed(ImGuiKey.GamepadFaceDown, false);
+        || ImGui.IsKeyPressed(ImGuiKey.GamepadFaceDown, false));
     public virtual bool PadBack => ImGui.IsKeyPressed(ImGuiKey.GamepadFaceRight, false);
     public virtual bool KeyBack => ImGui.IsKeyPressed(ImGuiKey.Escape, false);
     /// <summary>
@@ -43,6 +44,7 @@ public class MenuInput
 
     public void Track(in MenuPadState pad)
     {
+        _popupWasOpen = PopupManager.AnyOpen;
         // The pad first, then the keyboard, then the mouse.
         if (PadUsed(pad))
         {
@@ -97,6 +99,7 @@ public class MenuInput
     }
 
     bool _menuHeld;
+    bool _popupWasOpen;
 
     static bool PadUsed(in MenuPadState pad)
     {
