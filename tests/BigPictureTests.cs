@@ -123,7 +123,7 @@ public class BigPictureTests
                 foreach (bool down in new[] { true, false })
                 {
                     ImGuiNET.ImGui.GetIO().AddKeyEvent(key, down);
-                    profile.ApplyStyle(session.IsOpen);
+                    profile.ApplyStyle(session.IsOpen, session.IsOpen);
                     imgui.Frame(() =>
                     {
                         input.Track(default);
@@ -139,8 +139,46 @@ public class BigPictureTests
         }
         finally
         {
-            profile.ApplyStyle(false);
+            profile.ApplyStyle(false, false);
             SettingsPages.Remove("bp_test");
+        }
+    }
+
+    [SkippableFact]
+    public void ArrowsAndEnterAnswerTheFirstBootPromptWithTheShellClosed()
+    {
+        Skip.IfNot(RuntimeInformation.OSArchitecture == Architecture.X64);
+        TestSettings.UseTempFolder();
+        using var imgui = new UiTests.HeadlessImGui();
+        var input = new MenuInput();
+        var primer = new PopupPrimer(input);
+        var profile = new HostProfile(new BigPicturePopupStyle(input));
+        Ui.Components = new BigPictureComponents(new WidgetSet(input, new HintChannel()));
+        PopupManager.Register(new BigPictureAskPopup());
+        try
+        {
+            // Frames run as the interface runs them with the shell closed: two idle keys raise the prompt and
+            // lay it out, then the right arrow moves from "use" to "keep" and Enter answers.
+            foreach (var key in new[] { ImGuiNET.ImGuiKey.None, ImGuiNET.ImGuiKey.None, ImGuiNET.ImGuiKey.RightArrow, ImGuiNET.ImGuiKey.Enter })
+                foreach (bool down in new[] { true, false })
+                {
+                    ImGuiNET.ImGui.GetIO().AddKeyEvent(key, down);
+                    profile.ApplyStyle(false, PopupManager.AnyOpen);
+                    imgui.Frame(() =>
+                    {
+                        primer.Update();
+                        PopupManager.Draw();
+                        Onboarding.AskOnce();
+                    });
+                }
+
+            Assert.True(BigPictureOptions.Asked.Value);
+            Assert.False(BigPictureOptions.Enabled.Value);
+        }
+        finally
+        {
+            profile.ApplyStyle(false, false);
+            PopupManager.Shutdown();
         }
     }
 

@@ -54,9 +54,10 @@ public class HostProfile
 
     /// <summary>
     /// Hands the sizing factor and the fullscreen chrome choices to the host's panels, toasts
-    /// and popups while the shell is active, and puts them back to neutral otherwise.
+    /// and popups while the shell is active, and puts them back to neutral otherwise. Navigation
+    /// follows <paramref name="menus"/>: the shell or a popup showing.
     /// </summary>
-    public virtual void ApplyStyle(bool active)
+    public virtual void ApplyStyle(bool active, bool menus)
     {
         // Inactive puts every global back to neutral. Toasts stay on either way.
         Theme.ScaleMultiplier = active ? Scale : 1f;
@@ -65,9 +66,9 @@ public class HostProfile
         ToastNotifications.Centered = active;
         PopupManager.Fullscreen = active;
         PopupManager.Style = active ? _popups : null;
-        // The pages move by ImGui's keyboard and gamepad navigation while the shell shows.
+        // The pages and popups move by ImGui's keyboard and gamepad navigation while they show.
         ImGuiIOPtr io = ImGui.GetIO();
-        io.ConfigFlags = active ? io.ConfigFlags | NavFlags : io.ConfigFlags & ~NavFlags;
+        io.ConfigFlags = menus ? io.ConfigFlags | NavFlags : io.ConfigFlags & ~NavFlags;
     }
 }
 
