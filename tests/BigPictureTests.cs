@@ -123,7 +123,7 @@ public class BigPictureTests
                 foreach (bool down in new[] { true, false })
                 {
                     ImGuiNET.ImGui.GetIO().AddKeyEvent(key, down);
-                    profile.ApplyStyle(session.IsOpen, session.IsOpen);
+                    profile.ApplyStyle(session.IsOpen);
                     imgui.Frame(() =>
                     {
                         input.Track(default);
@@ -139,7 +139,7 @@ public class BigPictureTests
         }
         finally
         {
-            profile.ApplyStyle(false, false);
+            profile.ApplyStyle(false);
             SettingsPages.Remove("bp_test");
         }
     }
@@ -163,7 +163,7 @@ public class BigPictureTests
                 foreach (bool down in new[] { true, false })
                 {
                     ImGuiNET.ImGui.GetIO().AddKeyEvent(key, down);
-                    profile.ApplyStyle(false, PopupManager.AnyOpen);
+                    profile.ApplyStyle(false);
                     imgui.Frame(() =>
                     {
                         primer.Update();
@@ -177,7 +177,7 @@ public class BigPictureTests
         }
         finally
         {
-            profile.ApplyStyle(false, false);
+            profile.ApplyStyle(false);
             PopupManager.Shutdown();
         }
     }

@@ -71,7 +71,7 @@ public class BigPictureInterface : ImGuiInterface
         // The pad reaches the menus as ImGui's gamepad keys, queued before the frame begins.
         PadFeed.Feed(pad, menus);
         // The shell's scale and chrome hold while it shows; set before the fonts follow the scale.
-        _profile.ApplyStyle(_session.IsOpen, menus);
+        _profile.ApplyStyle(_session.IsOpen);
         base.BeginFrame(delta);
         // No icon font ships, so the rail's icons draw in the frame's own font.
         ShellFonts.Icons = ImGui.GetFont();
@@ -103,7 +103,7 @@ public class BigPictureInterface : ImGuiInterface
 
     public override void Close()
     {
-        _profile.ApplyStyle(false, false);
+        _profile.ApplyStyle(false);
         PadFeed.Release();
         base.Close();
     }

@@ -54,10 +54,9 @@ public class HostProfile
 
     /// <summary>
     /// Hands the sizing factor and the fullscreen chrome choices to the host's panels, toasts
-    /// and popups while the shell is active, and puts them back to neutral otherwise. Navigation
-    /// follows <paramref name="menus"/>: the shell or a popup showing.
+    /// and popups while the shell is active, and puts them back to neutral otherwise.
     /// </summary>
-    public virtual void ApplyStyle(bool active, bool menus)
+    public virtual void ApplyStyle(bool active)
     {
         // Inactive puts every global back to neutral. Toasts stay on either way.
         Theme.ScaleMultiplier = active ? Scale : 1f;
@@ -68,7 +67,7 @@ public class HostProfile
         PopupManager.Style = active ? _popups : null;
         // The pages and popups move by ImGui's keyboard and gamepad navigation while they show.
         ImGuiIOPtr io = ImGui.GetIO();
-        io.ConfigFlags = menus ? io.ConfigFlags | NavFlags : io.ConfigFlags & ~NavFlags;
+        io.ConfigFlags = active || PopupManager.AnyOpen ? io.ConfigFlags | NavFlags : io.ConfigFlags & ~NavFlags;
     }
 }
 
