@@ -65,9 +65,9 @@ public class HostProfile
         ToastNotifications.Centered = active;
         PopupManager.Fullscreen = active;
         PopupManager.Style = active ? _popups : null;
-        // The pages move by ImGui's keyboard and gamepad navigation while the shell shows.
+        // The pages and popups move by ImGui's keyboard and gamepad navigation while they show.
         ImGuiIOPtr io = ImGui.GetIO();
-        io.ConfigFlags = active ? io.ConfigFlags | NavFlags : io.ConfigFlags & ~NavFlags;
+        io.ConfigFlags = active || PopupManager.AnyOpen ? io.ConfigFlags | NavFlags : io.ConfigFlags & ~NavFlags;
     }
 }
 
