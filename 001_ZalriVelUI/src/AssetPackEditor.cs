@@ -1330,7 +1330,7 @@ public sealed class AssetPackEditor : IPanel
             for (int i = 0; i < variants.Count; i++)
             {
                 // A chip wraps to a new line when the next one wouldn't fit.
-                if (i > 0 && ImGui.GetContentRegionAvail().X > chip) ImGui.SameLine();
+                if (i > 0) { ImGui.SameLine(); if (ImGui.GetContentRegionAvail().X < chip) ImGui.NewLine(); }
                 var v = variants[i];
                 var pos = ImGui.GetCursorScreenPos();
                 if (ImGui.InvisibleButton("variant" + i, new Vector2(chip, chip))) _texClut = v.ClutHash;

@@ -150,6 +150,7 @@ public static unsafe partial class ImGui
     public static void PushStyleVar(ImGuiStyleVar @idx, float @val) => ImGuiNET.ImGui.PushStyleVar((ImGuiNET.ImGuiStyleVar)@idx, @val);
     public static void PushStyleVar(ImGuiStyleVar @idx, Vector2 @val) => ImGuiNET.ImGui.PushStyleVar((ImGuiNET.ImGuiStyleVar)@idx, @val);
     public static void PushTextWrapPos(float @wrap_local_pos_x) => ImGuiNET.ImGui.PushTextWrapPos(@wrap_local_pos_x);
+    public static void NewLine() => ImGuiNET.ImGui.NewLine();
     public static void SameLine() => ImGuiNET.ImGui.SameLine();
     public static void SameLine(float @offset_from_start_x) => ImGuiNET.ImGui.SameLine(@offset_from_start_x);
     public static void SameLine(float @offset_from_start_x, float @spacing) => ImGuiNET.ImGui.SameLine(@offset_from_start_x, @spacing);
