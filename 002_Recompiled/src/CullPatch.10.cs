@@ -306,7 +306,7 @@ public static partial class CullPatch
                     {
                         c.V0 = c.A1 + 96;
                         c.At = 528482304u; // lui   at,0x1f80
-                        ps.WriteU32(c.At + 56, c.A0);
+                        ps.WriteU32(c.At + 56, c.A1);
                         c.A0 = c.S1;
                         goto cull_submit_and_gte_setup_dispatch;
                     }
@@ -1104,6 +1104,8 @@ public static partial class CullPatch
         c.RA = 2148224176u; // 0x800b4cb0
         MediEvil_game.func_800B906C(c, m);
         cull_mesh_primitive_submit_case_dispatch_next:
+        // Each routine stores the advanced cursor and the count left at +64 and +68 of the SP+32
+        // buffer, that is SP+96 and SP+100.
         c.A2 = ps.ReadU32(c.SP + 96);
         c.A0 = ps.ReadU32(c.SP + 100);
         cull_mesh_primitive_submit_loop_test:
