@@ -324,7 +324,7 @@ public static partial class CullPatch {
         } else {
             c.S0 = 528482304u;
             c.At = 528482304u;
-            psm.WriteU32(c.At + 56, c.A0);
+            psm.WriteU32(c.At + 56, c.A1);
             c.S0 = c.S0 + 96;
             goto L_800A18F4;
         }
