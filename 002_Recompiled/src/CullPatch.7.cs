@@ -271,7 +271,7 @@ public static partial class CullPatch {
                                 c.V1 = 0xfffffffbu;
                                 c.V0 = ram.ReadU32(c.S4 + 0u);
                                 ram.WriteU32(c.S4 + 172u, c.A0);
-                                c.V0 = CullBias(c.V0) & c.V1;
+                                c.V0 = c.V0 & c.V1;
                                 ram.WriteU32(c.S4 + 0u, c.V0);
                                 goto loc_80010FBC;
                             }
