@@ -1008,7 +1008,7 @@ namespace Recompiled {
                 c.V0 = c.T8 & 65535u;
             } else {
                 c.V0 = c.T8 & 65535u;
-                c.T2 = c.T8 & 65535u;
+                c.T2 = (c.T8 & 65535u) - 1u;
                 if ((int)c.T2 < 0) {
                     c.V0 = c.A2 << 1;
                 } else {
