@@ -200,7 +200,7 @@ namespace Recompiled
                             else
                             {
                                 c.V0 = c.T8 & 0xffff;
-                                c.T2 = c.T8 & 0xffff;
+                                c.T2 = (c.T8 & 0xffff) - 1u;
                                 if ((int)c.T2 < 0)
                                 {
                                     c.V0 = c.A2 << 1;
