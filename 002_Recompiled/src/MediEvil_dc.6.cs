@@ -1145,6 +1145,19 @@ namespace Recompiled {
             c.A0 = mem.ReadU32(c.S2 + 468u);
             c.RA = 2147570252u;
             MediEvil_game.func_80058688(c, m);
+            c.V1 = mem.ReadU32(c.S2 + 456u);
+            c.A0 = 5u;
+            mem.WriteU32(c.S2 + 468u, 0u);
+            c.V0 = mem.ReadU16(c.V1 + 10u);
+            c.A1 = 1u;
+            c.V0 = c.V0 | 256u;
+            mem.WriteU16(c.V1 + 10u, (ushort)c.V0);
+            mem.WriteU32(c.S2 + 456u, 0u);
+            mem.WriteU32(c.S2 + 20u, 0u);
+            c.RA = 2147570292u;
+            MediEvil_game.func_80046D74(c, m);
+            func_80015274(c, m);
+            return;
         }
     }
 }
