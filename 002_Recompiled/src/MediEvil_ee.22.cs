@@ -269,6 +269,9 @@ public static partial class MediEvil_ee {
                 if (c.S0 != 0u) {
                     c.LO = (uint)(300 / (int)c.S0);
                     c.HI = (uint)(300 % (int)c.S0);
+                } else {
+                    c.LO = uint.MaxValue;
+                    c.HI = 300u;
                 }
                 c.V1 = c.LO;
 
