@@ -251,10 +251,10 @@ public static partial class MediEvil_game
             mem.WriteU32(c.SP + 0x6C, c.T1);
             c.T1 = 0xE1000200;
             mem.WriteU32(c.SP + 0x70, c.T1);
-            c.T1 = mem.ReadU32(c.SP + 0x5C);
+            c.T1 = mem.ReadU32(c.SP + 0x60);
             c.T1 = (uint)((int)c.T1 + 6);
             mem.WriteU32(c.SP + 0x74, c.T1);
-            c.T1 = mem.ReadU32(c.SP + 0x58);
+            c.T1 = mem.ReadU32(c.SP + 0x5C);
             c.T1 = (uint)((int)c.T1 + 4);
             mem.WriteU32(c.SP + 0x78, c.T1);
             c.T1 = mem.ReadU32(c.SP + 0x50);
