@@ -16,7 +16,7 @@ public static partial class MediEvil_game {
             c.V0 = c.T8 & 65535u;
         } else {
             c.V0 = c.T8 & 65535u;
-            c.T2 = c.T8 & 65535u;
+            c.T2 = c.V0 - 1u;
             if ((int)c.T2 < 0) {
                 c.V0 = c.A2 << 1;
             } else {
@@ -25,7 +25,7 @@ public static partial class MediEvil_game {
                 // 20.
                 c.T7 = c.V0 - 2u;
                 c.A1 = c.A2 - 1u;
-                // This runs (T8 & 0xFFFF) + 1 times. The do-while guarantees at least one pass.
+                // This runs (T8 & 0xFFFF) times. A count of 0 skips it above.
                 do {
                     Interrupts.Poll(c, m);
                     c.V0 = memory.ReadU16(c.T6);
