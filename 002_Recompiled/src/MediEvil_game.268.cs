@@ -861,7 +861,8 @@ public static unsafe partial class MediEvil_game
         a.WriteU32(c.GP + 1804, c.V0);
         
         L_8006DE04:
-        c.RA = a.ReadU32(c.SP + 16);
+        c.RA = a.ReadU32(c.SP + 20);
+        c.S0 = a.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
         return;
     }
