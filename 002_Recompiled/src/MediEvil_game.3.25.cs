@@ -26,7 +26,7 @@ public static partial class MediEvil_game {
             c.V0 = c.T8 & 65535u;
         } else {
             c.V0 = c.T8 & 65535u;
-            c.T2 = c.T8 & 65535u;
+            c.T2 = (c.T8 & 65535u) - 1u;
             if ((int)c.T2 < 0) {
                 c.V0 = c.A2 << 1;
             } else {
@@ -34,7 +34,7 @@ public static partial class MediEvil_game {
                 // With A2 = 28, T6 moves 54 bytes per primitive and each cleared pointer moves 28.
                 c.T7 = c.V0 - 2u;
                 c.A1 = c.A2 - 1u;
-                // This runs (T8 & 0xFFFF) + 1 times, counting T2 down to −1.
+                // This runs (T8 & 0xFFFF) times, counting T2 down to −1.
                 do {
                     // Polled once per primitive so interrupts are serviced during long lists.
                     Interrupts.Poll(c, m);
