@@ -150,7 +150,7 @@ public static partial class MediEvil_game {
             mem.WriteU32(c.V1 + 0x4, c.V0);
         }
         mem.WriteU32(c.V1 + 0x4, c.V0);
-        c.V0 = (uint)(c.S1 + 0x28);
+        c.V0 = c.S1;
         c.RA = mem.ReadU32(c.SP + 0x4c);
         c.FP = mem.ReadU32(c.SP + 0x48);
         c.S7 = mem.ReadU32(c.SP + 0x44);
