@@ -251,7 +251,7 @@ public static partial class MediEvil_game {
                     } else {
                     c.V0 = 0U;
                     c.V0 = a.ReadU16(c.S0);
-                    c.V0 = c.V0 & 1U;
+                    c.V0 = c.V0 & 2U;
                     // The state is 1 when definition flag 2 is set and 3 otherwise.
                     if (c.V0 == 0U) {
                         c.A0 = 3U;
