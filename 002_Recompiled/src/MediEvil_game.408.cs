@@ -113,10 +113,10 @@ public static partial class MediEvil_game
             c.T0 = c.LO; // mflo
             c.V0 = ps.ReadU8(c.A0 + 3); // lbu
             long lhMulResult_1 = (long)(int)c.V0 * (long)(int)c.V1; c.LO = (uint)lhMulResult_1; c.HI = (uint)(lhMulResult_1 >> 32); // mult
-            c.V1 = c.T0 >> 17; // sra
+            c.V1 = (uint)((int)c.T0 >> 17); // sra
             ps.WriteU16(c.SP + 112, (ushort)c.V1); // sh
             c.V0 = c.LO; // mflo
-            c.A0 = c.V0 >> 17; // sra
+            c.A0 = (uint)((int)c.V0 >> 17); // sra
             c.V0 = c.A1 & 2048; // andi
             if (c.V0 != 0)
             {
