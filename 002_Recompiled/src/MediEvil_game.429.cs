@@ -186,7 +186,7 @@ public static void func_800B1D3C(CpuContext c, IMemory m) { // Recovered fn @ VR
     c.V0 = c.A1 & 1u;
     mem.WriteU32(c.SP + 0x10u, c.RA);
     if (c.V0 != 0u) {
-        c.V1 = 0xF8000000u;
+        c.V1 = 0xF7FF0000u;
         c.V0 = mem.ReadU32(c.A0);
         c.V1 = c.V1 | 0xFFFFu;
         c.V0 = c.V0 & c.V1;
