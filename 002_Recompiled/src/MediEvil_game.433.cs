@@ -327,7 +327,7 @@ public static partial class MediEvil_game
     private static void ClearPrimitiveRun(CpuContext c, IMemory m, PSMemory a)
     {
         c.V0 = c.T8 & 0xFFFF;
-        if ((int)c.T5 > 0)
+        if ((int)c.T5 > 0 && c.V0 != 0)
         {
             c.T2 = c.T8 & 0xFFFF;
             // T6 moves 2*A2 - 2 each pass. After the 1-byte step, adding A1 = A2 - 1 puts each
@@ -373,7 +373,7 @@ public static partial class MediEvil_game
                     c.T4 += c.A1;
                 }
                 c.T2 -= 1;
-            } while ((int)c.T2 >= 0);
+            } while ((int)c.T2 > 0);
             c.V0 = c.T8 & 0xFFFF;
         }
         // A0 skips T8 primitives of A2 bytes, rounded down to a multiple of 4. With A2 28 and T8 3
