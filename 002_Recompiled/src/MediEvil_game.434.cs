@@ -908,7 +908,7 @@ public static partial class MediEvil_game
         else
         {
             c.V0   = c.T8 & 65535u;
-            c.T2   = c.T8 & 65535u;
+            c.T2   = (c.T8 & 65535u) - 1u;
             if ((int)c.T2 < 0)
             {
                 c.V0   = c.A2 << 1;
