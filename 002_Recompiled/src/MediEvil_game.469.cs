@@ -768,5 +768,28 @@ public static partial class MediEvil_game {
         func_800B9B84(c, m);
         c.RA = 0x800C0014u;
         func_800B5728(c, m);
+        c.A0 = 0x800F0000u;
+        c.A0 = ram.ReadU32(c.A0 - 0x2F30u);
+        c.V0 = 0x800F0000u;
+        c.V0 = ram.ReadU32(c.V0 - 0x2F60u);
+        c.RA = 0x800C0030u;
+        Dispatcher.Call(c, m, c.V0);
+        c.A0 = 0x800F0000u;
+        c.A0 = ram.ReadU32(c.A0 - 0x2F30u);
+        c.V0 = 0x800F0000u;
+        c.V0 = ram.ReadU32(c.V0 - 0x2F60u);
+        c.A0 = c.A0 + 0xF0u;
+        c.RA = 0x800C004Cu;
+        Dispatcher.Call(c, m, c.V0);
+        c.V0 = 0x800F0000u;
+        c.V0 = c.V0 + 0x7FB8u;
+        ram.WriteU32(c.V0 + 4u, 0u);
+        ram.WriteU32(c.V0, 0u);
+        c.V0 = 1u;
+        c.At = 0x800F0000u;
+        ram.WriteU32(c.At - 0x2F2Cu, c.V0);
+        c.RA = ram.ReadU32(c.SP + 20u);
+        c.S0 = ram.ReadU32(c.SP + 16u);
+        c.SP = c.SP + 24u;
     }
 }
