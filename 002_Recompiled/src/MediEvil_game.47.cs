@@ -49,7 +49,7 @@ namespace Recompiled {
             bool reset = true;
             // When A3 is 1, func_800A2CEC runs only if the halfword at +0x46 of the record at
             // (0x1F8000A4)->+8 is nonzero. Any other A3 always runs it.
-            if (c.S1 != c.S0) {
+            if (c.S1 == c.S0) {
                 c.V0 = 0 | 0x1f80u << 16;
                 c.V0 = a.ReadU32(c.V0 + 0xa4);
                 c.V0 = a.ReadU32(c.V0 + 0x8);
