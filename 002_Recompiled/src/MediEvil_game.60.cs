@@ -30,8 +30,8 @@ public static partial class MediEvil_game
         // func_80033C3C:    bnez        $v0, L_80033C88
         if (c.V0 == 0x0)
         {
-            // Only a halfword at +30 other than 0 or 4 leads to the func_80027F40 call with A0 =
-            // 1. The values 0 and 4 both fall through with nothing done.
+            // Any halfword at +30 other than 4 leads to the func_80027F40 call with A0 = 1. The
+            // value 4 falls through with nothing done.
             c.A1 = 528482304;
             c.A1 = a.ReadU32(c.A1 + 164);
             // func_80033C48:    lw          $v0, 0x8($a1)
@@ -43,6 +43,9 @@ public static partial class MediEvil_game
             {
                 // func_80033C54:    addiu       $v0, $zero, 0x4
                 c.V0 = 4;
+                c.A0 = 1;
+                c.RA = 2147695748;
+                func_80027F40(c, m);
             }
             else
             {
