@@ -1003,5 +1003,10 @@ public static partial class MediEvil_game
         c.A1 = (uint) (0 + 0x1);
         c.RA = 0x80041E00;
         func_800428B0(c, m);
+        c.A0 = 0x1F800000;
+        c.A0 = memory.ReadU32(c.A0 + 0xA4);
+        c.RA = 0x80041E10;
+        func_800439A4(c, m);
+        func_80041E48(c, m);
     }
 }
