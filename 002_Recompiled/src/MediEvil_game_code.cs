@@ -309,9 +309,9 @@ public static partial class MediEvil_game
     	c.S3 = (uint)((int)c.FP >> ((int)c.V0 & 0x1F));
     	c.S6 = (uint)((int)c.S6 >> ((int)c.V0 & 0x1F));
     	// Row and column offsets start at 1 when the start row or column is 0, so cell -1 is never
-    	// read. Only offsets 0 and 1 of the block are visited.
+    	// read. Offsets 0 to 2 of the block are visited.
     	c.S2 = (((int)c.S6 < 1) ? 1u : 0);
-    	c.V0 = (((int)c.S2 < 2) ? 1u : 0);
+    	c.V0 = (((int)c.S2 < 3) ? 1u : 0);
     	if (c.V0 == 0u) {
     	    mem.WriteU32(c.SP + 56u, c.S6);
     	} else {
@@ -323,7 +323,7 @@ public static partial class MediEvil_game
     	    do {
     	        Interrupts.Poll(c, m);
         		c.S0 = (uint)((int)c.S3 < 1 ? 1 : 0);
-        		c.V0 = (((int)c.S0 < 2) ? 1u : 0);
+        		c.V0 = (((int)c.S0 < 3) ? 1u : 0);
         		if (c.V0 != 0u) {
         		    c.S5 = c.S1;
         		    c.S4 = (uint)((int)c.S2 + (int)c.S6);
@@ -377,7 +377,7 @@ public static partial class MediEvil_game
         			        }
         			    }
         			    c.S0 = (uint)((int)c.S0 + 1);
-        			    c.V0 = (((int)c.S0 < 2) ? 1u : 0);
+        			    c.V0 = (((int)c.S0 < 3) ? 1u : 0);
         			    if (c.V0 == 0u) {
         			      break;
         			    }
@@ -389,7 +389,7 @@ public static partial class MediEvil_game
         		    c.V0 = (uint)((int)c.S0 + (int)c.S5);
         		}
         	    c.S2 = (uint)((int)c.S2 + 1);
-        	    c.V0 = (((int)c.S2 < 2) ? 1u : 0);
+        	    c.V0 = (((int)c.S2 < 3) ? 1u : 0);
         	    if (c.V0 == 0u) {
         	        break;
         	    }
