@@ -31,7 +31,7 @@ public static partial class MediEvil_gs {
         // lw          $v0, 0x28($s2)
         c.V0 = r.ReadU32(c.S2 + 0x28);
         // lhu         $v1, 0xA($v0)
-        c.V1 = (uint)(short)r.ReadU16(c.V0 + 0xA);
+        c.V1 = (uint)r.ReadU16(c.V0 + 0xA);
         // lw          $v0, 4($s2)
         c.V0 = r.ReadU32(c.S2 + 0x4);
         // sll         $v1, $v1, 5
@@ -109,7 +109,7 @@ public static partial class MediEvil_gs {
         // lw          $s0, 0($s2)
         c.S0 = r.ReadU32(c.S2 + 0x0);
         // lhu         $v0, 8($s2)
-        c.V0 = (uint)(short)r.ReadU16(c.S2 + 0x8);
+        c.V0 = (uint)r.ReadU16(c.S2 + 0x8);
         // mflo        $t3
         c.T3 = c.LO;
         // sra         $v1, $t3, 12
@@ -130,7 +130,7 @@ public static partial class MediEvil_gs {
         // sw          $t2, 0x10($sp)
         r.WriteU32(c.SP + 0x10, c.T2);
         // lhu         $v0, 0xE($s2)
-        c.V0 = (uint)(short)r.ReadU16(c.S2 + 0xE);
+        c.V0 = (uint)r.ReadU16(c.S2 + 0xE);
         // mult        $v0, $s0
         hilo = (long)(int)c.V0 * (long)(int)c.S0;
         // The three scaled components are stored at SP+0x10, 0x14 and 0x18 before they are added
@@ -144,7 +144,7 @@ public static partial class MediEvil_gs {
         // sw          $t1, 0x14($sp)
         r.WriteU32(c.SP + 0x14, c.T1);
         // lhu         $v0, 0x14($s2)
-        c.V0 = (uint)(short)r.ReadU16(c.S2 + 0x14);
+        c.V0 = (uint)r.ReadU16(c.S2 + 0x14);
         // mult        $v0, $s0
         hilo = (long)(int)c.V0 * (long)(int)c.S0;
         // This is the last multiply. Its LO is read only after S1 and A2 are set, and neither of
@@ -164,7 +164,7 @@ public static partial class MediEvil_gs {
         // lw          $v0, 0xC($a2)
         c.V0 = r.ReadU32(c.A2 + 0xC);
         // lhu         $a3, 0x14($v0)
-        c.A3 = (uint)(short)r.ReadU16(c.V0 + 0x14);
+        c.A3 = (uint)r.ReadU16(c.V0 + 0x14);
         // addiu       $a1, $sp, 0x20
         c.A1 = c.SP + 32;
         // sw          $a3, 0x30($sp)
@@ -174,7 +174,7 @@ public static partial class MediEvil_gs {
         // move        $a0, $zero
         c.A0 = 0;
         // lhu         $v1, 0x16($v0)
-        c.V1 = (uint)(short)r.ReadU16(c.V0 + 0x16);
+        c.V1 = (uint)r.ReadU16(c.V0 + 0x16);
         // addu        $a3, $a3, $t2
         c.A3 = c.A3 + c.T2;
         // sw          $v1, 0x34($sp)
@@ -184,7 +184,7 @@ public static partial class MediEvil_gs {
         // move        $a2, $a0
         c.A2 = c.A0;
         // lhu         $v0, 0x18($v0)
-        c.V0 = (uint)(short)r.ReadU16(c.V0 + 0x18);
+        c.V0 = (uint)r.ReadU16(c.V0 + 0x18);
         // addu        $v1, $v1, $t1
         c.V1 = c.V1 + c.T1;
         // sw          $a3, 0x20($sp)
@@ -224,7 +224,7 @@ public static partial class MediEvil_gs {
         // lw          $a0, 0x20($sp)
         c.A0 = r.ReadU32(c.SP + 0x20);
         // lhu         $a1, 0x10($v0)
-        c.A1 = (uint)(short)r.ReadU16(c.V0 + 0x10);
+        c.A1 = (uint)r.ReadU16(c.V0 + 0x10);
         // lw          $a2, 0x28($sp)
         c.A2 = r.ReadU32(c.SP + 0x28);
         // addiu       $a1, $a1, -0x70
@@ -341,7 +341,7 @@ public static partial class MediEvil_gs {
         // lw          $s0, 0($s2)
         c.S0 = r.ReadU32(c.S2 + 0x0);
         // lhu         $v0, 8($s2)
-        c.V0 = (uint)(short)r.ReadU16(c.S2 + 0x8);
+        c.V0 = (uint)r.ReadU16(c.S2 + 0x8);
         // mflo        $t3
         c.T3 = c.LO;
         // sra         $v1, $t3, 12
@@ -361,7 +361,7 @@ public static partial class MediEvil_gs {
         // sw          $t2, 0x10($sp)
         r.WriteU32(c.SP + 0x10, c.T2);
         // lhu         $v0, 0xE($s2)
-        c.V0 = (uint)(short)r.ReadU16(c.S2 + 0xE);
+        c.V0 = (uint)r.ReadU16(c.S2 + 0xE);
         // mult        $v0, $s0
         hilo = (long)(int)c.V0 * (long)(int)c.S0;
         // The second component goes to SP+0x14 and is added to the halfword at record+0x16.
@@ -375,7 +375,7 @@ public static partial class MediEvil_gs {
         // sw          $t1, 0x14($sp)
         r.WriteU32(c.SP + 0x14, c.T1);
         // lhu         $v0, 0x14($s2)
-        c.V0 = (uint)(short)r.ReadU16(c.S2 + 0x14);
+        c.V0 = (uint)r.ReadU16(c.S2 + 0x14);
         // mult        $v0, $s0
         hilo = (long)(int)c.V0 * (long)(int)c.S0;
         // The third component goes to SP+0x18 and is added to the halfword at record+0x18.
@@ -395,7 +395,7 @@ public static partial class MediEvil_gs {
         // lw          $v0, 0xC($a2)
         c.V0 = r.ReadU32(c.A2 + 0xC);
         // lhu         $a3, 0x14($v0)
-        c.A3 = (uint)(short)r.ReadU16(c.V0 + 0x14);
+        c.A3 = (uint)r.ReadU16(c.V0 + 0x14);
         // addiu       $a1, $sp, 0x20
         c.A1 = c.SP + 32;
         // sw          $a3, 0x30($sp)
@@ -405,7 +405,7 @@ public static partial class MediEvil_gs {
         // move        $a0, $zero
         c.A0 = 0;
         // lhu         $v1, 0x16($v0)
-        c.V1 = (uint)(short)r.ReadU16(c.V0 + 0x16);
+        c.V1 = (uint)r.ReadU16(c.V0 + 0x16);
         // addu        $a3, $a3, $t2
         c.A3 = c.A3 + c.T2;
         // sw          $v1, 0x34($sp)
@@ -415,7 +415,7 @@ public static partial class MediEvil_gs {
         // move        $a2, $a0
         c.A2 = c.A0;
         // lhu         $v0, 0x18($v0)
-        c.V0 = (uint)(short)r.ReadU16(c.V0 + 0x18);
+        c.V0 = (uint)r.ReadU16(c.V0 + 0x18);
         // addu        $v1, $v1, $t1
         c.V1 = c.V1 + c.T1;
         // sw          $a3, 0x20($sp)
@@ -454,7 +454,7 @@ public static partial class MediEvil_gs {
         // lw          $a0, 0x20($sp)
         c.A0 = r.ReadU32(c.SP + 0x20);
         // lhu         $a1, 0x10($v0)
-        c.A1 = (uint)(short)r.ReadU16(c.V0 + 0x10);
+        c.A1 = (uint)r.ReadU16(c.V0 + 0x10);
         // lw          $a2, 0x28($sp)
         c.A2 = r.ReadU32(c.SP + 0x28);
         // addiu       $a1, $a1, -0x70
