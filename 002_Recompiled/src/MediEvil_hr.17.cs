@@ -943,7 +943,7 @@ namespace Recompiled
         /// <summary>
         /// Returns 1 in V0 when flag byte 12 of the block at 0x800F0000-5844 was set, or when the
         /// proximity event fires. Returns 0 otherwise. The proximity check needs bit 0x10000000 of
-        /// word +80 set, and the record at [+136] to match the one at scratchpad+164.
+        /// word +80 clear, and the record at [+136] to match the one at scratchpad+164.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012F18(CpuContext c, IMemory m)
@@ -995,7 +995,7 @@ namespace Recompiled
                 /* and $v0, $v0, $v1 */
                 c.V0 = c.V0 & c.V1;
                 /* bnez $v0, L__sub_80012F18_hr_80013284 */
-                if (c.V0 == 0u) {
+                if (c.V0 != 0u) {
                     /* li $v0, 0x0 */
                     c.V0 = 0u;
                 } else {
