@@ -79,8 +79,11 @@ namespace Recompiled
                         if (c.A0 != c.V0)
                         {
                             c.RA = 0x801B662C;
-                            // Ordinary characters go straight out here without touching the count
+                            // Ordinary characters go straight out here and add one to the count
                             // at SP+0x38.
+                            c.A3 = mem.ReadU32(c.SP + 0x38);
+                            c.A3 = c.A3 + 1;
+                            mem.WriteU32(c.SP + 0x38, c.A3);
                             func_801B6730(c, m);
                             c.S7 = c.S7 + 1;
                             continue;
