@@ -31,6 +31,9 @@ public static partial class MediEvil_main
             c.V0 = (uint)(0x25);
             if (c.A0 != c.V0) {
                 c.S3 = (uint)(0x0);
+                c.A3 = r.ReadU32(c.SP + 0x38);
+                c.A3 = c.A3 + 0x1;
+                r.WriteU32(c.SP + 0x38, c.A3);
                 goto emit_char;
             }
             // Each conversion starts with no flags, no precision and no sign, and with zero
