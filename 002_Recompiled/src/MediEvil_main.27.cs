@@ -269,7 +269,7 @@ namespace Recompiled {
                         CdIntToPos_main(c, m);
                         c.V1 = (uint)ps.ReadU32((uint)(c.S1 + 4u));
                         c.V0 = c.S2;
-                        c.V1 = c.V1 - c.S0;
+                        c.V1 = c.V1 - c.S2;
                         ps.WriteU32((uint)(c.S1 + 4u), c.V1);
                     }
                 }
