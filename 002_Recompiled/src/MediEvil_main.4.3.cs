@@ -58,9 +58,9 @@ public static partial class MediEvil_main {
         c.V0 = a.ReadU8(c.A1);
         if (c.V0 != c.T0) goto L_801BF13C;
         c.A1 = c.A1 + 1;
-        // While the count of matches is below the limit, each matching slot gets 255; otherwise it
+        // While the count of matches is above the limit, each matching slot gets 255; otherwise it
         // gets the index. A slot whose byte matches no index keeps its old value.
-        c.V0 = ((int)c.A3 < (int)c.T1) ? 1u : 0u;
+        c.V0 = ((int)c.T1 < (int)c.A3) ? 1u : 0u;
         if (c.V0 == 0) goto L_801BF138;
         a.WriteU8(c.A2 + 93, (byte)c.T3);
         c.A3 = c.A3 - 1;
