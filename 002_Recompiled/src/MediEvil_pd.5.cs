@@ -502,7 +502,7 @@ namespace Recompiled
             ZalriVel.Runtime.Gte.Write(1, _v1_15);
             // The continuation relies on the GTE registers, S1 and the stack corners exactly as
             // set above.
-            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2147562152u);
+            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2147562148u);
         }
 
         /// <summary>
