@@ -634,7 +634,7 @@ namespace Recompiled {
             c.V0 = mem.ReadU32(c.S0);  // lw
             c.S1 = c.S1 + 1u;  // addiu
             c.V1 = mem.ReadU16(c.V0 + 10u);  // lhu
-            Dispatcher.Call(c, m, 2147574028u);
+            Dispatcher.Call(c, m, 2147574024u);
         }
 
         /// <summary>
