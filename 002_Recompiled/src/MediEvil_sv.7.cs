@@ -32,6 +32,7 @@ public static partial class MediEvil_sv
         m.WriteU32(c.SP + 0x44, c.S5);
         m.WriteU32(c.SP + 0x40, c.S4);
         m.WriteU32(c.SP + 0x3C, c.S3);
+        m.WriteU32(c.SP + 0x38, c.S2);
         m.WriteU32(c.SP + 0x34, c.S1);
         m.WriteU32(c.SP + 0x30, c.S0);
         c.V1 = mem.ReadU32(c.A0 + 0x7C);
