@@ -259,6 +259,7 @@ namespace Recompiled
                 if (c.V0 == 0u)
                 {
                     c.V0 = 0x8002_0000u;
+                    c.A0 = 0x12;
                 }
                 else
                 {
