@@ -266,7 +266,7 @@ public static partial class MediEvil_zl
 						c.RA = 0x80015C30u; // jal 0x8002EB88
 						MediEvil_game.func_8002EB88(c, m);
 						c.A0 = m.ReadU32(c.S2 + 0x008); // lw $a0, 8($s2)
-						if (c.A0 != 0)
+						if (c.A0 != 0xFFFFFFFFu)
 						{
 							c.A1 = 1u; // addiu $a1, $zero, 1 (0x1)
 							c.RA = 0x80015C48u; // jal 0x8006820C
