@@ -134,15 +134,15 @@ public static void func_8009A4C8(CpuContext c, IMemory m)
         c.T2 = (uint)(c.T2 - 1);
     }
     c.T2 = (uint)(c.T2 - 1);
-    // Returns 0 when no point passed, 2 when the mask equals exactly 255, and 1 otherwise.
+    // Returns 0 when no point passed, 2 when the mask equals exactly 511, and 1 otherwise.
     if (c.T4 == 0)
     {
-        c.V1 = (uint)255;
+        c.V1 = (uint)511;
         c.V0 = 0;
     }
     else
     {
-        c.V1 = (uint)255;
+        c.V1 = (uint)511;
         if (c.T4 == c.V1)
         {
             c.V0 = 2;
