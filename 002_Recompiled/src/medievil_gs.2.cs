@@ -233,7 +233,7 @@ namespace Recompiled
                         while (true)
                         {
                             Interrupts.Poll(c, m);
-                            c.V0 = mem.ReadU32(c.S0 + 12);
+                            c.V0 = c.A0 - 40;
                             c.V0 = mem.ReadU32(c.V0 + 4);
                             c.V0 = c.V0 & c.A3;
                             if (c.V0 == c.T0)
