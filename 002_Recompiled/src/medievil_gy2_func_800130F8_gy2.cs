@@ -29,7 +29,7 @@ namespace Recompiled
             // T2 = 0x80060000 - 0x11C4 = 0x8005EE3C. The word at T2+24 leads to the record table.
             c.V0 = 0x80060000u;
             /* addiu        $t2, $v0, -0x11c4 */
-            c.T2 = (uint)(((int)c.V0 + (-4508)));
+            c.T2 = (uint)(((int)c.V0 + (-4548)));
             do
             {
                 Interrupts.Poll(c, m);
