@@ -23,14 +23,13 @@ namespace Recompiled {
                 ctx.V0 = (ctx.T8 & 0xFFFFu);
             } else {
                 ctx.V0 = (ctx.T8 & 0xFFFFu);
-                ctx.T2 = (ctx.T8 & 0xFFFFu);
-                // T2 is T8 masked to 16 bits, so it is never negative and this branch is never
-                // taken.
+                ctx.T2 = ((ctx.T8 & 0xFFFFu) - 0x1u);
+                // T2 is negative when T8 is 0, and then no item is cleared.
                 if ((int)ctx.T2 < 0) {
                     ctx.V0 = (ctx.A2 << 1);
                 } else {
                     ctx.V0 = (ctx.A2 << 1);
-                    // The loop runs T8+1 times, since T2 counts from T8 down to 0 inclusive. Each
+                    // The loop runs T8 times, since T2 counts from T8-1 down to 0 inclusive. Each
                     // cleared pointer moves 1 and then A2-1 bytes, one full item, while T6 moves
                     // 2*A2-2 = 22 bytes.
                     ctx.T7 = (ctx.V0 - 0x2u);
