@@ -30,15 +30,15 @@ namespace Recompiled {
                 ctx.V0 = (ctx.T8 & 0xFFFFu);
             } else {
                 ctx.V0 = (ctx.T8 & 0xFFFFu);
-                ctx.T2 = (ctx.T8 & 0xFFFFu);
-                // T2 is masked to 16 bits, so it is never negative and this branch is never taken.
+                ctx.T2 = ((ctx.T8 & 0xFFFFu) - 0x1u);
+                // T2 is negative when T8 is 0, and then no item is cleared.
                 if ((int)ctx.T2 < 0) {
                     ctx.V0 = (ctx.A2 << 1);
                 } else {
                     ctx.V0 = (ctx.A2 << 1);
                     ctx.T7 = (ctx.V0 - 0x2u);
                     ctx.A1 = (ctx.A2 - 0x1u);
-                    // The loop makes T8+1 passes, since T2 counts from T8 down to 0 inclusive.
+                    // The loop makes T8 passes, since T2 counts from T8-1 down to 0 inclusive.
                     do {
                         Interrupts.Poll(ctx, model);
                         ctx.V0 = mem.ReadU16(ctx.T6 + 0x0u);
