@@ -27,7 +27,7 @@ public static partial class MediEvil_game {
             c.V0 = c.T8 & 65535u;
         } else {
             c.V0 = c.T8 & 65535u;
-            c.T2 = c.T8 & 65535u;
+            c.T2 = (c.T8 & 65535u) - 1u;
             if ((int)c.T2 < 0) {
                 c.V0 = c.A2 << 1;
             } else {
@@ -35,8 +35,7 @@ public static partial class MediEvil_game {
                 // With A2 = 36, T6 steps 70 bytes per primitive and each cleared pointer steps 36.
                 c.T7 = c.V0 - 2u;
                 c.A1 = c.A2 - 1u;
-                // This runs (T8 & 0xFFFF) + 1 times. The do-while guarantees one pass even for T8
-                // = 0.
+                // This runs (T8 & 0xFFFF) times.
                 do {
                     Interrupts.Poll(c, m);
                     c.V0 = memory.ReadU16(c.T6);
