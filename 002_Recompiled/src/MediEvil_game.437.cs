@@ -18,7 +18,7 @@ public static partial class MediEvil_game {
             c.V0 = c.T8 & 65535u;
         } else {
             c.V0 = c.T8 & 65535u;
-            c.T2 = c.T8 & 65535u;
+            c.T2 = (c.T8 & 65535u) - 1u;
             if ((int)c.T2 < 0) {
                 c.V0 = c.A2 << 1;
             } else {
@@ -27,8 +27,7 @@ public static partial class MediEvil_game {
                 // (1 + A1).
                 c.T7 = c.V0 - 2u;
                 c.A1 = c.A2 - 1;
-                // T2 counts down through zero, so this runs (T8 & 0xFFFF) + 1 times, and T8 = 0
-                // still gives one pass.
+                // T2 counts down through zero, so this runs (T8 & 0xFFFF) times.
                 do {
                     // Polled once per primitive so interrupts keep being handled through a long
                     // list.
