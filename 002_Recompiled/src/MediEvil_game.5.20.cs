@@ -19,7 +19,7 @@ public static partial class MediEvil_game {
             c.V0 = c.T8 & 65535u;
         } else {
             c.V0 = c.T8 & 65535u;
-            c.T2 = c.T8 & 65535u;
+            c.T2 = (c.T8 & 65535u) - 1u;
             if ((int)c.T2 < 0) {
                 c.V0 = c.A2 << 1;
             } else {
@@ -27,7 +27,7 @@ public static partial class MediEvil_game {
                 // With A2 = 28, T6 moves 54 bytes per primitive and the cleared pointers move 28.
                 c.T7 = c.V0 - 2u;
                 c.A1 = c.A2 - 1u;
-                // This runs (T8 & 0xFFFF) + 1 times. T2 is decremented before the test.
+                // This runs (T8 & 0xFFFF) times. T2 is decremented before the test.
                 do {
                     Interrupts.Poll(c, m);
                     c.V0 = memory.ReadU16(c.T6);
