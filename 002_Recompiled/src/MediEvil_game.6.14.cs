@@ -17,7 +17,7 @@ public static partial class MediEvil_game {
             c.V0 = c.T8 & 65535u;
         } else {
             c.V0 = c.T8 & 65535u;
-            c.T2 = c.T8 & 65535u;
+            c.T2 = (c.T8 & 65535u) - 1u;
             if ((int)c.T2 < 0) {
                 c.V0 = c.A2 << 1;
             } else {
@@ -27,7 +27,7 @@ public static partial class MediEvil_game {
                 c.T7 = c.V0 - 2u;
                 // Each cleared pointer moves 1 + A1 = A2 bytes. With A2 = 0 they stay in place.
                 c.A1 = c.A2 - 1u;
-                // This runs (T8 & 0xFFFF) + 1 times.
+                // This runs (T8 & 0xFFFF) times.
                 do {
                     Interrupts.Poll(c, m);
                     c.V0 = memory.ReadU16(c.T6);
