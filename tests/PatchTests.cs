@@ -378,6 +378,29 @@ public class PatchTests
         Assert.Equal([100u, 400u], [m.ReadU32(table), m.ReadU32(table + 4)]);
     }
 
+    /// <summary>
+    /// func_800B3FAC, which CullPatch replaces, zeroes the lighting bytes of each group's records
+    /// before drawing. A group of one 28-byte record (type 3 through the table at 0x800C7810) has
+    /// that record's pairs at +12, +16, +20 and +22 cleared, and the bytes after it kept.
+    /// </summary>
+    [Fact]
+    public void LightingClearStopsAtTheGroupsLastRecord()
+    {
+        var (c, m) = Start();
+        const uint model = 0x8010_0000, list = 0x8011_0000, records = list + 4;
+        m.WriteU32(0x800C_7810 + 3 * 4, 0x800B_405C);
+        m.WriteU32(model + 12, 1);
+        m.WriteU16(model + 24, 1);
+        m.WriteU32(model + 32, list);
+        m.WriteU16(list, 3);
+        m.WriteU16(list + 2, 1);
+        for (uint i = 0; i < 56; i++) m.WriteU8(records + i, 0xAA);
+        c.A0 = model;
+        MediEvil_game.func_800B3FAC(c, m);
+        foreach (uint pair in new[] { 12u, 16u, 20u, 22u }) Assert.Equal(0, m.ReadU16(records + pair));
+        for (uint i = 28; i < 56; i++) Assert.Equal(0xAA, m.ReadU8(records + i));
+    }
+
     private const uint FreeBlock = 0x8014_0000;
 
     /// <summary>The game's heap: twelve empty size buckets, then one free 256 KiB block in the last.</summary>
