@@ -350,7 +350,7 @@ public static partial class MediEvil_game
                 ram.WriteU32(c.V1 + 40, (uint)c.V0);
             }
             // Only when A3 is 0 is bit 0x10000 at +72 rebuilt, keeping the other bits. It is set
-            // when bit 0 of the word at 0x800E0000-4580 is clear and left cleared otherwise.
+            // when bit 0 of the word at 0x800F0000-4580 is clear and left cleared otherwise.
             if (c.S0 != 0)
             {
                 c.V0 = 4294836224U;

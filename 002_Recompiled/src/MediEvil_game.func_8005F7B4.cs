@@ -1424,8 +1424,8 @@ public static partial class MediEvil_game
             c.V0 = (c.V0 + 15) & 0xFFFFFFFF;
             rdram.WriteU16((c.SP + 200u) + 0u, (ushort)(c.V0));
         }
-        // Text height is lines (SP+144) × S5+72. The width limit is raised to the widest line and
-        // SP+200 to that height, so neither ends smaller than the content.
+        // Text height is lines (SP+144) × S5+72. The width limit is lowered to the widest line and
+        // SP+200 to that height, so neither ends larger than the content.
         c.T2 = rdram.ReadU16((c.SP + 136u) + 0u);
         c.A2 = rdram.ReadU16((c.S5 + 72u) + 0u);
         c.V0 = c.T2 << 16;

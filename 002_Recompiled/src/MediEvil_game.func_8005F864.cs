@@ -324,7 +324,7 @@ public static partial class MediEvil_game {
             a.WriteU16((uint)(c.SP + 200), (ushort)c.V0);
         }
         
-        // SP+192 is raised to SP+136 when that is larger. SP+200 is then lowered to rows*line
+        // SP+192 is lowered to SP+136 when that is smaller. SP+200 is then lowered to rows*line
         // height (SP+144 * S5+72) when that is smaller.
         c.T2 = a.ReadU16((uint)(c.SP + 136));
         c.A2 = a.ReadU16((uint)(c.S5 + 72));

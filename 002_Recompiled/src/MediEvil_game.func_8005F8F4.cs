@@ -314,7 +314,7 @@ public static partial class MediEvil_game
 			c.V0 = c.V0+15;
 			a.WriteU16(c.SP+200, (ushort)(c.V0 & 0xFFFF));
 		}
-		// SP+192 takes the larger of itself and SP+136. SP+200 takes the larger of itself and
+		// SP+192 takes the smaller of itself and SP+136. SP+200 takes the smaller of itself and
 		// SP+144 times the line height at S5+72.
 		c.T2 = a.ReadU16(c.SP+136);
 		c.A2 = a.ReadU16(c.S5+72);

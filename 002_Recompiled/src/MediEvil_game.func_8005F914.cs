@@ -391,7 +391,7 @@ namespace Recompiled
             c.V0 = c.T2 << 16;
             c.T2 = mem.ReadU16(c.SP + 144);
             {
-                // A0 = SP+144 × row height. SP+200 is raised to this value before the row count is
+                // A0 = SP+144 × row height. SP+200 is capped at this value before the row count is
                 // taken.
                 long p = (long)(int)c.T2 * (long)(int)c.A2;
                 c.LO = (uint)p;

@@ -339,7 +339,7 @@ namespace Recompiled {
                 // SP+200 starts at S5+72 + 15, but only when groups exist.
                 a.WriteU16(c.SP + 200u, (ushort)c.V0);
             }
-            // SP+192 becomes min(SP+192, SP+136), and SP+200 becomes max(SP+200, SP+144 × S5+72).
+            // SP+192 becomes min(SP+192, SP+136), and SP+200 becomes min(SP+200, SP+144 × S5+72).
             c.T2 = a.ReadU16(c.SP + 136u);
             c.A2 = a.ReadU16(c.S5 + 72u);
             c.V0 = c.T2 << 16;

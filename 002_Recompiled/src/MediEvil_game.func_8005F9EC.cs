@@ -377,7 +377,7 @@ public static partial class MediEvil_game {
                 }
             }
             c.V0 = a.ReadU16(c.S5 + 72U);
-            // The minimum height for this case is the row height at S5+72 plus 15.
+            // The starting height for this case is the row height at S5+72 plus 15.
             c.V0 += 15U;
             a.WriteU16(c.SP + 200U, (ushort)c.V0);
         }
@@ -386,7 +386,7 @@ public static partial class MediEvil_game {
         c.V0 = c.T2 << 16;
         c.T2 = a.ReadU16(c.SP + 144U);
         // The height needed is the line count from SP+144 times the row height at S5+72. SP+200 is
-        // raised to at least this value.
+        // capped at this value.
         long r = (long)(int)c.T2 * (long)(int)c.A2;
         c.LO = (uint)r;
         c.HI = (uint)(r >> 32);

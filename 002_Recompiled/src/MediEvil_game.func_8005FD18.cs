@@ -345,7 +345,7 @@ public static partial class MediEvil_game {
         long m2 = (long)(int)c.T2 * (long)(int)c.A2;
         c.LO = (uint)m2;
         c.HI = (uint)(m2 >> 32);
-        // SP+192 ends as at least SP+136, and SP+200 ends as at least the line count times the
+        // SP+192 ends as at most SP+136, and SP+200 ends as at most the line count times the
         // value at S5+72.
         c.T3 = a.ReadU16(c.SP + 192);
         c.V1 = c.T3 << 16;

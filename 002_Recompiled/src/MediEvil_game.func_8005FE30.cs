@@ -427,8 +427,8 @@ CheckAbort:
                         df.WriteU16(c.SP + 192, (ushort)(c.T2));
                     }
                 }
-                // Default height is the value at S5+72 plus 15, and it is raised below to lines
-                // times line height if that is larger.
+                // Default height is the value at S5+72 plus 15, and it is lowered below to lines
+                // times line height if that is smaller.
                 c.V0 = df.ReadU16(c.S5 + 72);
                 c.V0 = c.V0 + 15;
                 df.WriteU16(c.SP + 200, (ushort)(c.V0));

@@ -472,7 +472,7 @@ L_Finish: ;
         c.A2 = a.ReadU16((uint)(c.S5 + 72u));
         c.V0 = (uint)(c.T2 << 16);
         c.T2 = a.ReadU16((uint)(c.SP + 144u));
-        // Minimum height = lines (SP+144) * line height. SP+200 keeps the larger value.
+        // Maximum height = lines (SP+144) * line height. SP+200 keeps the smaller value.
         long n = (long)(int)c.T2 * (long)(int)c.A2;
         c.LO = (uint)n; c.HI = (uint)(n >> 32);
         c.T3 = a.ReadU16((uint)(c.SP + 192u));

@@ -212,7 +212,7 @@ namespace Recompiled {
                 c.V0 = c.V0 + 15;
                 mem.WriteU16(c.SP + 200, (ushort)c.V0);
             }
-            // SP+192 is raised to SP+136 when smaller.
+            // SP+192 is lowered to SP+136 when larger.
             c.T2 = mem.ReadU16(c.SP + 136);
             c.A2 = mem.ReadU16(c.S5 + 72);
             c.V0 = c.T2 << 16;

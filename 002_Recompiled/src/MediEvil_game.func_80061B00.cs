@@ -158,11 +158,11 @@ public static partial class MediEvil_game
                 // The halfword at +0x7A is copied into both low bytes: 0x40 becomes 0x4040.
                 c.S4 = c.V0 | c.V1; // or       $s4, $v0, $v1
                 c.V1 = 2148401152u; // lui      $v1, 0x800E
-                c.V0 = 2148466688u; // lui      $v0, 0x8010
+                c.V0 = 2148466688u; // lui      $v0, 0x800F
                 c.V0 = a.ReadU32(c.V0 - 4576u); // lw       $v0, -0x11E0($v0)
                 c.V1 = c.V1 + 4576u; // addiu    $v1, $v1, 0x11E0
                 // Picks a halfword from a 16-entry table at 0x800E11E0 with a 512-byte stride,
-                // indexed by the low 4 bits of the word at 0x800FEE20. A value of 3 reads offset
+                // indexed by the low 4 bits of the word at 0x800EEE20. A value of 3 reads offset
                 // 0x600, and a table value of 1024 gives S3 = 3072.
                 c.V0 = c.V0 << 9; // sll      $v0, $v0, 9
                 c.V0 = c.V0 & 7680u; // andi     $v0, $v0, 0x1E00
@@ -194,22 +194,22 @@ public static partial class MediEvil_game
                     else
                     {
                         c.A3 = 12u; // addiu    $a3, $zero, 0xC
-                        c.V0 = 2148466688u; // lui      $v0, 0x8010
+                        c.V0 = 2148466688u; // lui      $v0, 0x800F
                         c.V0 = c.V0 - 10348u; // addiu    $v0, $v0, -0x286C
                         c.V0 = c.S0 + c.V0; // addu     $v0, $s0, $v0
                         // X, Y and third factors are signed bytes from four-byte tables at
-                        // 0x800FD794, 0x800FD798 and 0x800FD79C, indexed by S0.
+                        // 0x800ED794, 0x800ED798 and 0x800ED79C, indexed by S0.
                         c.V0 = a.ReadU8(c.V0); // lb       $v0, 0x0($v0)
                         c.V0 = c.V0 << 24; // sll      $v0, $v0, 24
                         c.V0 = (uint)((int)c.V0 >> 24); // sra      $v0, $v0, 24
                         long b = (long)(int)c.S2 * (long)(int)c.V0; // mult     $s2, $v0
                         c.LO = (uint)b;
                         c.HI = (uint)(b >> 32);
-                        c.V1 = 2148466688u; // lui      $v1, 0x8010
+                        c.V1 = 2148466688u; // lui      $v1, 0x800F
                         c.V1 = c.V1 - 10340u; // addiu    $v1, $v1, -0x2864
                         c.V1 = c.S0 + c.V1; // addu     $v1, $s0, $v1
                         c.A0 = a.ReadU32(c.GP + 1552u); // lw       $a0, 0x610($gp)
-                        c.V0 = 2148466688u; // lui      $v0, 0x8010
+                        c.V0 = 2148466688u; // lui      $v0, 0x800F
                         c.V0 = c.V0 - 10344u; // addiu    $v0, $v0, -0x2868
                         c.V0 = c.S0 + c.V0; // addu     $v0, $s0, $v0
                         c.V0 = a.ReadU8(c.V0); // lb       $v0, 0x0($v0)

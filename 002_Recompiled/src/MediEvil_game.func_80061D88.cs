@@ -87,11 +87,11 @@ public static partial class MediEvil_game
             return;
         }
         c.T4 = c.A1; // addu     $t4, $zero, $a1
-        c.V0 = 2148466688u; // lui      $v0, 0x8010
-        // T6 and T5 address the words at 0x800FEE1C and 0x800FEE64 that each group's flags are
+        c.V0 = 2148466688u; // lui      $v0, 0x800F
+        // T6 and T5 address the words at 0x800EEE1C and 0x800EEE64 that each group's flags are
         // tested against.
         c.T6 = c.V0 - 4580u; // addiu    $t6, $v0, -0x11E4
-        c.V0 = 2148466688u; // lui      $v0, 0x8010
+        c.V0 = 2148466688u; // lui      $v0, 0x800F
         c.T5 = c.V0 - 4508u; // addiu    $t5, $v0, -0x119C
         c.T3 = 1u; // addiu    $t3, $zero, 0x1
         c.V0 = c.A0 << 16; // sll      $v0, $a0, 16

@@ -16,7 +16,7 @@ namespace Recompiled {
             PSMemory a = (PSMemory)m;
             c.SP -= 8; // addiu SP, SP, -8
             c.T8 = c.A0; // or T8, A0, r0
-            c.V0 = 2148466688u; // lui V0, 32819
+            c.V0 = 2148466688u; // lui V0, 32783
             c.V1 = c.V0 - 4508u; // addiu V1, V0, -4508
             // Best squared distance so far. Starting at uint.MaxValue lets the first tested point
             // win. Comparisons are unsigned and strict, so on a tie the earlier point keeps the

@@ -20,7 +20,7 @@ namespace Recompiled {
             c.S5 = c.A1; // or S5, A1, r0
             a.WriteU32(c.SP + 56u, c.S6); // sw S6, 56 (SP)
             c.S6 = c.A3; // or S6, A3, r0
-            c.V0 = 2148466688u; // lui V0, 32819
+            c.V0 = 2148466688u; // lui V0, 32783
             a.WriteU32(c.SP + 48u, c.S4); // sw S4, 48 (SP)
             c.S4 = c.V0 + 1796u; // addiu S4, V0, 1796
             c.A0 = c.S4; // or A0, S4, r0
@@ -40,15 +40,15 @@ namespace Recompiled {
             // Success flag of the first search: set here, cleared below if that search fails.
             a.WriteU32(c.GP + 1656u, c.S1); // sw S1, 1656 (GP)
             c.A1 = a.ReadU8(c.S3); // lbu A1, 0 (S3)
-            c.V1 = 2148466688u; // lui V1, 32819
+            c.V1 = 2148466688u; // lui V1, 32783
             // Slot 0 of each buffer is filled before the call, with the start area byte and a
             // first word.
             a.WriteU32(c.V1 + 2172u, c.S1); // sw S1, 2172 (V1)
             c.A2 = c.S1; // or A2, S1, r0
-            c.V0 = 2148466688u; // lui V0, 32819
+            c.V0 = 2148466688u; // lui V0, 32783
             c.V0 = c.V0 - 9140u; // addiu V0, V0, -9140
             a.WriteU32(c.SP + 16u, c.V0); // sw V0, 16 (SP)
-            c.V0 = 2148466688u; // lui V0, 32819
+            c.V0 = 2148466688u; // lui V0, 32783
             c.S2 = c.V0 + 2068u; // addiu S2, V0, 2068
             c.S0 = c.V1 + 2172u; // addiu S0, V1, 2172
             a.WriteU32(c.SP + 20u, c.S2); // sw S2, 20 (SP)
@@ -72,7 +72,7 @@ namespace Recompiled {
             // The word written as 0 is read back as A2, so the second search starts in mode 0.
             a.WriteU32(c.S0 + 64u, 0u); // sw r0, 64 (S0)
             c.A2 = a.ReadU32(c.S0 + 64u); // lw A2, 64 (S0)
-            c.V0 = 2148466688u; // lui V0, 32819
+            c.V0 = 2148466688u; // lui V0, 32783
             c.V0 = c.V0 - 9136u; // addiu V0, V0, -9136
             a.WriteU32(c.SP + 16u, c.V0); // sw V0, 16 (SP)
             c.V0 = c.S2 + 16u; // addiu V0, S2, 16
@@ -110,11 +110,11 @@ namespace Recompiled {
             c.S0 = 1u; // addiu S0, r0, 1
         L_80069660:
             c.V1 = c.S0 << 2; // sll V1, S0, 2
-            c.V0 = 2148466688u; // lui V0, 32819
+            c.V0 = 2148466688u; // lui V0, 32783
             c.V0 = c.V0 - 9140u; // addiu V0, V0, -9140
             c.V1 = c.V1 + c.V0; // addu V1, V1, V0
             c.V0 = c.S0 << 4; // sll V0, S0, 4
-            c.A1 = 2148466688u; // lui A1, 32819
+            c.A1 = 2148466688u; // lui A1, 32783
             c.A1 = c.A1 + 2068u; // addiu A1, A1, 2068
             c.A1 = c.V0 + c.A1; // addu A1, V0, A1
             c.A2 = 4294967292u; // addiu A2, r0, -4
@@ -130,7 +130,7 @@ namespace Recompiled {
             c.RA = 0x80069690u;
             func_800234C4(c, m);
             c.V0 = c.S0 << 6; // sll V0, S0, 6
-            c.A1 = 2148466688u; // lui A1, 32819
+            c.A1 = 2148466688u; // lui A1, 32783
             c.A1 = c.A1 + 2172u; // addiu A1, A1, 2172
             c.A1 = c.V0 + c.A1; // addu A1, V0, A1
             c.A2 = a.ReadU32(c.S6); // lw A2, 0 (S6)

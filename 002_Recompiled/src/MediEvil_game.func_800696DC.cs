@@ -41,7 +41,7 @@ namespace Recompiled {
         L_800697D4:
             c.V0 = c.A1 + 1u; // addiu V0, A1, 1
             a.WriteU32(c.FP, c.V0); // sw V0, 0 (FP)
-            c.V0 = 2148466688u; // lui V0, 32819
+            c.V0 = 2148466688u; // lui V0, 32783
             c.V0 = a.ReadU32(c.V0 - 4484u); // lw V0, -4484 (V0)
             c.T2 = a.ReadU32(c.SP + 84u); // lw T2, 84 (SP)
             c.V0 = a.ReadU32(c.V0 + 88u); // lw V0, 88 (V0)

@@ -17,7 +17,7 @@ public static partial class MediEvil_game
     {
         PSMemory a = (PSMemory)m;
         c.SP = c.SP - 32;
-        c.V1 = (uint)(2148466688L); // lui $v1, 0x8010
+        c.V1 = (uint)(2148466688L); // lui $v1, 0x800f
         c.V0 = (uint)(528482304L); // lui $v0, 0x1f80
         // The scratch word is scaled by 4 to index a table of 32-bit words.
         c.V0 = a.ReadU32(c.V0 + 4);
@@ -34,11 +34,11 @@ public static partial class MediEvil_game
         c.V1 = (uint)(c.V1 < c.V0 ? 1 : 0);
         if (c.V1 == 0) 
         {
-            c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+            c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
         }
         else
         {
-            c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+            c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
             c.V1 = a.ReadU32(c.V0 + 5900);
             c.V0 = 1;
             if (c.V1 != c.V0)
@@ -55,16 +55,16 @@ public static partial class MediEvil_game
                 c.V0 = a.ReadU32(c.V0 + 96);
                 if (c.V0 != 0)
                 {
-                    c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+                    c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
                     goto L0;
                 }
-                c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+                c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
                 c.A0 = 3;
                 c.RA = 2147965864;
                 func_80075E30(c, m);
                 c.A0 = 4294967289;
             }
-            c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+            c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
             L0:
             ;
             // 0xFFFFFFF9 clears flag bits 2 and 4 so that they are rebuilt from bits 0 and 2 of
@@ -95,7 +95,7 @@ public static partial class MediEvil_game
             c.RA = 2147965940;
             func_800793D0(c, m);
             c.V0 = a.ReadU32(c.GP + 1884);
-            c.V1 = (uint)(2148466688L); // lui $v1, 0x8010
+            c.V1 = (uint)(2148466688L); // lui $v1, 0x800f
             c.V0 = a.ReadU32(c.V0);
             c.S1 = c.V1 - 4508; // addiu $s1, $v1, -0x119c
             // GP+1896 is the cursor into the channel array; it is restarted at the array base on
@@ -307,12 +307,12 @@ public static partial class MediEvil_game
                 {
                     break;
                 }
-                c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+                c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
             }
             while (true);
             // This counter counts down once per run and calls func_8006CE0C(0) on the run it
             // reaches zero; zero or negative values are left unchanged.
-            c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+            c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
             c.V1 = c.V0 + 5732;
             c.V0 = a.ReadU32(c.V1 + 148);
             if ((int)c.V0 <= 0)
@@ -434,7 +434,7 @@ public static partial class MediEvil_game
         c.SP = c.SP - 24;
         a.WriteU32(c.SP + 16, c.RA); // sw $ra, 0x10($sp)
         c.V0 = a.ReadU32(c.V0 + 16);
-        c.V1 = (uint)(2148466688L); // lui $v1, 0x8010
+        c.V1 = (uint)(2148466688L); // lui $v1, 0x800f
         c.V1 = c.V1 - 10072; // addiu $v1, $v1, -0x2758
         c.V0 = c.V0 << 1;
         c.V0 = c.V0 + c.V1;
@@ -458,7 +458,7 @@ public static partial class MediEvil_game
     {
         PSMemory a = (PSMemory)m;
         c.SP = c.SP - 24;
-        c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+        c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
         c.A1 = c.V0 - 5844; // addiu $a1, $v0, -0x16d4
         a.WriteU32(c.SP + 20, c.RA); // sw $ra, 0x14($sp)
         a.WriteU32(c.SP + 16, c.S0); // sw $s0, 0x10($sp)
@@ -466,11 +466,11 @@ public static partial class MediEvil_game
         // A zero divisor skips everything, including the store.
         if (c.V1 == 0)
         {
-            c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+            c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
         }
         else
         {
-            c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+            c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
             c.A0 = a.ReadU32(c.GP + 1384);
             c.V0 = a.ReadU32(c.V0 - 4564);
             c.V0 = c.A0 + c.V0;
@@ -624,7 +624,7 @@ public static partial class MediEvil_game
         a.WriteU32(c.SP + 60, c.S5); // sw $s5, 0x3c($sp)
         // S5 is the address of the link that points at the current group: a fixed word for the
         // first group, then the previous group's +0.
-        c.S5 = (uint)(2148466688L); // lui $s5, 0x8010
+        c.S5 = (uint)(2148466688L); // lui $s5, 0x800f
         c.S5 = c.S5 - 8920; // addiu $s5, $s5, -0x22d8
         a.WriteU32(c.SP + 68, c.RA); // sw $ra, 0x44($sp)
         a.WriteU32(c.SP + 64, c.S6); // sw $s6, 0x40($sp)
@@ -638,7 +638,7 @@ public static partial class MediEvil_game
         else
         {
             a.WriteU32(c.SP + 40, c.S0); // sw $s0, 0x28($sp)
-            c.V0 = (uint)(2148466688L); // lui $v0, 0x8010
+            c.V0 = (uint)(2148466688L); // lui $v0, 0x800f
             c.S6 = c.V0 - 4508; // addiu $s6, $v0, -0x119c
             do
             {

@@ -157,8 +157,7 @@ namespace Recompiled {
                 c.V0 = c.A3 - 1u;
                 c.A3 = c.V0;
                 c.V0 = c.V0 & 65535u;
-                // A header whose count is 0 is only skipped. It still uses up one unit of T1
-                // below.
+                // A header whose count is 0 is only skipped. It uses up none of T1.
                 if (c.V0 == c.T4)
                 {
                     c.A0 = c.A0 + 4u;
@@ -261,8 +260,7 @@ namespace Recompiled {
                             break;
                         }
                         // T1 drops once per packet. The outer decrement covers the last packet of
-                        // a group, or the header alone when its count is 0. The walk ends when T1
-                        // is exactly 0.
+                        // a group. The walk ends when T1 is exactly 0.
                         c.T1 = c.T1 - 1u;
                     }
                     if (enterBlocks)

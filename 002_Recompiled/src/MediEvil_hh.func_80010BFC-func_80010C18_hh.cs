@@ -12,7 +12,7 @@ namespace Recompiled
     {
         /// <summary>
         /// Walks S0 faces from S1: projects each triangle, marks its edges in a bit table and keeps
-        /// the smallest average depth in S7. It then scales the model matrix and projects the rest
+        /// the largest average depth in S7. It then scales the model matrix and projects the rest
         /// of the vertices in the record at FP. The stack frame is 0xA0 bytes and is released at
         /// the end.
         /// </summary>
@@ -246,8 +246,8 @@ namespace Recompiled
 					else
 					{
 						c.V0 = c.S0;
-						// The AVSZ3 result in data register 7 replaces S7 only when it is smaller
-						// (signed). S7 therefore ends as the nearest face depth seen.
+						// The AVSZ3 result in data register 7 replaces S7 only when it is larger
+						// (signed). S7 therefore ends as the largest face depth seen.
 						Gte.Avsz3();
 						c.V0 = (uint)(c.SP + 0x38);
 						{ uint ZEXT_TMP = Gte.Read(7); mem.WriteU32((uint)(c.V0 + 0x0), ZEXT_TMP); }

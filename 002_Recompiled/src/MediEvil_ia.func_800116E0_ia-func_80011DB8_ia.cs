@@ -46,8 +46,8 @@ namespace Recompiled
             goto L0; //b           L0
             L1: ;
             c.V1 = 528482304u; //lui         $v1,0x1F80
-            c.V0 = 2148466688u; //lui         $v0,0x8010
-            // 0x80100000 - 0x24C4 = 0x800FDB3C. The word there points to a holder whose +0x530
+            c.V0 = 2148466688u; //lui         $v0,0x800F
+            // 0x800F0000 - 0x24C4 = 0x800EDB3C. The word there points to a holder whose +0x530
             // pointer gives the reference position at +0x24/+0x28/+0x2C.
             c.A0 = b.ReadU32(c.V0 - 9412u); //lw          $a0,-0x24C4($v0)
             c.A1 = b.ReadU32(c.V1 + 164u); //lw          $a1,0xA4($v1)
@@ -400,8 +400,8 @@ namespace Recompiled
             return;
         }
         /// <summary>
-        /// Guarded call on the counter word at +4 of the record pointed to by 0x800FE978
-        /// (0x80100000 - 0x1688). A positive value returns at once. Zero or negative calls
+        /// Guarded call on the counter word at +4 of the record pointed to by 0x800EE978
+        /// (0x800F0000 - 0x1688). A positive value returns at once. Zero or negative calls
         /// func_80066E28(0x90, 0, 0, 0, 0) and then sets the counter to 30, so the call cannot
         /// repeat until the counter is back at 0 or below.
         /// </summary>
@@ -410,7 +410,7 @@ namespace Recompiled
         {
             PSMemory b = (PSMemory)m;
             c.SP -= 32u; //addiu       $sp,$sp,-0x20
-            c.V0 = 2148466688u; //lui         $v0,0x8010
+            c.V0 = 2148466688u; //lui         $v0,0x800F
             b.WriteU32(c.SP + 24u, c.S0); //sw          $s0,0x18($sp)
             c.S0 = b.ReadU32(c.V0 - 5768u); //lw          $s0,-0x1688($v0)
             b.WriteU32(c.SP + 28u, c.RA); //sw          $ra,0x1C($sp)
@@ -433,7 +433,7 @@ namespace Recompiled
             return;
         }
         /// <summary>
-        /// Sets the byte at 0x800FE943 (0x80100000 - 0x16BD) to 1 before calling func_8003BDC8 with
+        /// Sets the byte at 0x800EE943 (0x800F0000 - 0x16BD) to 1 before calling func_8003BDC8 with
         /// A0 = 0xB3F1, A1 = 1, A2 = 0 and A3 = 1.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -441,7 +441,7 @@ namespace Recompiled
         {
             PSMemory b = (PSMemory)m;
             c.SP -= 24u; //addiu       $sp,$sp,-0x18
-            c.V1 = 2148466688u; //lui         $v1,0x8010
+            c.V1 = 2148466688u; //lui         $v1,0x800F
             c.V0 = 1u; //addiu       $v0,$zero,0x1
             c.A0 = 46065u; //addiu       $a0,$zero,0xB3F1
             c.A1 = 1u; //addiu       $a1,$zero,0x1
@@ -529,7 +529,7 @@ namespace Recompiled
         }
         /// <summary>
         /// One-shot update on the object at [holder+0x530], where holder is the pointer at
-        /// 0x800FDB3C. If word +0x50 has bit 0x800 or 0x100000 set, it returns untouched. Otherwise
+        /// 0x800EDB3C. If word +0x50 has bit 0x800 or 0x100000 set, it returns untouched. Otherwise
         /// it ORs in 0x8D0, which includes 0x800, so later calls do nothing while that bit stays
         /// set.
         /// </summary>
@@ -537,7 +537,7 @@ namespace Recompiled
         public static void func_80011BB0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             PSMemory b = (PSMemory)m;
-            c.V0 = 2148466688u; //lui         $v0,0x8010
+            c.V0 = 2148466688u; //lui         $v0,0x800F
             c.A0 = b.ReadU32(c.V0 - 9412u); //lw          $a0,-0x24C4($v0)
             c.SP -= 40u; //addiu       $sp,$sp,-0x28
             b.WriteU32(c.SP + 36u, c.RA); //sw          $ra,0x24($sp)
@@ -561,11 +561,11 @@ namespace Recompiled
             c.V0 = b.ReadU16(c.S0 + 20u); //lh          $v0,0x14($s0)
             // Two three-halfword vectors are passed by address. SP+16 takes the object's halfwords
             // +0x14/+0x1A/+0x20; SP+24 takes halfwords +0x4/+0xA/+0x10 of the record pointed to by
-            // 0x800FDC18.
+            // 0x800EDC18.
             b.WriteU16(c.SP + 16u, (ushort)(c.V0)); //sh          $v0,0x10($sp)
             c.V0 = b.ReadU16(c.S0 + 26u); //lh          $v0,0x1A($s0)
             b.WriteU16(c.SP + 18u, (ushort)(c.V0)); //sh          $v0,0x12($sp)
-            c.V0 = 2148466688u; //lui         $v0,0x8010
+            c.V0 = 2148466688u; //lui         $v0,0x800F
             c.A0 = b.ReadU16(c.S0 + 32u); //lh          $a0,0x20($s0)
             c.V1 = b.ReadU32(c.V0 - 9192u); //lw          $v1,-0x23E8($v0)
             b.WriteU16(c.SP + 20u, (ushort)(c.A0)); //sh          $a0,0x14($sp)
@@ -573,11 +573,11 @@ namespace Recompiled
             c.A1 = c.SP + 24u; //addiu       $a1,$sp,0x18
             b.WriteU16(c.SP + 24u, (ushort)(c.V0)); //sh          $v0,0x18($sp)
             c.V0 = b.ReadU16(c.V1 + 10u); //lh          $v0,0xA($v1)
-            c.A0 = 2148466688u; //lui         $a0,0x8010
+            c.A0 = 2148466688u; //lui         $a0,0x800F
             b.WriteU16(c.SP + 26u, (ushort)(c.V0)); //sh          $v0,0x1A($sp)
             c.V1 = b.ReadU16(c.V1 + 16u); //lh          $v1,0x10($v1)
             c.V0 = 1u; //addiu       $v0,$zero,0x1
-            // The word at 0x800FDC10 is set to 1 before func_800B2B68 runs.
+            // The word at 0x800EDC10 is set to 1 before func_800B2B68 runs.
             b.WriteU32(c.A0 - 9200u, c.V0); //sw          $v0,-0x23F0($a0)
             c.A0 = c.SP + 16u; //addiu       $a0,$sp,0x10
             b.WriteU16(c.SP + 28u, (ushort)(c.V1)); //sh          $v1,0x1C($sp)

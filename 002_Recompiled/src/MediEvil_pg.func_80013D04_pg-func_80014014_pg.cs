@@ -212,9 +212,9 @@ namespace Recompiled {
                 }
                 c.A3 = c.A3 + 48u;
             }
-            // The follow-up call needs three conditions. The halfword at +98 of the global object
-            // must be nonzero. Bit 16 of its word at +72 must match bit 0 of the global flag word.
-            // The word at [S0+36]+4 must be below twice the word at [obj+8]+84, compared unsigned.
+            // The follow-up call runs when the halfword at +98 of the global object is zero.
+            // Otherwise bit 16 of its word at +72 must match bit 0 of the global flag word, and
+            // the word at [S0+36]+4 must be below twice the word at [obj+8]+84, compared unsigned.
             c.V0 = 528482304u;
             c.A2 = mem.ReadU32(c.V0 + 164u);
             c.V0 = (uint)(int)(short)mem.ReadU16(c.A2 + 98u);

@@ -24,7 +24,7 @@ namespace Recompiled {
                 c.V0 = c.V1 << 1;
                 c.V0 = c.V0 + c.V1;
                 if (c.V0 != 0u) {
-                    // The divisor is three times the halfword read at +104. For 12, LO becomes
+                    // The divisor is three times the word read at +104. For 12, LO becomes
                     // 1024 / 12 = 85. For 0, LO is not written, so A0 takes whatever LO held
                     // before.
                     c.LO = c.A0 / c.V0; c.HI = c.A0 % c.V0;

@@ -385,7 +385,7 @@ public static partial class MediEvil_tl
             c.A3 = (uint)memory.ReadU32(c.S1 + 20u);
             c.A1 = c.A0;
             c.RA = 2147556444u;
-            // This calls the emulated routine at 0x80010180 by address. The returned object is
+            // This calls the emulated routine at 0x80010080 by address. The returned object is
             // stored at record+448+4*i, and the teardown passes each one to func_800110AC.
             Dispatcher.Call(c, m, 2147549312u);
             c.A1 = (uint)memory.ReadU32(c.S5 - 9188u);
