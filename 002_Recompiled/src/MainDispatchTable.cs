@@ -1,6 +1,6 @@
 namespace Recompiled;
 
-using Context = ZalriVel.Runtime.Context.CpuContext;
+using CpuContext = ZalriVel.Runtime.Context.CpuContext;
 using IMemory = ZalriVel.Runtime.Memory.IMemory;
 
 /// <summary>
@@ -26,7 +26,7 @@ public sealed class MainDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
     /// within any range these two members describe.
     /// </summary>
     public uint Size => 0x00000000u;
-    public System.Collections.Generic.IReadOnlyDictionary<uint, System.Action<Context, IMemory>> Functions { get; } =  new System.Collections.Generic.Dictionary<uint, System.Action<Context, IMemory>>
+    public System.Collections.Generic.IReadOnlyDictionary<uint, System.Action<CpuContext, IMemory>> Functions { get; } =  new System.Collections.Generic.Dictionary<uint, System.Action<CpuContext, IMemory>>
     {
         [0x801B0000u] = MediEvil_main.func_801B0000, [0x801B012Cu] = MediEvil_main.func_801B012C, [0x801B0334u] = MediEvil_main.func_801B0334, [0x801B03ACu] = MediEvil_main.func_801B03AC, [0x801B0434u] = MediEvil_main.func_801B0434,
         [0x801B04BCu] = MediEvil_main.func_801B04BC, [0x801B05C0u] = MediEvil_main.func_801B05C0, [0x801B0644u] = MediEvil_main.func_801B0644, [0x801B0968u] = MediEvil_main.func_801B0968, [0x801B0F24u] = MediEvil_main.func_801B0F24,

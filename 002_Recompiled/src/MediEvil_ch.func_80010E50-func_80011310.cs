@@ -2,7 +2,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using Dispatcher = ZalriVel.Runtime.Dispatch.Dispatcher;
 using static Recompiled.MediEvil_game;
-using Native = ZalriVel.Runtime.Interrupts;
+using Interrupts = ZalriVel.Runtime.Interrupts;
 
 namespace Recompiled;
 
@@ -31,7 +31,7 @@ public static partial class MediEvil_ch {
         while (true) {
             // Polling once per step keeps interrupts serviced through a long run of opcode-1
             // entries.
-            Native.Poll(c, memory);
+            Interrupts.Poll(c, memory);
             c.V0 = 2147549184u;
             c.V1 = memory.ReadU16(c.S0 + 4u);
             c.S1 = c.V0 + 20396u;
@@ -359,7 +359,7 @@ public static partial class MediEvil_ch {
         else {
             c.S2 = c.V0;
             do {
-                Native.Poll(c, memory);
+                Interrupts.Poll(c, memory);
                 c.V0 = memory.ReadU32(c.S0 + 12u);
                 c.V1 = memory.ReadU16(c.V0 + 4u);
                 c.V0 = 161u;
@@ -630,7 +630,7 @@ public static partial class MediEvil_ch {
                 c.V0 = 528482304u;
                 c.A2 = memory.ReadU32(c.V0 + 164u);
                 while (true) {
-                    Native.Poll(c, memory);
+                    Interrupts.Poll(c, memory);
                     c.V0 = memory.ReadU32(c.V1 + 72u);
                     if (c.V0 != c.A2) {
                         c.A0 = c.A0 + 1u;

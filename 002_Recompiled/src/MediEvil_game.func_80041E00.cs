@@ -4,8 +4,8 @@ using System;
 using System.Runtime.CompilerServices;
 
 using ZalriVel.Runtime.Context;
-using Memory = ZalriVel.Runtime.Memory.IMemory;
-using Memory32 = ZalriVel.Runtime.Memory.PSMemory;
+using IMemory = ZalriVel.Runtime.Memory.IMemory;
+using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
 
 public static partial class MediEvil_game
 {
@@ -15,9 +15,9 @@ public static partial class MediEvil_game
     /// flags on each node by its squared distance to a reference point.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80041E00(CpuContext c, Memory m)
+    public static void func_80041E00(CpuContext c, IMemory m)
     {
-        Memory32 mem = (Memory32)m;
+        PSMemory mem = (PSMemory)m;
 
         c.A0 = 528482304u;
         c.A0 = mem.ReadU32(c.A0 + 164u);

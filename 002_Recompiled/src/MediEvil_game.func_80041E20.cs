@@ -4,8 +4,8 @@ using System;
 using System.Runtime.CompilerServices;
 
 using ZalriVel.Runtime.Context;
-using Memory = ZalriVel.Runtime.Memory.IMemory;
-using Memory32 = ZalriVel.Runtime.Memory.PSMemory;
+using IMemory = ZalriVel.Runtime.Memory.IMemory;
+using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
 
 public static partial class MediEvil_game
 {
@@ -14,9 +14,9 @@ public static partial class MediEvil_game
     /// slot. Unless its bit 3 of +72 is set, bit 29 of its +80 is set.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80041E20(CpuContext c, Memory m)
+    public static void func_80041E20(CpuContext c, IMemory m)
     {
-        Memory32 mem = (Memory32)m;
+        PSMemory mem = (PSMemory)m;
 
         c.V0 = mem.ReadU32(c.A0 + 72u);
         c.V0 = c.V0 & 8u;

@@ -1,13 +1,13 @@
 namespace Recompiled;
 
 using System.Runtime.CompilerServices;
-using Context = ZalriVel.Runtime.Context.CpuContext;
+using CpuContext = ZalriVel.Runtime.Context.CpuContext;
 using IMemory = ZalriVel.Runtime.Memory.IMemory;
 
 public static partial class MediEvil_game {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_8005F9EC(Context c, IMemory m) {
+    public static void func_8005F9EC(CpuContext c, IMemory m) {
         // The routine keeps its working state in the emulated stack frame at SP. Most counters and
         // extents there are halfwords that are read, sign-extended with a shift pair and written
         // back. SP+76 walks a table of 24-byte line records that starts at SP+84.

@@ -1,4 +1,6 @@
-using Mips = ZalriVel.Runtime;
+using ZalriVel.Runtime;
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
     public static partial class MediEvil_pg {
@@ -9,8 +11,8 @@ namespace Recompiled {
         /// SP+16..32, since it restores and pops that frame on exit.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80013D04_pg(Mips::Context.CpuContext c, Mips::Memory.IMemory m) {
-            var mem = (Mips::Memory.PSMemory)m;
+        public static void func_80013D04_pg(CpuContext c, IMemory m) {
+            var mem = (PSMemory)m;
             // Phases advance by fixed steps: +40 by 7, +44 by 13 and +52 by 3. The ring loop below
             // derives its per-point angles from the old values in A0, A1 and A3, not from these
             // stored ones.
@@ -73,7 +75,7 @@ namespace Recompiled {
                 // point 0.
                 c.A3 = 48u;
                 while (true) {
-                    Mips::Interrupts.Poll(c, m);
+                    Interrupts.Poll(c, m);
                     // The weight k is min(i, count/2). With count 6, points 1 to 5 get weights 1,
                     // 2, 3, 3, 3.
                     c.A1 = c.S1 >> 1;
@@ -277,8 +279,8 @@ namespace Recompiled {
         /// 1). Otherwise it grows the ring, may fire the follow-up, and runs the timer.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80013F88(Mips::Context.CpuContext c, Mips::Memory.IMemory m) {
-            var mem = (Mips::Memory.PSMemory)m;
+        public static void func_80013F88(CpuContext c, IMemory m) {
+            var mem = (PSMemory)m;
             c.SP = c.SP - 40u;
             mem.WriteU32(c.SP + 20u, c.S1);
             c.S1 = 528482304u;
@@ -365,7 +367,7 @@ namespace Recompiled {
                     c.T3 = c.A1 + 1038u;
                     c.A3 = 48u;
                     while (true) {
-                        Mips::Interrupts.Poll(c, m);
+                        Interrupts.Poll(c, m);
                         c.A1 = c.T9 >> 1;
                         c.V0 = (c.T0 < c.A1) ? 1u : 0u;
                         if (c.V0 == 0u) {
@@ -559,8 +561,8 @@ namespace Recompiled {
         /// V1 the old radius. It also expects a 40-byte frame with RA and S0-S4 saved.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80014014_pg(Mips::Context.CpuContext c, Mips::Memory.IMemory m) {
-            var mem = (Mips::Memory.PSMemory)m;
+        public static void func_80014014_pg(CpuContext c, IMemory m) {
+            var mem = (PSMemory)m;
             // Only +44 and +52 advance here, by 10 and 6. The caller owns the +40 update.
             c.V0 = c.A0 + 10u;
             mem.WriteU32(c.S0 + 44u, c.V0);
@@ -597,7 +599,7 @@ namespace Recompiled {
                 c.T3 = c.A1 + 1038u;
                 c.A3 = 48u;
                 while (true) {
-                    Mips::Interrupts.Poll(c, m);
+                    Interrupts.Poll(c, m);
                     c.A1 = c.T9 >> 1;
                     c.V0 = (c.T0 < c.A1) ? 1u : 0u;
                     if (c.V0 == 0u) {

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using Start = ZalriVel.Runtime.Context.CpuContext;
 using Mem = ZalriVel.Runtime.Memory.PSMemory;
 using RegisterU = System.UInt32;
 using RegisterS = System.Int32;
@@ -13,7 +12,7 @@ using RegisterS = System.Int32;
 public static partial class MediEvil_tl
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80013EC4_tl(Start c, IMemory memory)
+    public static void func_80013EC4_tl(CpuContext c, IMemory memory)
     {
         var m = (Mem)memory;
         // 0x800F0000 - 0x23E4 is 0x800EDC1C. The word there is the base record that every routine
@@ -232,7 +231,7 @@ public static partial class MediEvil_tl
     /// with A0 holding the object.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80014014_tl(Start c, IMemory memory)
+    public static void func_80014014_tl(CpuContext c, IMemory memory)
     {
         var m = (Mem)memory;
         c.A1 <<= 16;
@@ -256,7 +255,7 @@ public static partial class MediEvil_tl
     /// +0xC of the base record.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80014024_tl(Start c, IMemory memory)
+    public static void func_80014024_tl(CpuContext c, IMemory memory)
     {
         var m = (Mem)memory;
         c.V1 = (RegisterU)(RegisterS)(short)m.ReadU16(c.S0 + 0xA);
@@ -288,7 +287,7 @@ public static partial class MediEvil_tl
     /// +0x178 and clears +0x188. A0 = 5 reads table offset 0x14.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_800140F0(Start c, IMemory memory)
+    public static void func_800140F0(CpuContext c, IMemory memory)
     {
         var m = (Mem)memory;
         c.SP -= 0x18;
@@ -312,7 +311,7 @@ public static partial class MediEvil_tl
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80014138_tl(Start c, IMemory memory)
+    public static void func_80014138_tl(CpuContext c, IMemory memory)
     {
         var m = (Mem)memory;
         c.SP -= 0x20;
@@ -437,7 +436,7 @@ public static partial class MediEvil_tl
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_800142A8_tl(Start c, IMemory memory)
+    public static void func_800142A8_tl(CpuContext c, IMemory memory)
     {
         var m = (Mem)memory;
         c.V0 = 0x800F_0000;
