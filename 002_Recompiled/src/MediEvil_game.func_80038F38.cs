@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using CallerArray = System.ReadOnlySpan<uint>;
 using System;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
