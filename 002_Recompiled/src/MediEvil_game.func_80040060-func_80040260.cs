@@ -18,28 +18,28 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040060(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
+        PSMemory mem = (PSMemory)m;
         if (c.V0 == 0)
         {
-            rdram.WriteU32((uint)(c.V1), c.V0);
+            mem.WriteU32((uint)(c.V1), c.V0);
         }
         else
         {
-            rdram.WriteU32((uint)(c.V1), c.V0);
+            mem.WriteU32((uint)(c.V1), c.V0);
             // Target words +36, +40 and +44 go to block +8, +12 and +16. These are the words S1
             // points at when flag 4096 is set in func_80040190.
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 36));
-            rdram.WriteU32((uint)(c.V1 + 8), c.V0);
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 40));
-            rdram.WriteU32((uint)(c.V1 + 12), c.V0);
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 44));
-            rdram.WriteU32((uint)(c.V1 + 16), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 36));
+            mem.WriteU32((uint)(c.V1 + 8), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 40));
+            mem.WriteU32((uint)(c.V1 + 12), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 44));
+            mem.WriteU32((uint)(c.V1 + 16), c.V0);
             c.RA = 0x800400BC;
             func_8004084C(c, m);
             c.A0 = c.V0;
@@ -52,32 +52,32 @@ public static partial class MediEvil_game
         // On this path the entity comes fresh from the pointer at this base +164, and A0 is not
         // used.
         c.V0 = 528482304;
-        c.V0 = rdram.ReadU32((uint)(c.V0 + 164));
-        c.V1 = rdram.ReadU32((uint)(c.V0 + 140));
-        c.V0 = rdram.ReadU32((uint)(c.V1 + 24));
+        c.V0 = mem.ReadU32((uint)(c.V0 + 164));
+        c.V1 = mem.ReadU32((uint)(c.V0 + 140));
+        c.V0 = mem.ReadU32((uint)(c.V1 + 24));
         c.A3 = (uint)(c.V1 + 28);
         // Block+24 holds the last path result. Zero selects the query through func_8004A184, and
         // nonzero selects the one through func_8004A2E0.
         if (c.V0 == 0)
         {
-            c.A1 = rdram.ReadU32((uint)(c.S0 + 104));
-            c.A0 = rdram.ReadU32((uint)(c.V1 + 4));
-            c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+            c.A1 = mem.ReadU32((uint)(c.S0 + 104));
+            c.A0 = mem.ReadU32((uint)(c.V1 + 4));
+            c.A2 = mem.ReadU32((uint)(c.S0 + 108));
             c.A0 = (uint)(c.A0 + 36);
             c.RA = 0x80040108;
             func_8004A184(c, m);
             // The entity and block are read again after the call, so any change the helper made to
             // either is picked up.
             c.A0 = 528482304;
-            c.A0 = rdram.ReadU32((uint)(c.A0 + 164));
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
+            c.A0 = mem.ReadU32((uint)(c.A0 + 164));
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
             if (c.V0 != 0)
             {
-                rdram.WriteU32((uint)(c.V1 + 24), c.V0);
+                mem.WriteU32((uint)(c.V1 + 24), c.V0);
                 goto L_ClearResult;
             }
-            rdram.WriteU32((uint)(c.V1 + 24), c.V0);
-            c.V0 = rdram.ReadU32((uint)(c.A0 + 104));
+            mem.WriteU32((uint)(c.V1 + 24), c.V0);
+            c.V0 = mem.ReadU32((uint)(c.A0 + 104));
             // Bit 512 of the entity flags picks state 2 over state 1 for func_80040028.
             c.V0 = (uint)(c.V0 & 512);
             if (c.V0 == 0)
@@ -92,35 +92,35 @@ public static partial class MediEvil_game
             func_80040028(c, m);
             return;
         }
-        c.A0 = rdram.ReadU32((uint)(c.V1 + 4));
+        c.A0 = mem.ReadU32((uint)(c.V1 + 4));
         c.V0 = 1;
         // The fifth argument goes on the stack at SP+16, per the MIPS calling convention. Here it
         // is 1, while the path check in func_80040190 passes 1025.
-        rdram.WriteU32((uint)(c.SP + 16), c.V0);
-        c.A1 = rdram.ReadU32((uint)(c.S0 + 112));
-        c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+        mem.WriteU32((uint)(c.SP + 16), c.V0);
+        c.A1 = mem.ReadU32((uint)(c.S0 + 112));
+        c.A2 = mem.ReadU32((uint)(c.S0 + 108));
         c.A0 = (uint)(c.A0 + 36);
         c.RA = 0x80040158;
         func_8004A2E0(c, m);
         c.V1 = 528482304;
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 164));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 164));
         c.A0 = (uint)(c.V0 | 0);
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 140));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 140));
         c.V0 = (uint)(0 | 0);
         if (c.A0 == 0)
         {
-            rdram.WriteU32((uint)(c.V1 + 24), c.A0);
+            mem.WriteU32((uint)(c.V1 + 24), c.A0);
             goto L_Epilogue;
         }
-        rdram.WriteU32((uint)(c.V1 + 24), c.A0);
+        mem.WriteU32((uint)(c.V1 + 24), c.A0);
         // Every path reaching here returns 0.
         L_ClearResult:
         c.V0 = (uint)(0 | 0);
         // Releases a 32-byte frame with RA at SP+28 and S0 at SP+24, so whoever allocated it must
         // have saved them there.
         L_Epilogue:
-        c.RA = rdram.ReadU32((uint)(c.SP + 28));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 24));
+        c.RA = mem.ReadU32((uint)(c.SP + 28));
+        c.S0 = mem.ReadU32((uint)(c.SP + 24));
         c.SP = (uint)(c.SP + 32);
     }
 
@@ -132,34 +132,34 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800400D0(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
+        PSMemory mem = (PSMemory)m;
         c.V0 = 528482304;
-        c.V0 = rdram.ReadU32((uint)(c.V0 + 164));
-        c.V1 = rdram.ReadU32((uint)(c.V0 + 140));
-        c.V0 = rdram.ReadU32((uint)(c.V1 + 24));
+        c.V0 = mem.ReadU32((uint)(c.V0 + 164));
+        c.V1 = mem.ReadU32((uint)(c.V0 + 140));
+        c.V0 = mem.ReadU32((uint)(c.V1 + 24));
         c.A3 = (uint)(c.V1 + 28);
         if (c.V0 != 0)
         {
             func_8004013C(c, m);
             return;
         }
-        c.A1 = rdram.ReadU32((uint)(c.S0 + 104));
-        c.A0 = rdram.ReadU32((uint)(c.V1 + 4));
-        c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+        c.A1 = mem.ReadU32((uint)(c.S0 + 104));
+        c.A0 = mem.ReadU32((uint)(c.V1 + 4));
+        c.A2 = mem.ReadU32((uint)(c.S0 + 108));
         c.A0 = (uint)(c.A0 + 36);
         c.RA = 0x80040108;
         func_8004A184(c, m);
         c.A0 = 528482304;
-        c.A0 = rdram.ReadU32((uint)(c.A0 + 164));
-        c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
+        c.A0 = mem.ReadU32((uint)(c.A0 + 164));
+        c.V1 = mem.ReadU32((uint)(c.A0 + 140));
         if (c.V0 != 0)
         {
-            rdram.WriteU32((uint)(c.V1 + 24), c.V0);
+            mem.WriteU32((uint)(c.V1 + 24), c.V0);
             func_80040174(c, m);
             return;
         }
-        rdram.WriteU32((uint)(c.V1 + 24), c.V0);
-        c.V0 = rdram.ReadU32((uint)(c.A0 + 104));
+        mem.WriteU32((uint)(c.V1 + 24), c.V0);
+        c.V0 = mem.ReadU32((uint)(c.A0 + 104));
         c.V0 = (uint)(c.V0 & 512);
         // V0 now holds only bit 512, which is the value func_8004012C tests.
         func_8004012C(c, m);
@@ -171,7 +171,7 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8004012C(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
+        PSMemory mem = (PSMemory)m;
         if (c.V0 == 0)
         {
             c.A0 = 1;
@@ -190,27 +190,27 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8004013C(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
-        c.A0 = rdram.ReadU32((uint)(c.V1 + 4));
+        PSMemory mem = (PSMemory)m;
+        c.A0 = mem.ReadU32((uint)(c.V1 + 4));
         c.V0 = 1;
-        rdram.WriteU32((uint)(c.SP + 16), c.V0);
-        c.A1 = rdram.ReadU32((uint)(c.S0 + 112));
-        c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+        mem.WriteU32((uint)(c.SP + 16), c.V0);
+        c.A1 = mem.ReadU32((uint)(c.S0 + 112));
+        c.A2 = mem.ReadU32((uint)(c.S0 + 108));
         c.A0 = (uint)(c.A0 + 36);
         c.RA = 0x80040158;
         func_8004A2E0(c, m);
         c.V1 = 528482304;
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 164));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 164));
         c.A0 = (uint)(c.V0 | 0);
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 140));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 140));
         c.V0 = (uint)(0 | 0);
         if (c.A0 == 0)
         {
-            rdram.WriteU32((uint)(c.V1 + 24), c.A0);
+            mem.WriteU32((uint)(c.V1 + 24), c.A0);
             func_80040178(c, m);
             return;
         }
-        rdram.WriteU32((uint)(c.V1 + 24), c.A0);
+        mem.WriteU32((uint)(c.V1 + 24), c.A0);
         c.V0 = (uint)(0 | 0);
         func_80040178(c, m);
     }
@@ -228,9 +228,9 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040178(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
-        c.RA = rdram.ReadU32((uint)(c.SP + 28));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 24));
+        PSMemory mem = (PSMemory)m;
+        c.RA = mem.ReadU32((uint)(c.SP + 28));
+        c.S0 = mem.ReadU32((uint)(c.SP + 24));
         c.SP = (uint)(c.SP + 32);
     }
 
@@ -240,9 +240,9 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040188(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
+        PSMemory mem = (PSMemory)m;
         c.V1 = 528482304;
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 164));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 164));
         func_80040190(c, m);
     }
 
@@ -255,34 +255,34 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040190(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
+        PSMemory mem = (PSMemory)m;
         // This is a 40-byte frame with RA, S1 and S0 at +32, +28 and +24, the layout the epilogue
         // restores.
         c.SP = (uint)(c.SP - 40);
-        rdram.WriteU32((uint)(c.SP + 32), c.RA);
-        rdram.WriteU32((uint)(c.SP + 28), c.S1);
-        rdram.WriteU32((uint)(c.SP + 24), c.S0);
-        c.V0 = rdram.ReadU32((uint)(c.V1 + 104));
+        mem.WriteU32((uint)(c.SP + 32), c.RA);
+        mem.WriteU32((uint)(c.SP + 28), c.S1);
+        mem.WriteU32((uint)(c.SP + 24), c.S0);
+        c.V0 = mem.ReadU32((uint)(c.V1 + 104));
         // S0 is the word at entity+8, and its +104, +108 and +112 feed the path helpers.
-        c.S0 = rdram.ReadU32((uint)(c.V1 + 8));
+        c.S0 = mem.ReadU32((uint)(c.V1 + 8));
         c.V0 = (uint)(c.V0 & 4096);
         // With bit 4096 set, the path reads the cached copy at block+8; otherwise it reads the
         // target's own +36. S1 is an address, so the refresh of block+8..+16 further down still
         // reaches the query.
         if (c.V0 != 0)
         {
-            c.V0 = rdram.ReadU32((uint)(c.V1 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1 + 140));
             c.S1 = (uint)(c.V0 + 8);
         }
         else
         {
-            c.V0 = rdram.ReadU32((uint)(c.V1 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32((uint)(c.V1 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V0));
             c.S1 = (uint)(c.V0 + 36);
         }
         c.V1 = 528482304;
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 164));
-        c.V0 = rdram.ReadU32((uint)(c.V1 + 104));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 164));
+        c.V0 = mem.ReadU32((uint)(c.V1 + 104));
         c.V0 = (uint)(c.V0 & 2048);
         // Bit 2048 together with a negative halfword at +98 skips the target search, requests
         // state 2 and returns 0.
@@ -290,7 +290,7 @@ public static partial class MediEvil_game
         {
             goto L_FindTarget;
         }
-        c.V0 = (uint)(short)rdram.ReadU16((uint)(c.V1 + 98));
+        c.V0 = (uint)(short)mem.ReadU16((uint)(c.V1 + 98));
         if ((int)c.V0 >= 0)
         {
             goto L_FindTarget;
@@ -305,23 +305,23 @@ public static partial class MediEvil_game
         goto L_Epilogue;
         L_FindTarget:
         c.A3 = 528482304;
-        c.A3 = rdram.ReadU32((uint)(c.A3 + 164));
+        c.A3 = mem.ReadU32((uint)(c.A3 + 164));
         c.A0 = (uint)(0 | 0);
         c.A2 = (uint)(c.A3 + 16);
-        c.A1 = rdram.ReadU32((uint)(c.A3 + 140));
+        c.A1 = mem.ReadU32((uint)(c.A3 + 140));
         c.A3 = (uint)(c.A3 + 36);
         c.A1 = (uint)(c.A1 + 40);
         c.RA = 0x80040238;
         func_80048DB8(c, m);
         c.A0 = 528482304;
-        c.A0 = rdram.ReadU32((uint)(c.A0 + 164));
-        c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-        rdram.WriteU32((uint)(c.V1), c.V0);
+        c.A0 = mem.ReadU32((uint)(c.A0 + 164));
+        c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+        mem.WriteU32((uint)(c.V1), c.V0);
         if (c.V0 == 0)
         {
             // With no target and bits 4096 and 16384 (20480) both clear, it requests state 1, or
             // state 2 when bit 8192 is set, and skips the cache copy.
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 104));
+            c.V1 = mem.ReadU32((uint)(c.A0 + 104));
             c.V0 = (uint)(c.V1 & 20480);
             if (c.V0 == 0)
             {
@@ -348,59 +348,59 @@ public static partial class MediEvil_game
             }
             // The fallback is the object reached through GP+1384 then +1328, used only when its
             // signed byte at +54 is not negative.
-            c.V0 = rdram.ReadU32((uint)(c.GP + 1384));
-            c.V1 = rdram.ReadU32((uint)(c.V0 + 1328));
-            c.V0 = (uint)(sbyte)rdram.ReadU8((uint)(c.V1 + 54));
+            c.V0 = mem.ReadU32((uint)(c.GP + 1384));
+            c.V1 = mem.ReadU32((uint)(c.V0 + 1328));
+            c.V0 = (uint)(sbyte)mem.ReadU8((uint)(c.V1 + 54));
             if ((int)c.V0 < 0)
             {
                 goto L_CheckPath;
             }
-            c.V0 = rdram.ReadU32((uint)(c.A0 + 140));
-            rdram.WriteU32((uint)(c.V0), c.V1);
+            c.V0 = mem.ReadU32((uint)(c.A0 + 140));
+            mem.WriteU32((uint)(c.V0), c.V1);
         }
         // For a found or fallback target with bit 4096 set, the copy refreshes block +8..+16 so
         // the query below sees the new values.
-        c.V0 = rdram.ReadU32((uint)(c.A0 + 104));
+        c.V0 = mem.ReadU32((uint)(c.A0 + 104));
         c.V0 = (uint)(c.V0 & 4096);
         if (c.V0 != 0)
         {
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 36));
-            rdram.WriteU32((uint)(c.V1 + 8), c.V0);
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 40));
-            rdram.WriteU32((uint)(c.V1 + 12), c.V0);
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 44));
-            rdram.WriteU32((uint)(c.V1 + 16), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 36));
+            mem.WriteU32((uint)(c.V1 + 8), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 40));
+            mem.WriteU32((uint)(c.V1 + 12), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 44));
+            mem.WriteU32((uint)(c.V1 + 16), c.V0);
         }
         L_CheckPath:
         c.V0 = 528482304;
-        c.V0 = rdram.ReadU32((uint)(c.V0 + 164));
-        c.A3 = rdram.ReadU32((uint)(c.V0 + 140));
-        c.V0 = rdram.ReadU32((uint)(c.A3 + 24));
+        c.V0 = mem.ReadU32((uint)(c.V0 + 164));
+        c.A3 = mem.ReadU32((uint)(c.V0 + 140));
+        c.V0 = mem.ReadU32((uint)(c.A3 + 24));
         c.A0 = (uint)(c.S1);
         if (c.V0 == 0)
         {
-            c.A1 = rdram.ReadU32((uint)(c.S0 + 104));
-            c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+            c.A1 = mem.ReadU32((uint)(c.S0 + 104));
+            c.A2 = mem.ReadU32((uint)(c.S0 + 108));
             c.A3 = (uint)(c.A3 + 28);
             c.RA = 0x80040354;
             func_8004A184(c, m);
             c.A0 = 528482304;
-            c.A0 = rdram.ReadU32((uint)(c.A0 + 164));
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            rdram.WriteU32((uint)(c.V1 + 24), c.V0);
+            c.A0 = mem.ReadU32((uint)(c.A0 + 164));
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            mem.WriteU32((uint)(c.V1 + 24), c.V0);
             // A nonzero path result ends the call with 0.
             if (c.V0 != 0)
             {
                 goto L_ClearResult;
             }
-            c.V0 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V0));
             // A0 = 5 is set before the test but used only when a target remains, because L_Reset
             // overwrites A0 with 2.
             c.A0 = (uint)5;
@@ -415,25 +415,25 @@ public static partial class MediEvil_game
             goto L_Epilogue;
         }
         c.V0 = 1025;
-        rdram.WriteU32((uint)(c.SP + 16), c.V0);
-        c.A1 = rdram.ReadU32((uint)(c.S0 + 112));
-        c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+        mem.WriteU32((uint)(c.SP + 16), c.V0);
+        c.A1 = mem.ReadU32((uint)(c.S0 + 112));
+        c.A2 = mem.ReadU32((uint)(c.S0 + 108));
         c.A3 = (uint)(c.A3 + 28);
         c.RA = 0x800403AC;
         func_8004A2E0(c, m);
         c.V1 = 528482304;
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 164));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 164));
         c.A0 = (uint)(c.V0 | 0);
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 140));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 140));
         c.V0 = (uint)(0 | 0);
         // The result is stored unconditionally, and this branch always returns 0.
-        rdram.WriteU32((uint)(c.V1 + 24), c.A0);
+        mem.WriteU32((uint)(c.V1 + 24), c.A0);
         L_ClearResult:
         c.V0 = (uint)(0 | 0);
         L_Epilogue:
-        c.RA = rdram.ReadU32((uint)(c.SP + 32));
-        c.S1 = rdram.ReadU32((uint)(c.SP + 28));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 24));
+        c.RA = mem.ReadU32((uint)(c.SP + 32));
+        c.S1 = mem.ReadU32((uint)(c.SP + 28));
+        c.S0 = mem.ReadU32((uint)(c.SP + 24));
         c.SP = (uint)(c.SP + 40);
     }
 
@@ -443,7 +443,7 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040204(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
+        PSMemory mem = (PSMemory)m;
         c.A0 = (uint)2;
         c.A1 = 1;
         c.RA = 0x80040210;
@@ -460,12 +460,12 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040240(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
-        c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-        rdram.WriteU32((uint)(c.V1), c.V0);
+        PSMemory mem = (PSMemory)m;
+        c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+        mem.WriteU32((uint)(c.V1), c.V0);
         if (c.V0 == 0)
         {
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 104));
+            c.V1 = mem.ReadU32((uint)(c.A0 + 104));
             c.V0 = (uint)(c.V1 & 20480);
             if (c.V0 == 0)
             {
@@ -488,56 +488,56 @@ public static partial class MediEvil_game
             {
                 goto L_CheckPath;
             }
-            c.V0 = rdram.ReadU32((uint)(c.GP + 1384));
-            c.V1 = rdram.ReadU32((uint)(c.V0 + 1328));
-            c.V0 = (uint)(sbyte)rdram.ReadU8((uint)(c.V1 + 54));
+            c.V0 = mem.ReadU32((uint)(c.GP + 1384));
+            c.V1 = mem.ReadU32((uint)(c.V0 + 1328));
+            c.V0 = (uint)(sbyte)mem.ReadU8((uint)(c.V1 + 54));
             if ((int)c.V0 < 0)
             {
                 goto L_CheckPath;
             }
-            c.V0 = rdram.ReadU32((uint)(c.A0 + 140));
-            rdram.WriteU32((uint)(c.V0), c.V1);
+            c.V0 = mem.ReadU32((uint)(c.A0 + 140));
+            mem.WriteU32((uint)(c.V0), c.V1);
         }
-        c.V0 = rdram.ReadU32((uint)(c.A0 + 104));
+        c.V0 = mem.ReadU32((uint)(c.A0 + 104));
         c.V0 = (uint)(c.V0 & 4096);
         if (c.V0 != 0)
         {
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 36));
-            rdram.WriteU32((uint)(c.V1 + 8), c.V0);
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 40));
-            rdram.WriteU32((uint)(c.V1 + 12), c.V0);
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V1));
-            c.V0 = rdram.ReadU32((uint)(c.V0 + 44));
-            rdram.WriteU32((uint)(c.V1 + 16), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 36));
+            mem.WriteU32((uint)(c.V1 + 8), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 40));
+            mem.WriteU32((uint)(c.V1 + 12), c.V0);
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V1));
+            c.V0 = mem.ReadU32((uint)(c.V0 + 44));
+            mem.WriteU32((uint)(c.V1 + 16), c.V0);
         }
         L_CheckPath:
         c.V0 = 528482304;
-        c.V0 = rdram.ReadU32((uint)(c.V0 + 164));
-        c.A3 = rdram.ReadU32((uint)(c.V0 + 140));
-        c.V0 = rdram.ReadU32((uint)(c.A3 + 24));
+        c.V0 = mem.ReadU32((uint)(c.V0 + 164));
+        c.A3 = mem.ReadU32((uint)(c.V0 + 140));
+        c.V0 = mem.ReadU32((uint)(c.A3 + 24));
         c.A0 = (uint)(c.S1);
         if (c.V0 == 0)
         {
-            c.A1 = rdram.ReadU32((uint)(c.S0 + 104));
-            c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+            c.A1 = mem.ReadU32((uint)(c.S0 + 104));
+            c.A2 = mem.ReadU32((uint)(c.S0 + 108));
             c.A3 = (uint)(c.A3 + 28);
             c.RA = 0x80040354;
             func_8004A184(c, m);
             c.A0 = 528482304;
-            c.A0 = rdram.ReadU32((uint)(c.A0 + 164));
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            rdram.WriteU32((uint)(c.V1 + 24), c.V0);
+            c.A0 = mem.ReadU32((uint)(c.A0 + 164));
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            mem.WriteU32((uint)(c.V1 + 24), c.V0);
             if (c.V0 != 0)
             {
                 goto L_ClearResult;
             }
-            c.V0 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V0));
             c.A0 = (uint)5;
             if (c.V0 == 0)
             {
@@ -551,24 +551,24 @@ public static partial class MediEvil_game
             goto L_Epilogue;
         }
         c.V0 = 1025;
-        rdram.WriteU32((uint)(c.SP + 16), c.V0);
-        c.A1 = rdram.ReadU32((uint)(c.S0 + 112));
-        c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+        mem.WriteU32((uint)(c.SP + 16), c.V0);
+        c.A1 = mem.ReadU32((uint)(c.S0 + 112));
+        c.A2 = mem.ReadU32((uint)(c.S0 + 108));
         c.A3 = (uint)(c.A3 + 28);
         c.RA = 0x800403AC;
         func_8004A2E0(c, m);
         c.V1 = 528482304;
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 164));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 164));
         c.A0 = (uint)(c.V0 | 0);
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 140));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 140));
         c.V0 = (uint)(0 | 0);
-        rdram.WriteU32((uint)(c.V1 + 24), c.A0);
+        mem.WriteU32((uint)(c.V1 + 24), c.A0);
         L_ClearResult:
         c.V0 = (uint)(0 | 0);
         L_Epilogue:
-        c.RA = rdram.ReadU32((uint)(c.SP + 32));
-        c.S1 = rdram.ReadU32((uint)(c.SP + 28));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 24));
+        c.RA = mem.ReadU32((uint)(c.SP + 32));
+        c.S1 = mem.ReadU32((uint)(c.SP + 28));
+        c.S0 = mem.ReadU32((uint)(c.SP + 24));
         c.SP = (uint)(c.SP + 40);
     }
 
@@ -579,7 +579,7 @@ public static partial class MediEvil_game
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040260(CpuContext c, IMemory m)
     {
-        PSMemory rdram = (PSMemory)m;
+        PSMemory mem = (PSMemory)m;
         c.V0 = (uint)(c.V1 & 16384);
         c.V0 = (uint)(c.V1 & 8192);
         if (c.V0 == 0)
@@ -594,27 +594,27 @@ public static partial class MediEvil_game
         c.RA = 0x8004027C;
         func_80046D74(c, m);
         c.V0 = 528482304;
-        c.V0 = rdram.ReadU32((uint)(c.V0 + 164));
-        c.A3 = rdram.ReadU32((uint)(c.V0 + 140));
-        c.V0 = rdram.ReadU32((uint)(c.A3 + 24));
+        c.V0 = mem.ReadU32((uint)(c.V0 + 164));
+        c.A3 = mem.ReadU32((uint)(c.V0 + 140));
+        c.V0 = mem.ReadU32((uint)(c.A3 + 24));
         c.A0 = (uint)(c.S1);
         if (c.V0 == 0)
         {
-            c.A1 = rdram.ReadU32((uint)(c.S0 + 104));
-            c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+            c.A1 = mem.ReadU32((uint)(c.S0 + 104));
+            c.A2 = mem.ReadU32((uint)(c.S0 + 108));
             c.A3 = (uint)(c.A3 + 28);
             c.RA = 0x80040354;
             func_8004A184(c, m);
             c.A0 = 528482304;
-            c.A0 = rdram.ReadU32((uint)(c.A0 + 164));
-            c.V1 = rdram.ReadU32((uint)(c.A0 + 140));
-            rdram.WriteU32((uint)(c.V1 + 24), c.V0);
+            c.A0 = mem.ReadU32((uint)(c.A0 + 164));
+            c.V1 = mem.ReadU32((uint)(c.A0 + 140));
+            mem.WriteU32((uint)(c.V1 + 24), c.V0);
             if (c.V0 != 0)
             {
                 goto L_ClearResult;
             }
-            c.V0 = rdram.ReadU32((uint)(c.A0 + 140));
-            c.V0 = rdram.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32((uint)(c.A0 + 140));
+            c.V0 = mem.ReadU32((uint)(c.V0));
             c.A0 = (uint)5;
             if (c.V0 == 0)
             {
@@ -628,24 +628,24 @@ public static partial class MediEvil_game
             goto L_Epilogue;
         }
         c.V0 = 1025;
-        rdram.WriteU32((uint)(c.SP + 16), c.V0);
-        c.A1 = rdram.ReadU32((uint)(c.S0 + 112));
-        c.A2 = rdram.ReadU32((uint)(c.S0 + 108));
+        mem.WriteU32((uint)(c.SP + 16), c.V0);
+        c.A1 = mem.ReadU32((uint)(c.S0 + 112));
+        c.A2 = mem.ReadU32((uint)(c.S0 + 108));
         c.A3 = (uint)(c.A3 + 28);
         c.RA = 0x800403AC;
         func_8004A2E0(c, m);
         c.V1 = 528482304;
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 164));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 164));
         c.A0 = (uint)(c.V0 | 0);
-        c.V1 = rdram.ReadU32((uint)(c.V1 + 140));
+        c.V1 = mem.ReadU32((uint)(c.V1 + 140));
         c.V0 = (uint)(0 | 0);
-        rdram.WriteU32((uint)(c.V1 + 24), c.A0);
+        mem.WriteU32((uint)(c.V1 + 24), c.A0);
         L_ClearResult:
         c.V0 = (uint)(0 | 0);
         L_Epilogue:
-        c.RA = rdram.ReadU32((uint)(c.SP + 32));
-        c.S1 = rdram.ReadU32((uint)(c.SP + 28));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 24));
+        c.RA = mem.ReadU32((uint)(c.SP + 32));
+        c.S1 = mem.ReadU32((uint)(c.SP + 28));
+        c.S0 = mem.ReadU32((uint)(c.SP + 24));
         c.SP = (uint)(c.SP + 40);
     }
 }

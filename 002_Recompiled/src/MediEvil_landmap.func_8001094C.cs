@@ -13,7 +13,7 @@ namespace Recompiled
         /// Recompiled function for `landmap` overlay segment.
         /// </summary>
         /// <param name="c">Reference to the CPU context.</param>
-        /// <param name="m">Reference to the RDRAM memory provider.</param>
+        /// <param name="m">Reference to the main RAM memory provider.</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001094C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
