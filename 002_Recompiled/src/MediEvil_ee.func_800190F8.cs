@@ -8,8 +8,8 @@ namespace Recompiled {
         /// calls to func_80053CC0 at offset points. func_8003F4EC runs on every path.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800190F8(CpuContext c, ZalriVel.Runtime.Memory.IMemory macroMemory) {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)macroMemory;
+        public static void func_800190F8(CpuContext c, ZalriVel.Runtime.Memory.IMemory memory) {
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             // The 72-byte frame holds S0-S2 and RA at 56..68 and a parameter block at 40..50. The
             // restore at the end must use the same offsets.
             c.SP = c.SP - 72;
@@ -30,7 +30,7 @@ namespace Recompiled {
                 c.A0 = c.A0 - 0x4AE4;
                 c.A1 = 0;
                 c.RA = 0x80019130;
-                MediEvil_game.func_80064148(c, macroMemory);
+                MediEvil_game.func_80064148(c, memory);
             }
             // The pointer at +164 is reloaded because V0 does not survive the call.
             c.V0 = m.ReadU32(c.S0 + 164);
@@ -47,7 +47,7 @@ namespace Recompiled {
                 // Runs exactly two passes, at offsets 0 and 104 into the array whose address is at
                 // +32 of the object at S1+4.
                 while (true) {
-                    ZalriVel.Runtime.Interrupts.Poll(c, macroMemory);
+                    ZalriVel.Runtime.Interrupts.Poll(c, memory);
                     c.V0 = m.ReadU32(c.S1 + 4);
                     c.V1 = m.ReadU32(c.V0 + 32);
                     c.S0 = c.S0 + 1;
@@ -72,7 +72,7 @@ namespace Recompiled {
                 c.S0 = 0;
                 c.A0 = c.S0;
                 while (true) {
-                    ZalriVel.Runtime.Interrupts.Poll(c, macroMemory);
+                    ZalriVel.Runtime.Interrupts.Poll(c, memory);
                     c.V0 = m.ReadU32(c.S1 + 4);
                     c.V1 = m.ReadU32(c.V0 + 32);
                     c.S0 = c.S0 + 1;
@@ -114,21 +114,21 @@ namespace Recompiled {
                 m.WriteU8(c.SP + 49, (byte)c.V0);
                 m.WriteU8(c.SP + 50, (byte)c.V0);
                 c.RA = 0x80019238;
-                MediEvil_game.func_8002B980(c, macroMemory);
+                MediEvil_game.func_8002B980(c, memory);
                 // S2 keeps the returned handle for every func_80053CC0 call and for func_8002BA9C
                 // after the loop.
                 c.S2 = c.V0;
                 do {
-                    ZalriVel.Runtime.Interrupts.Poll(c, macroMemory);
+                    ZalriVel.Runtime.Interrupts.Poll(c, memory);
                     c.S0 = c.S0 + 1;
                     c.RA = 0x80019244;
-                    MediEvil_game.func_800A43B8(c, macroMemory);
+                    MediEvil_game.func_800A43B8(c, memory);
                     // The low 7 bits minus 0x40 give -64..63; for example, 0x7F gives 63.
                     c.V0 = c.V0 & 0x7F;
                     c.V0 = c.V0 - 0x40;
                     m.WriteU32(c.SP + 24, c.V0);
                     c.RA = 0x80019254;
-                    MediEvil_game.func_800A43B8(c, macroMemory);
+                    MediEvil_game.func_800A43B8(c, memory);
                     c.V1 = m.ReadU32(c.S1 + 8);
                     c.V1 = (uint)(short)m.ReadU16(c.V1 + 88);
                     // Only the remainder is used. A zero divisor skips the division, so HI keeps
@@ -149,7 +149,7 @@ namespace Recompiled {
                     c.V1 = 0u - c.V1;
                     m.WriteU32(c.SP + 28, c.V1);
                     c.RA = 0x8001927C;
-                    MediEvil_game.func_800A43B8(c, macroMemory);
+                    MediEvil_game.func_800A43B8(c, memory);
                     c.V0 = c.V0 & 0x7F;
                     c.V0 = c.V0 - 0x40;
                     c.A2 = 0x800E0000;
@@ -175,19 +175,19 @@ namespace Recompiled {
                     // SP+16 is the fifth-argument stack slot, so it is rewritten on every pass.
                     m.WriteU32(c.SP + 16, 0);
                     c.RA = 0x800192D4;
-                    MediEvil_game.func_80053CC0(c, macroMemory);
+                    MediEvil_game.func_80053CC0(c, memory);
                     c.V0 = (c.S0 < 20) ? 1u : 0u;
                 } while (c.V0 != 0);
                 c.A0 = c.S2;
                 c.RA = 0x800192E8;
-                MediEvil_game.func_8002BA9C(c, macroMemory);
+                MediEvil_game.func_8002BA9C(c, memory);
                 c.A0 = 0x80020000;
                 c.A0 = c.A0 - 0x2570;
                 c.RA = 0x800192F4;
-                MediEvil_game.func_8004E820(c, macroMemory);
+                MediEvil_game.func_8004E820(c, memory);
             }
             c.RA = 0x800192FC;
-            MediEvil_game.func_8003F4EC(c, macroMemory);
+            MediEvil_game.func_8003F4EC(c, memory);
             c.RA = m.ReadU32(c.SP + 68);
             c.S2 = m.ReadU32(c.SP + 64);
             c.S1 = m.ReadU32(c.SP + 60);

@@ -4,8 +4,8 @@ using MediEvil_game = Recompiled.MediEvil_game;
 namespace Recompiled {
     public static partial class MediEvil_ee {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80019374(CpuContext c, ZalriVel.Runtime.Memory.IMemory macroMemory) {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)macroMemory;
+        public static void func_80019374(CpuContext c, ZalriVel.Runtime.Memory.IMemory memory) {
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.V0 = 0x1F800000;
             c.V0 = m.ReadU32(c.V0 + 164);
             c.SP = c.SP - 24;
@@ -20,7 +20,7 @@ namespace Recompiled {
                 c.A0 = c.A0 - 0x4AB0;
                 c.A1 = 0;
                 c.RA = 0x800193A0;
-                MediEvil_game.func_80064148(c, macroMemory);
+                MediEvil_game.func_80064148(c, memory);
             }
             c.RA = m.ReadU32(c.SP + 16);
             c.V0 = 0;

@@ -4,8 +4,8 @@ using MediEvil_game = Recompiled.MediEvil_game;
 namespace Recompiled {
     public static partial class MediEvil_ee {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800193B0(CpuContext c, ZalriVel.Runtime.Memory.IMemory macroMemory) {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)macroMemory;
+        public static void func_800193B0(CpuContext c, ZalriVel.Runtime.Memory.IMemory memory) {
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = c.SP - 24;
             c.A0 = 0x800F0000;
             // Acts only when the signed halfword equals 28.
@@ -23,12 +23,12 @@ namespace Recompiled {
                 c.A1 = 0x0000C000;
                 c.A2 = 0;
                 c.RA = 0x800193E0;
-                MediEvil_game.func_8004E730(c, macroMemory);
+                MediEvil_game.func_8004E730(c, memory);
                 c.A0 = 0x80020000;
                 c.A0 = c.A0 - 0x4B18;
                 c.A1 = 0;
                 c.RA = 0x800193F0;
-                MediEvil_game.func_80064148(c, macroMemory);
+                MediEvil_game.func_80064148(c, memory);
             }
             c.RA = m.ReadU32(c.SP + 16);
             c.V0 = 0;

@@ -4,8 +4,8 @@ using MediEvil_game = Recompiled.MediEvil_game;
 namespace Recompiled {
     public static partial class MediEvil_ee {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80019400(CpuContext c, ZalriVel.Runtime.Memory.IMemory macroMemory) {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)macroMemory;
+        public static void func_80019400(CpuContext c, ZalriVel.Runtime.Memory.IMemory memory) {
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = c.SP - 72;
             m.WriteU32(c.SP + 56, c.S4);
             // The incoming A0 is moved to S4 because A0 is replaced with 318 for func_800A8648.
@@ -19,7 +19,7 @@ namespace Recompiled {
             m.WriteU32(c.SP + 44, c.S1);
             m.WriteU32(c.SP + 40, c.S0);
             c.RA = 0x80019430;
-            MediEvil_game.func_800A8648(c, macroMemory);
+            MediEvil_game.func_800A8648(c, memory);
             c.A1 = 0;
             c.S0 = 0x800F0000;
             c.V1 = m.ReadU32(c.S0 - 0x24C4);
@@ -28,7 +28,7 @@ namespace Recompiled {
             c.S6 = m.ReadU32(c.V0);
             c.A2 = 1;
             c.RA = 0x80019450;
-            MediEvil_game.func_8003B27C(c, macroMemory);
+            MediEvil_game.func_8003B27C(c, memory);
             c.V1 = m.ReadU32(c.S0 - 0x24C4);
             c.V1 = m.ReadU32(c.V1 + 1328);
             c.S1 = c.V0;
@@ -40,7 +40,7 @@ namespace Recompiled {
             c.A2 = c.SP + 16;
             c.A1 = c.A1 + 64;
             c.RA = 0x80019478;
-            MediEvil_game.func_800A4880(c, macroMemory);
+            MediEvil_game.func_800A4880(c, memory);
             c.V0 = m.ReadU32(c.SP + 16);
             c.V1 = m.ReadU32(c.S1 + 20);
             c.S5 = 0;
@@ -67,7 +67,7 @@ namespace Recompiled {
             m.WriteU16(c.SP + 32, (ushort)(c.V1 & 0xFFFF));
             m.WriteU16(c.SP + 36, (ushort)(c.A1 & 0xFFFF));
             while (true) {
-                ZalriVel.Runtime.Interrupts.Poll(c, macroMemory);
+                ZalriVel.Runtime.Interrupts.Poll(c, memory);
                 c.V0 = 0x1F800000;
                 c.V1 = m.ReadU32(c.S3);
                 c.A0 = m.ReadU32(c.V0 + 164);
@@ -85,13 +85,13 @@ namespace Recompiled {
                 c.S0 = m.ReadU32(c.V0 + 4);
                 c.A2 = 0;
                 c.RA = 0x80019508;
-                MediEvil_game.func_8003B27C(c, macroMemory);
+                MediEvil_game.func_8003B27C(c, memory);
                 c.S1 = c.V0;
                 c.A0 = c.S1;
                 c.A2 = c.SP + 16;
                 c.A1 = c.S0;
                 c.RA = 0x8001951C;
-                MediEvil_game.func_800A4880(c, macroMemory);
+                MediEvil_game.func_800A4880(c, memory);
                 c.A0 = m.ReadU32(c.SP + 16);
                 c.V0 = m.ReadU32(c.S1 + 20);
                 c.A0 = c.A0 + c.V0;

@@ -4,8 +4,8 @@ using MediEvil_game = Recompiled.MediEvil_game;
 namespace Recompiled {
     public static partial class MediEvil_ee {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800195EC(CpuContext c, ZalriVel.Runtime.Memory.IMemory macroMemory) {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)macroMemory;
+        public static void func_800195EC(CpuContext c, ZalriVel.Runtime.Memory.IMemory memory) {
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = c.SP - 24;
             c.A0 = 3;
             c.A1 = 0x80020000;
@@ -22,11 +22,11 @@ namespace Recompiled {
             c.RA = 0x8001961C;
             // func_8007A5D4 gets 3 and 0x8001CBD8, then func_8007A578 gets 3 and 0. func_80019638
             // makes the same pair of calls in state 2, but with a different A1.
-            MediEvil_game.func_8007A5D4(c, macroMemory);
+            MediEvil_game.func_8007A5D4(c, memory);
             c.A0 = 3;
             c.A1 = 0;
             c.RA = 0x80019628;
-            MediEvil_game.func_8007A578(c, macroMemory);
+            MediEvil_game.func_8007A578(c, memory);
             c.RA = m.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
             return;

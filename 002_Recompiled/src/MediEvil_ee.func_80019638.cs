@@ -4,8 +4,8 @@ using MediEvil_game = Recompiled.MediEvil_game;
 namespace Recompiled {
     public static partial class MediEvil_ee {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80019638(CpuContext c, ZalriVel.Runtime.Memory.IMemory macroMemory) {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)macroMemory;
+        public static void func_80019638(CpuContext c, ZalriVel.Runtime.Memory.IMemory memory) {
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = c.SP - 88;
             c.V0 = 0x800F0000;
             m.WriteU32(c.SP + 76, c.S3);
@@ -31,7 +31,7 @@ namespace Recompiled {
                     c.V0 = 37;
                     c.A0 = c.S0;
                     c.RA = 0x80019708;
-                    MediEvil_game.func_80047F60(c, macroMemory);
+                    MediEvil_game.func_80047F60(c, memory);
                     c.A0 = 0;
                     c.A1 = 0x4C0;
                     c.V0 = m.ReadU32(c.S1 + 8);
@@ -40,7 +40,7 @@ namespace Recompiled {
                     c.V0 = c.V0 + 1;
                     m.WriteU32(c.S1 + 8, c.V0);
                     c.RA = 0x80019728;
-                    MediEvil_game.func_8005AF44(c, macroMemory);
+                    MediEvil_game.func_8005AF44(c, memory);
                     c.A3 = 1;
                     // An arithmetic shift keeps the sign; for example, 0x00800000 becomes 128,
                     // which is subtracted from word +40.
@@ -50,9 +50,9 @@ namespace Recompiled {
                     c.A2 = m.ReadU32(c.S0 + 44);
                     c.A1 = c.A1 - c.V0;
                     c.RA = 0x80019744;
-                    MediEvil_game.func_800485EC(c, macroMemory);
+                    MediEvil_game.func_800485EC(c, memory);
                     c.RA = 0x8001974C;
-                    MediEvil_game.func_80047F98(c, macroMemory);
+                    MediEvil_game.func_80047F98(c, memory);
                 } else {
                     c.V0 = 37;
                     // Counters 30..36 only count up. At 37, the one-time switch to state 2
@@ -64,16 +64,16 @@ namespace Recompiled {
                         c.V0 = c.V1 + 1;
                         c.A0 = c.S0;
                         c.RA = 0x80019764;
-                        MediEvil_game.func_80047F60(c, macroMemory);
+                        MediEvil_game.func_80047F60(c, memory);
                         // These are fixed signed arguments: -2454, -285, 4049 and 1.
                         c.A0 = 0xFFFFF66A;
                         c.A1 = 0xFFFFFEE3;
                         c.A2 = 4049;
                         c.A3 = 1;
                         c.RA = 0x80019778;
-                        MediEvil_game.func_800485EC(c, macroMemory);
+                        MediEvil_game.func_800485EC(c, memory);
                         c.RA = 0x80019780;
-                        MediEvil_game.func_80047F98(c, macroMemory);
+                        MediEvil_game.func_80047F98(c, memory);
                         c.V1 = m.ReadU32(c.S0 + 128);
                         c.V0 = 1924;
                         m.WriteU16(c.V1 + 66, (ushort)(c.V0 & 0xFFFF));
@@ -92,7 +92,7 @@ namespace Recompiled {
                         c.V0 = c.V0 & c.V1;
                         m.WriteU32(c.S0 + 80, c.V0);
                         c.RA = 0x800197C4;
-                        MediEvil_game.func_80026E20(c, macroMemory);
+                        MediEvil_game.func_80026E20(c, memory);
                         c.A0 = c.S0;
                         c.A1 = 0;
                         c.A2 = 0xFFFFD300;
@@ -105,7 +105,7 @@ namespace Recompiled {
                         m.WriteU32(c.SP + 16, c.S2);
                         m.WriteU32(c.SP + 20, c.S2);
                         c.RA = 0x800197EC;
-                        MediEvil_game.func_8003C74C(c, macroMemory);
+                        MediEvil_game.func_8003C74C(c, memory);
                     }
                 }
             } else if (c.S2 == 0) {
@@ -134,7 +134,7 @@ namespace Recompiled {
                     m.WriteU8(c.S3 + 17, (byte)c.T0);
                     m.WriteU32(c.SP + 16, 0);
                     c.RA = 0x800196E4;
-                    MediEvil_game.func_80066E28(c, macroMemory);
+                    MediEvil_game.func_80066E28(c, memory);
                 }
             } else {
                 c.V0 = 2;
@@ -157,11 +157,11 @@ namespace Recompiled {
                         c.V0 = c.V0 & c.V1;
                         m.WriteU32(c.S0 + 84, c.V0);
                         c.RA = 0x80019834;
-                        MediEvil_game.func_8007A5D4(c, macroMemory);
+                        MediEvil_game.func_8007A5D4(c, memory);
                         c.A0 = 3;
                         c.A1 = 0;
                         c.RA = 0x80019840;
-                        MediEvil_game.func_8007A578(c, macroMemory);
+                        MediEvil_game.func_8007A578(c, memory);
                     }
                 } else {
                     c.V1 = 0x00100000;
@@ -179,23 +179,23 @@ namespace Recompiled {
                     // Two spawns per call. Each coordinate is +36/+40/+44 plus (r & 0x3F) - 0x1F,
                     // which is -31..32.
                     do {
-                        ZalriVel.Runtime.Interrupts.Poll(c, macroMemory);
+                        ZalriVel.Runtime.Interrupts.Poll(c, memory);
                         c.RA = 0x80019864;
-                        MediEvil_game.func_800A43B8(c, macroMemory);
+                        MediEvil_game.func_800A43B8(c, memory);
                         c.V0 = c.V0 & 0x3F;
                         c.V1 = m.ReadU32(c.S0 + 36);
                         c.V0 = c.V0 - 0x1F;
                         c.V1 = c.V1 + c.V0;
                         m.WriteU32(c.SP + 24, c.V1);
                         c.RA = 0x8001987C;
-                        MediEvil_game.func_800A43B8(c, macroMemory);
+                        MediEvil_game.func_800A43B8(c, memory);
                         c.V0 = c.V0 & 0x3F;
                         c.V1 = m.ReadU32(c.S0 + 40);
                         c.V0 = c.V0 - 0x1F;
                         c.V1 = c.V1 + c.V0;
                         m.WriteU32(c.SP + 28, c.V1);
                         c.RA = 0x80019894;
-                        MediEvil_game.func_800A43B8(c, macroMemory);
+                        MediEvil_game.func_800A43B8(c, memory);
                         c.V0 = c.V0 & 0x3F;
                         c.V1 = m.ReadU32(c.S0 + 44);
                         c.V0 = c.V0 - 0x1F;
@@ -203,7 +203,7 @@ namespace Recompiled {
                         c.V1 = c.V1 + c.V0;
                         m.WriteU32(c.SP + 32, c.V1);
                         c.RA = 0x800198B0;
-                        MediEvil_game.func_800A43B8(c, macroMemory);
+                        MediEvil_game.func_800A43B8(c, memory);
                         c.V0 = c.V0 & 7;
                         c.V0 = c.V0 + 5;
                         // This gives 5..12 in the upper half; for example, r & 7 = 3 gives
@@ -212,13 +212,13 @@ namespace Recompiled {
                         m.WriteU32(c.SP + 44, c.V0);
                         m.WriteU32(c.SP + 48, 0);
                         c.RA = 0x800198C8;
-                        MediEvil_game.func_800A43B8(c, macroMemory);
+                        MediEvil_game.func_800A43B8(c, memory);
                         c.V0 = c.V0 & 0x3F;
                         // Bytes at +56 and +57 fall in 0x40..0x7F, and +58 is 10.
                         c.V0 = c.V0 + 0x40;
                         m.WriteU8(c.SP + 56, (byte)c.V0);
                         c.RA = 0x800198D8;
-                        MediEvil_game.func_800A43B8(c, macroMemory);
+                        MediEvil_game.func_800A43B8(c, memory);
                         c.A0 = c.SP + 24;
                         c.A1 = c.SP + 40;
                         c.A2 = c.SP + 56;
@@ -229,7 +229,7 @@ namespace Recompiled {
                         c.V0 = 0xA;
                         m.WriteU8(c.SP + 58, (byte)c.V0);
                         c.RA = 0x80019900;
-                        MediEvil_game.func_80029338(c, macroMemory);
+                        MediEvil_game.func_80029338(c, memory);
                         c.V0 = c.S1 + 1;
                         c.S1 = c.V0;
                         c.V0 = c.V0 << 16;

@@ -8,8 +8,8 @@ namespace Recompiled;
 
 public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80058E2C(CpuContext c, IMemory mem0) {
-        var memory = (PSMemory) mem0;
+    public static void func_80058E2C(CpuContext c, IMemory m) {
+        var memory = (PSMemory) m;
         // The frame is 64 bytes. SP + 16 to + 21 hold the three 16-bit offsets for func_800A4E0C,
         // and SP + 24 receives each polygon's depth index. SP + 32 to + 56 save S0 to S5 and RA,
         // which are restored at the end.
@@ -92,7 +92,7 @@ public static partial class MediEvil_game {
                     do {
                         // Each loop head polls for emulated interrupts. Removing a poll changes
                         // the point at which interrupt handlers see this loop's state.
-                        ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                        ZalriVel.Runtime.Interrupts.Poll(c, m);
                         c.A2 = 0x1F80 << 16;
                         c.A2 = memory.ReadU32((uint)((int)c.A2 + 8));
                         // Each offset is the record's halfword, sign-extended, minus the matching
@@ -118,7 +118,7 @@ public static partial class MediEvil_game {
                         c.V0 = (uint)((int)c.V0 - (int)c.V1);
                         memory.WriteU16((uint)((int)c.SP + 20), (ushort)c.V0);
                         c.RA = 2147847988;
-                        func_800A4E0C(c, mem0);
+                        func_800A4E0C(c, m);
                         c.V0 = c.S4;
                         if (c.V0 == 0U) {
                             break;
@@ -136,12 +136,12 @@ public static partial class MediEvil_game {
                 c.S0 = (uint)((int)c.S0 + 96);
                 c.A1 = c.S0;
                 c.RA = 2147848020;
-                func_800A7A3C(c, mem0);
+                func_800A7A3C(c, m);
                 c.V0 = memory.ReadU32((uint)((int)c.S3 + 8));
                 c.A0 = memory.ReadU32((uint)((int)c.V0 + 12));
                 c.A1 = c.S0;
                 c.RA = 2147848040;
-                func_800A4F4C(c, mem0);
+                func_800A4F4C(c, m);
                 c.A1 = c.S0;
                 c.A0 = 0x1F80 << 16;
                 c.A0 = memory.ReadU32((uint)((int)c.A0 + 8));
@@ -149,7 +149,7 @@ public static partial class MediEvil_game {
                 c.A2 = memory.ReadU32((uint)((int)c.A2 + 52));
                 c.A0 = (uint)((int)c.A0 + 160);
                 c.RA = 2147848068;
-                func_800A4E3C(c, mem0);
+                func_800A4E3C(c, m);
                 // The projection rotation is the first five words of the block addressed by
                 // 0x1F800034, the same block given to func_800A4E3C as its third argument. That
                 // block's words at +20 to +28 are rewritten per polygon below.
@@ -187,7 +187,7 @@ public static partial class MediEvil_game {
                     // re-read for the range test.
                     c.T7 = (uint)((int)c.SP + 24);
                     do {
-                        ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                        ZalriVel.Runtime.Interrupts.Poll(c, m);
                         // Each group starts with a 4-byte header: halfword +0 is the type and +2
                         // the number of polygons. S2 then points at the first polygon's source
                         // data, whose size depends on the type.
@@ -232,7 +232,7 @@ public static partial class MediEvil_game {
                                         c.A2 = (uint)((int)c.S1 + 16);
                                         c.A3 = (uint)((int)c.A1 + 16);
                                         while (true) {
-                                            ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                                            ZalriVel.Runtime.Interrupts.Poll(c, m);
                                             // The record's words at +40, +44 and +48 are copied
                                             // into the 0x1F800034 block at +20 to +28 and then
                                             // loaded as the translation, so each polygon uses its
@@ -390,7 +390,7 @@ public static partial class MediEvil_game {
                                         c.A2 = (uint)((int)c.S1 + 28);
                                         c.A3 = (uint)((int)c.A1 + 16);
                                         while (true) {
-                                            ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                                            ZalriVel.Runtime.Interrupts.Poll(c, m);
                                             c.V1 = 0x1F80 << 16;
                                             c.V1 = memory.ReadU32((uint)((int)c.V1 + 52));
                                             c.V0 = memory.ReadU32((uint)((int)c.A3 + 24));
@@ -516,7 +516,7 @@ public static partial class MediEvil_game {
                                         c.A2 = (uint)((int)c.S1 + 24);
                                         c.A3 = (uint)((int)c.A1 + 16);
                                         while (true) {
-                                            ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                                            ZalriVel.Runtime.Interrupts.Poll(c, m);
                                             c.V1 = 0x1F80 << 16;
                                             c.V1 = memory.ReadU32((uint)((int)c.V1 + 52));
                                             c.V0 = memory.ReadU32((uint)((int)c.A3 + 24));
@@ -637,7 +637,7 @@ public static partial class MediEvil_game {
                                         c.A2 = (uint)((int)c.S1 + 36);
                                         c.T1 = (uint)((int)c.A1 + 16);
                                         while (true) {
-                                            ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                                            ZalriVel.Runtime.Interrupts.Poll(c, m);
                                             c.V1 = 0x1F80 << 16;
                                             c.V1 = memory.ReadU32((uint)((int)c.V1 + 52));
                                             c.V0 = memory.ReadU32((uint)((int)c.T1 + 24));
@@ -760,7 +760,7 @@ public static partial class MediEvil_game {
                                         c.A2 = (uint)((int)c.S1 + 20);
                                         c.A3 = (uint)((int)c.A1 + 16);
                                         while (true) {
-                                            ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                                            ZalriVel.Runtime.Interrupts.Poll(c, m);
                                             c.V1 = 0x1F80 << 16;
                                             c.V1 = memory.ReadU32((uint)((int)c.V1 + 52));
                                             c.V0 = memory.ReadU32((uint)((int)c.A3 + 24));
@@ -895,7 +895,7 @@ public static partial class MediEvil_game {
                                         c.A2 = (uint)((int)c.S1 + 36);
                                         c.T1 = (uint)((int)c.A1 + 16);
                                         while (true) {
-                                            ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                                            ZalriVel.Runtime.Interrupts.Poll(c, m);
                                             c.V1 = 0x1F80 << 16;
                                             c.V1 = memory.ReadU32((uint)((int)c.V1 + 52));
                                             c.V0 = memory.ReadU32((uint)((int)c.T1 + 24));
@@ -1029,7 +1029,7 @@ public static partial class MediEvil_game {
                                         c.A2 = (uint)((int)c.S1 + 32);
                                         c.A3 = (uint)((int)c.A1 + 16);
                                         while (true) {
-                                            ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                                            ZalriVel.Runtime.Interrupts.Poll(c, m);
                                             c.V1 = 0x1F80 << 16;
                                             c.V1 = memory.ReadU32((uint)((int)c.V1 + 52));
                                             c.V0 = memory.ReadU32((uint)((int)c.A3 + 24));
@@ -1157,7 +1157,7 @@ public static partial class MediEvil_game {
                                         c.A2 = (uint)((int)c.S1 + 48);
                                         c.T1 = (uint)((int)c.A1 + 16);
                                         while (true) {
-                                            ZalriVel.Runtime.Interrupts.Poll(c, mem0);
+                                            ZalriVel.Runtime.Interrupts.Poll(c, m);
                                             c.V1 = 0x1F80 << 16;
                                             c.V1 = memory.ReadU32((uint)((int)c.V1 + 52));
                                             c.V0 = memory.ReadU32((uint)((int)c.T1 + 24));
@@ -1282,7 +1282,7 @@ public static partial class MediEvil_game {
                                     break;
                                 }
                                 default: {
-                                    Dispatcher.Call(c, mem0, c.V0);
+                                    Dispatcher.Call(c, m, c.V0);
                                 } return;
                             }
                         }

@@ -8,9 +8,9 @@ namespace Recompiled
     public static partial class MediEvil_game
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_8007AD4C(CpuContext c, IMemory iram)
+        public static void func_8007AD4C(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)iram;
+            PSMemory mem = (PSMemory)m;
             c.SP -= 48;
             c.A0 = 1;
             c.V0 = 0x1f800000;
@@ -23,13 +23,13 @@ namespace Recompiled
             c.S1 = mem.ReadU32(c.V0 + 144);
             c.A1 = c.A0;
             c.RA = 0x8007AD7C;
-            func_80046D74(c, iram);
+            func_80046D74(c, m);
             c.A1 = 0;
             c.A0 = 0x1f800000;
             c.A0 = mem.ReadU32(c.A0 + 164);
             c.A2 = c.S1 + 428;
             c.RA = 0x8007AD90;
-            func_800361B4(c, iram);
+            func_800361B4(c, m);
             c.S3 = c.V0;
             // The halfword at +16 of the result is kept at S1+436 and passed sign-extended as A1.
             c.A1 = mem.ReadU16(c.S3 + 16);
@@ -42,7 +42,7 @@ namespace Recompiled
             c.A2 = mem.ReadU32(c.V0 + 44);
             c.A1 = (uint)((int)c.A1 >> 16);
             c.RA = 0x8007ADBC;
-            func_800485EC(c, iram);
+            func_800485EC(c, m);
             // Negates the signed halfword at S1+432 and clamps it to -4096..4096. Adding 4096
             // turns it into an index 0..8192 into the halfword table at 0x800E0000+21148, so 0
             // reads entry 4096 at byte offset 8192.
@@ -140,9 +140,9 @@ namespace Recompiled
             c.A0 = c.SP + 16;
             mem.WriteU16(c.SP + 20, (ushort)c.V0);
             c.RA = 0x8007AE88;
-            func_8007B068(c, iram);
+            func_8007B068(c, m);
             c.RA = 0x8007AE90;
-            func_8007B100(c, iram);
+            func_8007B100(c, m);
             c.V1 = 0x1f800000;
             c.V1 = mem.ReadU32(c.V1 + 164);
             c.V0 = 0x37a;
@@ -157,7 +157,7 @@ namespace Recompiled
             c.V0 = c.V0 + c.V1;
             c.A0 = mem.ReadU16(c.V0);
             c.RA = 0x8007AEC4;
-            func_800A8648(c, iram);
+            func_800A8648(c, m);
             // Copies the 32-byte block at the scratch pointer +16 into S1+0..31: nine halfwords,
             // then words at +36, +40 and +44. The halfword at +34 is not copied.
             c.T0 = 0x1f800000;
@@ -185,23 +185,23 @@ namespace Recompiled
             c.S2 = mem.ReadU32(c.T0 + 112);
             c.A3 = 0;
             c.RA = 0x8007AF3C;
-            func_800A8DC0(c, iram);
+            func_800A8DC0(c, m);
             c.A0 = c.V0;
             c.A1 = mem.ReadU32(c.GP + 1504);
             c.A2 = 0;
             mem.WriteU32(c.S2 + 0, c.A0);
             c.RA = 0x8007AF50;
-            func_8009F530(c, iram);
+            func_8009F530(c, m);
             c.A0 = c.S0;
             mem.WriteU32(c.S2 + 4, c.V0);
             c.RA = 0x8007AF5C;
-            func_80038610(c, iram);
+            func_80038610(c, m);
             c.A0 = mem.ReadU32(c.S2 + 4);
             c.RA = 0x8007AF68;
-            func_8003BAF0(c, iram);
+            func_8003BAF0(c, m);
             c.A0 = c.S3 + 0;
             c.RA = 0x8007AF70;
-            func_8004B30C(c, iram);
+            func_8004B30C(c, m);
             c.A0 = mem.ReadU32(c.S2 + 4);
             c.V0 = mem.ReadU8(c.A0 + 16);
             // Adds 80 to each byte at +16..+18 and saturates at 255, since the byte store would
@@ -252,15 +252,15 @@ namespace Recompiled
                 c.A0 = 4;
                 c.A1 = 1;
                 c.RA = 0x8007B018;
-                func_80046D74(c, iram);
+                func_80046D74(c, m);
                 // Clearing S1+448 undoes the 890 stored above. A later case-1 switch in
                 // func_8007B2F0 then runs func_8007BEAC and func_8007BBD4 again.
                 mem.WriteU32(c.S1 + 448, 0);
                 c.RA = 0x8007B020;
-                func_8007BEAC(c, iram);
+                func_8007BEAC(c, m);
                 c.A0 = 8;
                 c.RA = 0x8007B028;
-                func_8007BBD4(c, iram);
+                func_8007BBD4(c, m);
                 c.V0 = 0x1f800000;
                 c.V0 = mem.ReadU32(c.V0 + 164);
                 c.V1 = mem.ReadU32(c.V0 + 80);
@@ -281,9 +281,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_8007B068(CpuContext c, IMemory iram)
+        public static void func_8007B068(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)iram;
+            PSMemory mem = (PSMemory)m;
             c.A1 = 0x1f800000;
             c.A1 = mem.ReadU32(c.A1 + 164);
             c.SP = c.SP - 56;
@@ -302,7 +302,7 @@ namespace Recompiled
             mem.WriteU32(c.At + 56, c.A1);
             c.S0 = c.S0 & 0xfff;
             c.RA = 0x8007B098;
-            func_800A7A3C(c, iram);
+            func_800A7A3C(c, m);
             c.A1 = c.SP + 16;
             c.V0 = 0x800E0000;
             c.V0 = c.V0 + 4576;
@@ -329,7 +329,7 @@ namespace Recompiled
             mem.WriteU16(c.SP + 20, (ushort)c.V1);
             mem.WriteU16(c.SP + 32, (ushort)c.A2);
             c.RA = 0x8007B0F0;
-            func_800A4CFC(c, iram);
+            func_800A4CFC(c, m);
             c.RA = mem.ReadU32(c.SP + 52);
             c.S0 = mem.ReadU32(c.SP + 48);
             c.SP = c.SP + 56;
@@ -337,9 +337,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_8007B100(CpuContext c, IMemory iram)
+        public static void func_8007B100(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)iram;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 32;
             c.T1 = 0;
             c.V0 = 0x800E0000;
@@ -356,7 +356,7 @@ namespace Recompiled
         // Copies 12 records from the table at 0x800E0000-9248 (8-byte stride). For record i, the
         // word goes to S1+40+8i and the halfword at +4 goes to S1+44+8i.
         L_8007B13C:
-            Interrupts.Poll(c, iram);
+            Interrupts.Poll(c, m);
 
             c.V0 = mem.ReadU32(c.A0);
             c.A0 = c.A0 + 8;
@@ -375,7 +375,7 @@ namespace Recompiled
             c.V1 = c.V1 + 8;
             c.A0 = 9;
             c.RA = 0x8007B164;
-            func_8007BBD4(c, iram);
+            func_8007BBD4(c, m);
             c.V0 = 0x1f800000;
             c.V0 = mem.ReadU32(c.V0 + 164);
             c.V0 = mem.ReadU32(c.V0 + 12);
@@ -426,7 +426,7 @@ namespace Recompiled
             c.A0 = 7;
             c.A1 = 9;
             c.RA = 0x8007B1C0;
-            func_80072CFC(c, iram);
+            func_80072CFC(c, m);
             // The block from func_80072CFC is kept at S1+424 and filled with nine 36-byte entries.
             mem.WriteU32(c.S1 + 424, c.V0);
             c.T1 = 0;
@@ -438,7 +438,7 @@ namespace Recompiled
             c.A3 = c.T2 + 35;
             c.T3 = c.S0 + 0;
         L_8007B220:
-            Interrupts.Poll(c, iram);
+            Interrupts.Poll(c, m);
 
             // Each word of the selected table indexes the pointer array at GP+1984. The record it
             // points to supplies the fields below.
@@ -516,9 +516,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_8007B2F0(CpuContext c, IMemory iram)
+        public static void func_8007B2F0(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)iram;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 48;
             c.A1 = 0x1f800000;
             c.A1 = mem.ReadU32(c.A1 + 164);
@@ -581,10 +581,10 @@ namespace Recompiled
                 {
                     mem.WriteU32(c.S0 + 448, c.V1);
                     c.RA = 0x8007B364;
-                    func_8007BEAC(c, iram);
+                    func_8007BEAC(c, m);
                     c.A0 = 8;
                     c.RA = 0x8007B36C;
-                    func_8007BBD4(c, iram);
+                    func_8007BBD4(c, m);
                 }
 
                 c.A0 = 0x1f800000;
@@ -671,7 +671,7 @@ namespace Recompiled
             mem.WriteU32(c.S0 + 452, c.V0);
             mem.WriteU32(c.S0 + 456, 0);
             c.RA = 0x8007B4C8;
-            func_800A48D0(c, iram);
+            func_800A48D0(c, m);
             mem.WriteU32(c.S0 + 460, c.V0);
             c.V0 = mem.ReadU32(c.V0 + 44);
             c.A1 = mem.ReadU32(c.GP + 1504);
@@ -680,14 +680,14 @@ namespace Recompiled
             c.A0 = mem.ReadU32(c.S0 + 460);
             c.A2 = 0;
             c.RA = 0x8007B4E4;
-            func_8009F530(c, iram);
+            func_8009F530(c, m);
             c.A0 = 0x800E0000;
             c.A0 = c.A0 - 9008;
             c.A1 = c.S0 + 0;
             c.A2 = 0x80;
             c.A3 = 0;
             c.RA = 0x8007B4FC;
-            func_800A48D0(c, iram);
+            func_800A48D0(c, m);
             mem.WriteU32(c.S0 + 464, c.V0);
             c.V0 = mem.ReadU32(c.V0 + 44);
             c.A1 = mem.ReadU32(c.GP + 1504);
@@ -695,7 +695,7 @@ namespace Recompiled
             c.A0 = mem.ReadU32(c.S0 + 464);
             c.A2 = 0;
             c.RA = 0x8007B518;
-            func_8009F530(c, iram);
+            func_8009F530(c, m);
             c.A0 = 0x1f800000;
             c.A0 = mem.ReadU32(c.A0 + 164);
             c.V0 = mem.ReadU32(c.A0 + 80);
@@ -754,7 +754,7 @@ namespace Recompiled
                 // doubled and passed to func_8003C74C with a zero middle.
                 mem.WriteU32(c.SP + 28, 0);
                 c.RA = 0x8007B5BC;
-                func_800A4B9C(c, iram);
+                func_800A4B9C(c, m);
                 c.A1 = mem.ReadU32(c.SP + 24);
                 c.A3 = mem.ReadU32(c.SP + 32);
                 c.V0 = 1;
@@ -766,7 +766,7 @@ namespace Recompiled
                 c.A0 = mem.ReadU32(c.V0 + 1328);
                 c.A3 = c.A3 << 1;
                 c.RA = 0x8007B5E8;
-                func_8003C74C(c, iram);
+                func_8003C74C(c, m);
                 // A0 is set to 49 again because the calls above do not keep it.
                 c.A0 = 49;
             }
@@ -776,7 +776,7 @@ namespace Recompiled
             c.A3 = c.A1 + 0;
             mem.WriteU32(c.SP + 16, 0);
             c.RA = 0x8007B600;
-            func_80066E28(c, iram);
+            func_80066E28(c, m);
             c.V1 = 0x1f800000;
             c.V1 = mem.ReadU32(c.V1 + 164);
             c.V0 = 7;

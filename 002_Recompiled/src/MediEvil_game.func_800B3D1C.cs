@@ -15,8 +15,8 @@ namespace Recompiled {
         /// 0x2C-byte list entry at T4, or the end.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B3D1C(CpuContext ctx, IMemory model) {
-            PSMemory mem = (PSMemory)model;
+        public static void func_800B3D1C(CpuContext ctx, IMemory m) {
+            PSMemory mem = (PSMemory)m;
             // T0 is stepped down before the first record. If (T0-1)&0xFFFF already equals T3, no
             // record is touched. Only the low 16 bits of T0 take part in the comparison.
             ctx.V0 = (ctx.T0 - 1u);
@@ -28,7 +28,7 @@ namespace Recompiled {
                 // offsets 0x10..0x1B.
                 ctx.A2 = (ctx.T1 + 0x1Bu);
                 while (true) {
-                    Interrupts.Poll(ctx, model);
+                    Interrupts.Poll(ctx, m);
                     // The halfword at record offset 0x1C is an index into a table of 4-byte
                     // pointers, so index n reads the table at byte 4n.
                     ctx.V0 = mem.ReadU16(ctx.A2 + 0x1u);
@@ -190,7 +190,7 @@ namespace Recompiled {
             // Only the low 16 bits of T2 count here. Any records left continue this list in
             // func_800B370C.
             if (ctx.V0 != 0) {
-                func_800B370C(ctx, model);
+                func_800B370C(ctx, m);
                 return;
             }
             // T5 counts finished lists. It is compared as 16 bits, unsigned, against the full word
@@ -203,7 +203,7 @@ namespace Recompiled {
                 // T4 moves past the 0x2C-byte list entry on both paths, before the next list
                 // starts or the routine returns.
                 ctx.T4 = (ctx.T4 + 0x2Cu);
-                func_800B36FC(ctx, model);
+                func_800B36FC(ctx, m);
                 return;
             }
             ctx.T4 = (ctx.T4 + 0x2Cu);

@@ -14,8 +14,8 @@ namespace Recompiled {
         /// follows the same tail as func_800B3D1C.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B3F40(CpuContext ctx, IMemory model) {
-            PSMemory mem = (PSMemory)model;
+        public static void func_800B3F40(CpuContext ctx, IMemory m) {
+            PSMemory mem = (PSMemory)m;
             // The skip is (T0&0xFFFF)*3*8 bytes, so T0=5 moves T1 by 120. T2 drops by the full T0,
             // not just its low 16 bits.
             ctx.V1 = (ctx.T0 & 0xFFFFu);
@@ -26,7 +26,7 @@ namespace Recompiled {
             ctx.T2 = (ctx.T2 - ctx.T0);
             ctx.V0 = (ctx.T2 & 0xFFFFu);
             if (ctx.V0 != 0) {
-                func_800B370C(ctx, model);
+                func_800B370C(ctx, m);
                 return;
             }
             ctx.T5 = (ctx.T5 + 1u);
@@ -35,7 +35,7 @@ namespace Recompiled {
             ctx.V0 = ((ctx.V0 < ctx.V1) ? 1u : 0u);
             if (ctx.V0 != 0) {
                 ctx.T4 = (ctx.T4 + 0x2Cu);
-                func_800B36FC(ctx, model);
+                func_800B36FC(ctx, m);
                 return;
             }
             ctx.T4 = (ctx.T4 + 0x2Cu);

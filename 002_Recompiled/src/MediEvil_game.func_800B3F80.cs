@@ -15,11 +15,11 @@ namespace Recompiled {
         /// 0x2C-byte entry.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B3F80(CpuContext ctx, IMemory model) {
-            PSMemory mem = (PSMemory)model;
+        public static void func_800B3F80(CpuContext ctx, IMemory m) {
+            PSMemory mem = (PSMemory)m;
             ctx.V0 = (ctx.T2 & 0xFFFFu);
             if (ctx.V0 != 0) {
-                func_800B370C(ctx, model);
+                func_800B370C(ctx, m);
                 return;
             }
             // T5 is compared as 16 bits against the full unsigned word at T6+0xC. When it reaches
@@ -30,7 +30,7 @@ namespace Recompiled {
             ctx.V0 = ((ctx.V0 < ctx.V1) ? 1u : 0u);
             if (ctx.V0 != 0) {
                 ctx.T4 = (ctx.T4 + 0x2Cu);
-                func_800B36FC(ctx, model);
+                func_800B36FC(ctx, m);
                 return;
             }
             ctx.T4 = (ctx.T4 + 0x2Cu);

@@ -14,15 +14,15 @@ namespace Recompiled {
         /// moves T4 to the next 0x2C-byte entry and restarts in func_800B36FC.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B3F8C(CpuContext ctx, IMemory model) {
-            PSMemory mem = (PSMemory)model;
+        public static void func_800B3F8C(CpuContext ctx, IMemory m) {
+            PSMemory mem = (PSMemory)m;
             ctx.T5 = (ctx.T5 + 1u);
             ctx.V1 = mem.ReadU32(ctx.T6 + 0xCu);
             ctx.V0 = (ctx.T5 & 0xFFFFu);
             ctx.V0 = ((ctx.V0 < ctx.V1) ? 1u : 0u);
             if (ctx.V0 != 0) {
                 ctx.T4 = (ctx.T4 + 0x2Cu);
-                func_800B36FC(ctx, model);
+                func_800B36FC(ctx, m);
                 return;
             }
             // T4 is advanced even after the last list, and only then is the 0x70-byte frame

@@ -10,12 +10,12 @@ using System.Runtime.CompilerServices;
 namespace Recompiled {
     public static partial class MediEvil_game {
         /// <summary>
-        /// All work is done by CullPatch.func_800B3FAC, which receives the same ctx and model. Any
+        /// All work is done by CullPatch.func_800B3FAC, which receives the same ctx and m. Any
         /// register and memory effects the caller sees are those of that routine.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B3FAC(CpuContext ctx, IMemory model) {
-            CullPatch.func_800B3FAC(ctx, model);
+        public static void func_800B3FAC(CpuContext ctx, IMemory m) {
+            CullPatch.func_800B3FAC(ctx, m);
         }
     }
 }

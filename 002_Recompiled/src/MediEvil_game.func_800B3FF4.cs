@@ -14,14 +14,14 @@ namespace Recompiled {
         /// and the word at S0 points at the packed header stream.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B3FF4(CpuContext ctx, IMemory model) {
-            PSMemory mem = (PSMemory)model;
+        public static void func_800B3FF4(CpuContext ctx, IMemory m) {
+            PSMemory mem = (PSMemory)m;
             while (true) {
                 ctx.T9 = mem.ReadU16(ctx.S0 - 0x8u);
                 ctx.A0 = mem.ReadU32(ctx.S0 + 0x0u);
                 // An empty list goes straight to func_800B4194 without reading the stream.
                 if (ctx.T9 == 0) {
-                    func_800B4194(ctx, model);
+                    func_800B4194(ctx, m);
                     return;
                 }
                 do {
@@ -36,7 +36,7 @@ namespace Recompiled {
                     ctx.V0 = (ctx.V1 < 0x10u ? 1u : 0u);
                     if (ctx.V0 == 0) {
                         ctx.A0 = (ctx.A0 + 0x4u);
-                        func_800B40C4(ctx, model);
+                        func_800B40C4(ctx, m);
                         return;
                     }
                     ctx.A0 = (ctx.A0 + 0x4u);
@@ -50,7 +50,7 @@ namespace Recompiled {
                     break;
                 }
             }
-            Dispatcher.Call(ctx, model, ctx.V0);
+            Dispatcher.Call(ctx, m, ctx.V0);
         }
     }
 }

@@ -14,8 +14,8 @@ namespace Recompiled {
         /// Types 0 to 15 pick a handler from the table at S3, and larger types go to func_800B40C4.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B4004(CpuContext ctx, IMemory model) {
-            PSMemory mem = (PSMemory)model;
+        public static void func_800B4004(CpuContext ctx, IMemory m) {
+            PSMemory mem = (PSMemory)m;
             do {
                 ctx.T5 = 0u;
                 ctx.V0 = mem.ReadU16(ctx.A0 + 0x0u);
@@ -24,7 +24,7 @@ namespace Recompiled {
                 ctx.V0 = (ctx.V1 < 0x10u ? 1u : 0u);
                 if (ctx.V0 == 0) {
                     ctx.A0 = (ctx.A0 + 0x4u);
-                    func_800B40C4(ctx, model);
+                    func_800B40C4(ctx, m);
                     return;
                 }
                 ctx.A0 = (ctx.A0 + 0x4u);
@@ -34,7 +34,7 @@ namespace Recompiled {
                     ctx.V0 = mem.ReadU32(ctx.V0 + 0x0u);
                 } while (ctx.V0 == 0x800B4020u);
             } while (ctx.V0 == 0x800B4004u);
-            Dispatcher.Call(ctx, model, ctx.V0);
+            Dispatcher.Call(ctx, m, ctx.V0);
         }
     }
 }

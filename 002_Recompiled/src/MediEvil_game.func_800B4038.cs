@@ -14,8 +14,8 @@ namespace Recompiled {
         /// skipping T8 items. Entered from the header walk, T5 is 0, so only the skip runs.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B4038(CpuContext ctx, IMemory model) {
-            PSMemory mem = (PSMemory)model;
+        public static void func_800B4038(CpuContext ctx, IMemory m) {
+            PSMemory mem = (PSMemory)m;
             ctx.A2 = 0xCu;
             // T5 gives the number of byte pairs cleared per item: the pairs at T1, T0 and A3, plus
             // the pair at T4 when T5 is 4.
@@ -35,7 +35,7 @@ namespace Recompiled {
                     ctx.T7 = (ctx.V0 - 0x2u);
                     ctx.A1 = (ctx.A2 - 0x1u);
                     do {
-                        Interrupts.Poll(ctx, model);
+                        Interrupts.Poll(ctx, m);
                         ctx.V0 = mem.ReadU16(ctx.T6 + 0x0u);
                         ctx.V1 = mem.ReadU32(ctx.GP + 0x7C0u);
                         ctx.V0 = ctx.V0 << 2;
@@ -90,7 +90,7 @@ namespace Recompiled {
             ctx.A0 = (ctx.A0 + ctx.V0);
             ctx.V0 = (ctx.T9 & 0xFFFFu);
             if (ctx.V0 != 0) {
-                func_800B4004(ctx, model);
+                func_800B4004(ctx, m);
                 return;
             }
             // When the list is done, S1 counts finished lists against the unsigned word at S2+0xC.
@@ -101,7 +101,7 @@ namespace Recompiled {
             ctx.V0 = ((ctx.V0 < ctx.V1) ? 1u : 0u);
             if (ctx.V0 != 0) {
                 ctx.S0 = (ctx.S0 + 0x2Cu);
-                func_800B3FF4(ctx, model);
+                func_800B3FF4(ctx, m);
                 return;
             }
             ctx.S0 = (ctx.S0 + 0x2Cu);

@@ -14,8 +14,8 @@ namespace Recompiled {
         /// 0x10, then skips T8 items.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800B4040(CpuContext ctx, IMemory model) {
-            PSMemory mem = (PSMemory)model;
+        public static void func_800B4040(CpuContext ctx, IMemory m) {
+            PSMemory mem = (PSMemory)m;
             // With T5 at 3 the clear loop always runs and the T4 pair is never written, so T4 is
             // left unset.
             ctx.T5 = 0x3u;
@@ -40,7 +40,7 @@ namespace Recompiled {
                     ctx.A1 = (ctx.A2 - 0x1u);
                     // The loop makes T8 passes, since T2 counts from T8-1 down to 0 inclusive.
                     do {
-                        Interrupts.Poll(ctx, model);
+                        Interrupts.Poll(ctx, m);
                         ctx.V0 = mem.ReadU16(ctx.T6 + 0x0u);
                         ctx.V1 = mem.ReadU32(ctx.GP + 0x7C0u);
                         ctx.V0 = ctx.V0 << 2;
@@ -95,7 +95,7 @@ namespace Recompiled {
             ctx.A0 = (ctx.A0 + ctx.V0);
             ctx.V0 = (ctx.T9 & 0xFFFFu);
             if (ctx.V0 != 0) {
-                func_800B4004(ctx, model);
+                func_800B4004(ctx, m);
                 return;
             }
             // S1 counts finished lists against the unsigned word at S2+0xC. S0 steps past the
@@ -106,7 +106,7 @@ namespace Recompiled {
             ctx.V0 = ((ctx.V0 < ctx.V1) ? 1u : 0u);
             if (ctx.V0 != 0) {
                 ctx.S0 = (ctx.S0 + 0x2Cu);
-                func_800B3FF4(ctx, model);
+                func_800B3FF4(ctx, m);
                 return;
             }
             ctx.S0 = (ctx.S0 + 0x2Cu);

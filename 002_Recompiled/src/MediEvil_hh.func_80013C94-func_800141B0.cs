@@ -13,9 +13,9 @@ namespace Recompiled
 
         // Function 0x80013C94
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80013C94(CpuContext c, IMemory m_unknown)
+        public static void func_80013C94(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             // Scratchpad address
             c.V0 = 0x1F800000u;
             // Receive the pointer to the scratch structure from 0x1F800000(V0), plus 164 (0xA4)
@@ -42,9 +42,9 @@ namespace Recompiled
         // Queue Sound Effect, by Sound Effect ID
         // Function 0x80013CD8
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80013CD8(CpuContext c, IMemory m_unknown)
+        public static void func_80013CD8(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
 
             c.SP -= 24;
             
@@ -71,9 +71,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80013D04_hh(CpuContext c, IMemory m_unknown)
+        public static void func_80013D04_hh(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             c.SP -= 24;
             // A nonzero A0 is routed through the dispatcher by address, and zero goes to
             // func_80013D38. RA is saved in both branches because each call overwrites it.
@@ -94,9 +94,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80013D38(CpuContext c, IMemory m_unknown)
+        public static void func_80013D38(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             c.SP -= 40;
             c.V0 = 2148466688U; // 0x800F0000
             m.WriteU32(c.SP + 32, c.S4);
@@ -260,9 +260,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80013EE0_hh(CpuContext c, IMemory m_unknown)
+        public static void func_80013EE0_hh(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             c.SP = c.SP - 32u;
             c.V0 = 0x800F0000u;
             m.WriteU32(c.SP + 16u, c.S0);
@@ -293,9 +293,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80013F44(CpuContext c, IMemory m_unknown)
+        public static void func_80013F44(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             c.V0 = 2148466688U; // 0x800F0000
             c.A3 = m.ReadU32(c.V0 - 5768);
             c.SP -= 72;
@@ -469,9 +469,9 @@ namespace Recompiled
         /// A0 holding the three scaled steps.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80014014_hh(CpuContext c, IMemory m_unknown)
+        public static void func_80014014_hh(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             c.V0 = c.V0 << 7;
             long temp_hi_lo = (long)(int)c.A1 * (long)(int)c.V0;
             c.LO = (uint)temp_hi_lo;
@@ -573,9 +573,9 @@ namespace Recompiled
         /// frame.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80014024_hh(CpuContext c, IMemory m_unknown)
+        public static void func_80014024_hh(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             long temp_hi_lo = (long)(int)c.V1 * (long)(int)c.V0;
             c.LO = (uint)temp_hi_lo;
             c.HI = (uint)(temp_hi_lo >> 32);
@@ -664,9 +664,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_8001414C(CpuContext c, IMemory m_unknown)
+        public static void func_8001414C(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             c.SP -= 24;
             c.V0 = 2148466688U; // 0x800F0000
             m.WriteU32(c.SP + 16, c.S0);
@@ -687,9 +687,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_80014190_hh(CpuContext c, IMemory m_unknown)
+        public static void func_80014190_hh(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             c.V0 = 2148466688U; // 0x800F0000
             c.V0 = m.ReadU32(c.V0 - 5768);
             c.V0 = m.ReadU32(c.V0 + 108);
@@ -700,9 +700,9 @@ namespace Recompiled
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void func_800141B0(CpuContext c, IMemory m_unknown)
+        public static void func_800141B0(CpuContext c, IMemory memory)
         {
-            PSMemory m = (PSMemory)m_unknown;
+            PSMemory m = (PSMemory)memory;
             c.V0 = 2148466688U; // 0x800F0000
             c.V0 = m.ReadU32(c.V0 - 9412);
             c.V0 = m.ReadU32(c.V0 + 1328);

@@ -3,15 +3,15 @@ namespace Recompiled
     public static partial class MediEvil_sf
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80017FA8(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_80017FA8(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 24U);
             m.WriteU32(c.SP + 16U, c.RA);
             // RA is loaded with the address that follows the original call, so emulated RA matches
             // what the real call sequence leaves.
             c.RA = 2147581880U;
-            MediEvil_game.func_80047FC8(c, r);
+            MediEvil_game.func_80047FC8(c, memory);
             c.V0 = 528482304U;
             c.V1 = m.ReadU32(c.V0 + 164U);
             // Copies the 18 bytes at +16..+33 of the object into the buffer addressed by its +144
@@ -42,20 +42,20 @@ namespace Recompiled
             c.A0 = 1U;
             c.A1 = c.A0;
             c.RA = 2147582008U;
-            MediEvil_game.func_80046D74(c, r);
+            MediEvil_game.func_80046D74(c, memory);
             c.RA = m.ReadU32(c.SP + 16U);
             c.SP = (c.SP + 24U);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80018048(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_80018048(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80018050(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_80018050(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.V0 = 2148466688U;
             c.A1 = m.ReadU32(c.V0 - 9432U);
             c.SP = (c.SP - 40U);
@@ -93,7 +93,7 @@ namespace Recompiled
                 c.A1 = (c.SP + 16U);
                 m.WriteU32(c.SP + 24U, c.V0);
                 c.RA = 2147582136U;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, r, 2147574512U);
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, memory, 2147574512U);
                 c.V0 = 528482304U;
                 c.V0 = m.ReadU32(c.V0 + 164U);
                 c.A0 = 135U;
@@ -103,11 +103,11 @@ namespace Recompiled
                 // block becomes 1.
                 m.WriteU32(c.V0 + 32U, c.S0);
                 c.RA = 2147582164U;
-                MediEvil_game.func_80048548(c, r);
+                MediEvil_game.func_80048548(c, memory);
                 goto L0;
             }
             c.RA = 2147582180U;
-            MediEvil_game.func_80047210(c, r);
+            MediEvil_game.func_80047210(c, memory);
         L0:
             c.RA = m.ReadU32(c.SP + 36U);
             c.S0 = m.ReadU32(c.SP + 32U);
@@ -115,16 +115,16 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800180F4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_800180F4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
             // Under the o32 convention the result goes in V0, and this routine always returns 0.
             c.V0 = 0U;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800180FC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_800180FC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 32U);
             m.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U;
@@ -133,7 +133,7 @@ namespace Recompiled
             m.WriteU32(c.SP + 20U, c.S1);
             c.S1 = m.ReadU32(c.V0 + 144U);
             c.RA = 2147582240U;
-            MediEvil_game.func_80047FC8(c, r);
+            MediEvil_game.func_80047FC8(c, memory);
             c.V0 = m.ReadU32(c.S0 + 164U);
             c.V0 = m.ReadU32(c.V0 + 72U);
             // Bit 9 of the word at +72, which func_800181B4 sets, selects 3 instead of 1 as the
@@ -150,7 +150,7 @@ namespace Recompiled
             }
             c.A1 = 1U;
             c.RA = 2147582280U;
-            MediEvil_game.func_80046D74(c, r);
+            MediEvil_game.func_80046D74(c, memory);
             c.V0 = uint.MaxValue;
             c.A0 = 45670U;
             c.A1 = 49152U;
@@ -159,7 +159,7 @@ namespace Recompiled
             // func_80018340 test for this mark.
             m.WriteU32(c.S1, c.V0);
             c.RA = 2147582304U;
-            MediEvil_game.func_8004E730(c, r);
+            MediEvil_game.func_8004E730(c, memory);
             c.RA = m.ReadU32(c.SP + 24U);
             c.S1 = m.ReadU32(c.SP + 20U);
             c.S0 = m.ReadU32(c.SP + 16U);
@@ -167,9 +167,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80018174(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_80018174(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.V0 = 528482304U;
             c.V0 = m.ReadU32(c.V0 + 164U);
             c.SP = (c.SP - 24U);
@@ -183,16 +183,16 @@ namespace Recompiled
             {
                 c.A1 = 1U;
                 c.RA = 2147582372U;
-                MediEvil_game.func_8006820C(c, r);
+                MediEvil_game.func_8006820C(c, memory);
             }
             c.RA = m.ReadU32(c.SP + 16U);
             c.SP = (c.SP + 24U);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800181B4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_800181B4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 32U);
             m.WriteU32(c.SP + 20U, c.S1);
             c.S1 = 528482304U;
@@ -244,7 +244,7 @@ namespace Recompiled
                 c.V0 = (c.V0 | 512U);
                 m.WriteU32(c.A2 + 72U, c.V0);
                 c.RA = 2147582520U;
-                MediEvil_game.func_80094F98(c, r);
+                MediEvil_game.func_80094F98(c, memory);
                 c.V1 = 2147614720U;
                 // Sets up the countdown that func_800184B8 reads: the pointer returned by
                 // func_80094F98 goes at 2147602064, 126 at +4 and a cleared flag at +8. A0 was
@@ -260,7 +260,7 @@ namespace Recompiled
             c.A1 = 49152U;
             c.A2 = 1U;
             c.RA = 2147582564U;
-            MediEvil_game.func_8004E730(c, r);
+            MediEvil_game.func_8004E730(c, memory);
             goto L2;
         L1:
             c.A1 = 0U;
@@ -269,16 +269,16 @@ namespace Recompiled
             c.V0 = 90U;
             m.WriteU16(c.A2 + 98U, (ushort)c.V0);
             c.RA = 2147582588U;
-            MediEvil_game.func_80049B64(c, r);
+            MediEvil_game.func_80049B64(c, memory);
             c.A0 = c.V0;
             c.RA = 2147582596U;
-            MediEvil_game.func_80047F60(c, r);
+            MediEvil_game.func_80047F60(c, memory);
             c.A0 = 2U;
             c.A1 = 1U;
             c.RA = 2147582608U;
-            MediEvil_game.func_80046D74(c, r);
+            MediEvil_game.func_80046D74(c, memory);
             c.RA = 2147582616U;
-            MediEvil_game.func_80047F98(c, r);
+            MediEvil_game.func_80047F98(c, memory);
             // The object pointer is reloaded from S1 + 164 because A2 and V1 are not kept across
             // the calls above. Only S0 and S1 are saved registers here.
             c.V1 = m.ReadU32(c.S1 + 164U);
@@ -288,7 +288,7 @@ namespace Recompiled
             c.V0 = (c.V0 | 192U);
             m.WriteU32(c.V1 + 80U, c.V0);
             c.RA = 2147582644U;
-            MediEvil_game.func_80048548(c, r);
+            MediEvil_game.func_80048548(c, memory);
             // The slot at word 0 of the +144 block receives the value returned by
             // func_80048548(148, 0).
             m.WriteU32(c.S0, c.V0);
@@ -300,9 +300,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800182CC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_800182CC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 24U);
             c.V0 = 2147614720U;
             c.V1 = m.ReadU32(c.V0 - 12648U);
@@ -319,7 +319,7 @@ namespace Recompiled
                 c.A0 = 3U;
                 c.A1 = c.V0;
                 c.RA = 2147582704U;
-                MediEvil_game.func_80046D74(c, r);
+                MediEvil_game.func_80046D74(c, memory);
             }
             c.RA = m.ReadU32(c.SP + 16U);
             c.V0 = 0U;
@@ -327,9 +327,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80018300(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_80018300(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 24U);
             c.A0 = 2148466688U;
             c.V1 = (uint)((short)m.ReadU16(c.A0 - 9220U));
@@ -350,7 +350,7 @@ namespace Recompiled
                 c.A0 = (c.A0 - 26224U);
                 c.A1 = 0U;
                 c.RA = 2147582768U;
-                MediEvil_game.func_80064148(c, r);
+                MediEvil_game.func_80064148(c, memory);
             }
             c.RA = m.ReadU32(c.SP + 16U);
             c.V0 = 0U;
@@ -358,9 +358,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80018340(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_80018340(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.V0 = 528482304U;
             c.V1 = m.ReadU32(c.V0 + 164U);
             c.SP = (c.SP - 56U);
@@ -375,7 +375,7 @@ namespace Recompiled
             {
                 c.A0 = 44454U;
                 c.RA = 2147582860U;
-                MediEvil_game.func_8005BB9C(c, r);
+                MediEvil_game.func_8005BB9C(c, memory);
                 c.A0 = 98U;
                 c.A1 = 0U;
                 c.A2 = 44455U;
@@ -398,7 +398,7 @@ namespace Recompiled
                 m.WriteU32(c.SP + 32U, c.V0);
                 m.WriteU32(c.SP + 28U, c.S0);
                 c.RA = 2147582928U;
-                MediEvil_game.func_8005B078(c, r);
+                MediEvil_game.func_8005B078(c, memory);
                 // The entry count is the upper 16 bits of the result, shifted arithmetically, and
                 // a count of 0 skips the loop. Entries lie 8 bytes apart starting at S0.
                 c.A2 = (uint)((int)c.V0 >> 16);
@@ -412,7 +412,7 @@ namespace Recompiled
                     c.A0 = 0U;
                     while (true)
                     {
-                        ZalriVel.Runtime.Interrupts.Poll(c, r);
+                        ZalriVel.Runtime.Interrupts.Poll(c, memory);
                         c.V0 = m.ReadU32(c.A1 + 0U);
                         c.A0 = (c.A0 + 1U);
                         c.V1 = m.ReadU16(c.V0 + 2U);
@@ -438,7 +438,7 @@ namespace Recompiled
                 m.WriteU32(c.SP + 28U, c.S0);
                 m.WriteU32(c.SP + 32U, c.V0);
                 c.RA = 2147583024U;
-                MediEvil_game.func_8005B078(c, r);
+                MediEvil_game.func_8005B078(c, memory);
                 c.A2 = (uint)((int)c.V0 >> 16);
                 c.A1 = c.S0;
                 if (c.A2 == 0U) 
@@ -450,7 +450,7 @@ namespace Recompiled
                     c.A0 = 0U;
                     while (true)
                     {
-                        ZalriVel.Runtime.Interrupts.Poll(c, r);
+                        ZalriVel.Runtime.Interrupts.Poll(c, memory);
                         c.V0 = m.ReadU32(c.A1 + 0U);
                         c.A0 = (c.A0 + 1U);
                         c.V1 = m.ReadU16(c.V0 + 2U);
@@ -477,7 +477,7 @@ namespace Recompiled
                     c.V0 = 528482304U;
                     c.A1 = 1U;
                     c.RA = 2147583100U;
-                    MediEvil_game.func_8006820C(c, r);
+                    MediEvil_game.func_8006820C(c, memory);
                     m.WriteU32(c.S1 + 0U, c.S0);
                     c.V0 = 528482304U;
                 }
@@ -489,7 +489,7 @@ namespace Recompiled
                 c.V0 = (c.V0 | 32768U);
                 m.WriteU32(c.A0 + 76U, c.V0);
                 c.RA = 2147583136U;
-                MediEvil_game.func_8004847C(c, r);
+                MediEvil_game.func_8004847C(c, memory);
             }
             else
             {
@@ -508,9 +508,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800184B8(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_800184B8(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.V0 = 2148466688U;
             c.V0 = m.ReadU32(c.V0 - 8820U);
             c.A2 = m.ReadU32(c.V0 + 20U);
@@ -521,7 +521,7 @@ namespace Recompiled
             // head must be non-zero. The walk ends at a next link of 0.
             for (; ; )
             {
-                ZalriVel.Runtime.Interrupts.Poll(c, r);
+                ZalriVel.Runtime.Interrupts.Poll(c, memory);
                 c.A0 = m.ReadU32(c.A2 + 8U);
                 // A count of zero or below, compared as signed, leaves this node's records
                 // untouched.
@@ -534,7 +534,7 @@ namespace Recompiled
                     c.A1 = (c.A2 + 12U);
                     for (; ; )
                     {
-                        ZalriVel.Runtime.Interrupts.Poll(c, r);
+                        ZalriVel.Runtime.Interrupts.Poll(c, memory);
                         c.V1 = m.ReadU32(c.A1 + 0U);
                         c.A0 = (c.A0 - 1U);
                         c.V0 = m.ReadU16(c.V1 + 2U);
@@ -578,9 +578,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_80018548(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_80018548(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 32U);
             m.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U;
@@ -589,7 +589,7 @@ namespace Recompiled
             m.WriteU32(c.SP + 20U, c.S1);
             c.S1 = m.ReadU32(c.V0 + 144U);
             c.RA = 2147583340U;
-            MediEvil_game.func_80047FC8(c, r);
+            MediEvil_game.func_80047FC8(c, memory);
             c.V0 = m.ReadU32(c.S0 + 164U);
             c.V0 = m.ReadU32(c.V0 + 112U);
             c.V0 = m.ReadU32(c.V0 + 4U);
@@ -607,7 +607,7 @@ namespace Recompiled
             c.A1 = c.A0;
             m.WriteU8(c.V0 + 22U, (byte)c.V1);
             c.RA = 2147583428U;
-            MediEvil_game.func_80046D74(c, r);
+            MediEvil_game.func_80046D74(c, memory);
             // Leaves 0 in the slot, the empty value that func_800185DC_sf, func_8001861C and
             // func_8001866C test for.
             m.WriteU32(c.S1, 0U);
@@ -618,9 +618,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800185DC_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_800185DC_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.V0 = 528482304U;
             c.V0 = m.ReadU32(c.V0 + 164U);
             c.SP = (c.SP - 24U);
@@ -632,16 +632,16 @@ namespace Recompiled
             if (c.A0 != 0U) 
             {
                 c.RA = 2147583500U;
-                MediEvil_game.func_80058E2C(c, r);
+                MediEvil_game.func_80058E2C(c, memory);
             }
             c.RA = m.ReadU32(c.SP + 16U);
             c.SP = (c.SP + 24U);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_8001861C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_8001861C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.V0 = 528482304U;
             c.A1 = m.ReadU32(c.V0 + 164U);
             c.V0 = 1U;
@@ -663,9 +663,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_8001866C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_8001866C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.V0 = 528482304U;
             c.V0 = m.ReadU32(c.V0 + 164U);
             c.SP = (c.SP - 24U);
@@ -676,7 +676,7 @@ namespace Recompiled
             if (c.A0 != 0U) 
             {
                 c.RA = 2147583648U;
-                MediEvil_game.func_80058688(c, r);
+                MediEvil_game.func_80058688(c, memory);
                 // Clears the slot after func_80058688, so a second call does nothing.
                 m.WriteU32(c.S0, 0U);
             }
@@ -686,9 +686,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_800186B4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_800186B4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 32U);
             m.WriteU32(c.SP + 20U, c.S1);
             c.S1 = 528482304U;
@@ -705,21 +705,21 @@ namespace Recompiled
                 c.V0 = m.ReadU32(c.A0 + 112U);
                 c.A0 = m.ReadU32(c.V0 + 4U);
                 c.RA = 2147583732U;
-                MediEvil_game.func_80058614(c, r);
+                MediEvil_game.func_80058614(c, memory);
                 c.A0 = c.V0;
                 c.A1 = 60U;
                 c.A2 = 10U;
                 c.A3 = 0U;
                 m.WriteU32(c.S0, c.A0);
                 c.RA = 2147583756U;
-                MediEvil_game.func_80058BB8(c, r);
+                MediEvil_game.func_80058BB8(c, memory);
                 c.V1 = m.ReadU32(c.S1 + 164U);
                 c.V0 = m.ReadU32(c.V1 + 76U);
                 c.A0 = 44433U;
                 c.V0 = (c.V0 | 32768U);
                 m.WriteU32(c.V1 + 76U, c.V0);
                 c.RA = 2147583784U;
-                MediEvil_game.func_8005BB9C(c, r);
+                MediEvil_game.func_8005BB9C(c, memory);
                 c.V1 = m.ReadU16(c.V0 + 32U);
                 c.V1 = (c.V1 & 64511U);
                 m.WriteU16(c.V0 + 32U, (ushort)c.V1);
@@ -731,9 +731,9 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_8001874C_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_8001874C_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 24U);
             m.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U;
@@ -742,7 +742,7 @@ namespace Recompiled
             c.V0 = m.ReadU32(c.V0 + 144U);
             c.A0 = m.ReadU32(c.V0 + 0U);
             c.RA = 2147583860U;
-            MediEvil_game.func_80058D3C(c, r);
+            MediEvil_game.func_80058D3C(c, memory);
             // A zero result from func_80058D3C leads to func_8004847C(object, 3). The routine
             // returns 0 either way.
             if (c.V0 == 0U) 
@@ -750,7 +750,7 @@ namespace Recompiled
                 c.A0 = m.ReadU32(c.S0 + 164U);
                 c.A1 = 3U;
                 c.RA = 2147583880U;
-                MediEvil_game.func_8004847C(c, r);
+                MediEvil_game.func_8004847C(c, memory);
             }
             c.RA = m.ReadU32(c.SP + 20U);
             c.S0 = m.ReadU32(c.SP + 16U);
@@ -759,13 +759,13 @@ namespace Recompiled
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void func_8001879C_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory r)
+        public static void func_8001879C_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)r;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
             c.SP = (c.SP - 24U);
             m.WriteU32(c.SP + 16U, c.RA);
             c.RA = 2147583916U;
-            MediEvil_game.func_80047FC8(c, r);
+            MediEvil_game.func_80047FC8(c, memory);
             c.V0 = 528482304U;
             c.V0 = m.ReadU32(c.V0 + 164U);
             c.V0 = m.ReadU32(c.V0 + 12U);
@@ -784,7 +784,7 @@ namespace Recompiled
             }
             c.A1 = 1U;
             c.RA = 2147583968U;
-            MediEvil_game.func_80046D74(c, r);
+            MediEvil_game.func_80046D74(c, memory);
             c.RA = m.ReadU32(c.SP + 16U);
             c.SP = (c.SP + 24U);
         }
