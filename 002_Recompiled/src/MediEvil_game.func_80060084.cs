@@ -10,7 +10,7 @@ public static partial class MediEvil_game
     public static void func_80060084(CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
          // m must be a PSMemory, or this cast throws InvalidCastException.
-         var dmem = (ZalriVel.Runtime.Memory.PSMemory)m;
+         var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 
         void MultiplySigned(uint x, uint y)
         {
@@ -53,48 +53,48 @@ public static partial class MediEvil_game
             }
         }
 
-        c.T2 = dmem.ReadU32(c.SP + 0x70u);
+        c.T2 = mem.ReadU32(c.SP + 0x70u);
         c.T3 = 1u;
         if (c.T2 == c.T3)
         {
-            c.T2 = dmem.ReadU32(c.SP + 0x74u);
+            c.T2 = mem.ReadU32(c.SP + 0x74u);
             c.V0 = 0x40u;
             if (c.T2 == c.T3)
             {
-                c.V1 = dmem.ReadU32(c.SP + 0x48u);
-                dmem.WriteU8(c.V1, (byte)c.V0);
+                c.V1 = mem.ReadU32(c.SP + 0x48u);
+                mem.WriteU8(c.V1, (byte)c.V0);
             }
             else
             {
-                c.V0 = dmem.ReadU32(c.SP + 0x48u);
+                c.V0 = mem.ReadU32(c.SP + 0x48u);
                 c.V0 = c.V0 - 2u;
-                dmem.WriteU32(c.SP + 0x48u, c.V0);
+                mem.WriteU32(c.SP + 0x48u, c.V0);
             }
             c.V1 = c.S6 << 16;
-            c.T2 = dmem.ReadU16(c.SP + 0x88u);
-            c.T3 = dmem.ReadU32(c.SP + 0x48u);
+            c.T2 = mem.ReadU16(c.SP + 0x88u);
+            c.T3 = mem.ReadU32(c.SP + 0x48u);
             c.V0 = c.T2 << 16;
             // Both operands are shifted into the upper halfword, so this compares the low 16 bits
             // as signed values. The same pattern recurs throughout.
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
-            dmem.WriteU32(c.SP + 0x64u, c.T3);
+            mem.WriteU32(c.SP + 0x64u, c.T3);
             if (c.V0 != 0u)
             {
-                dmem.WriteU16(c.SP + 0x88u, (ushort)c.S6);
+                mem.WriteU16(c.SP + 0x88u, (ushort)c.S6);
             }
-            c.T3 = dmem.ReadU16(c.SP + 0x98u);
+            c.T3 = mem.ReadU16(c.SP + 0x98u);
             c.V1 = c.S3 << 16;
             c.V0 = c.T3 << 16;
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
             if (c.V0 != 0u)
             {
-                dmem.WriteU16(c.SP + 0x98u, (ushort)c.S3);
+                mem.WriteU16(c.SP + 0x98u, (ushort)c.S3);
             }
-            c.T2 = dmem.ReadU16(c.SP + 0x80u);
-            c.T3 = dmem.ReadU16(c.SP + 0x98u);
+            c.T2 = mem.ReadU16(c.SP + 0x80u);
+            c.T3 = mem.ReadU16(c.SP + 0x98u);
             c.T2 = c.T2 + c.T3;
-            dmem.WriteU16(c.SP + 0x80u, (ushort)c.T2);
-            c.T2 = dmem.ReadU16(c.SP + 0x90u);
+            mem.WriteU16(c.SP + 0x80u, (ushort)c.T2);
+            c.T2 = mem.ReadU16(c.SP + 0x90u);
             // Closing a line bumps the line count. SP+0x90 keeps the highest count seen.
             c.FP = c.FP + 1u;
             c.V0 = c.T2 << 16;
@@ -103,52 +103,52 @@ public static partial class MediEvil_game
             c.S6 = 0u;
             if (c.V0 != 0u)
             {
-                dmem.WriteU16(c.SP + 0x90u, (ushort)c.FP);
+                mem.WriteU16(c.SP + 0x90u, (ushort)c.FP);
             }
             c.S3 = c.S6;
             c.T3 = 1u;
-            dmem.WriteU16(c.SP + 0xA0u, (ushort)0);
-            dmem.WriteU32(c.SP + 0x50u, c.T3);
-            dmem.WriteU32(c.SP + 0x70u, 0u);
+            mem.WriteU16(c.SP + 0xA0u, (ushort)0);
+            mem.WriteU32(c.SP + 0x50u, c.T3);
+            mem.WriteU32(c.SP + 0x70u, 0u);
         }
         else
         {
             c.T2 = 1u;
-            c.T3 = dmem.ReadU32(c.SP + 0x6Cu);
+            c.T3 = mem.ReadU32(c.SP + 0x6Cu);
             if (c.T3 == c.T2)
             {
-                c.T3 = dmem.ReadU16(c.SP + 0xA8u);
-                c.V0 = dmem.ReadU32(c.SP + 0x4Cu);
-                c.V1 = dmem.ReadU32(c.SP + 0x48u);
-                dmem.WriteU32(c.SP + 0x68u, 0u);
-                dmem.WriteU32(c.SP + 0x6Cu, 0u);
+                c.T3 = mem.ReadU16(c.SP + 0xA8u);
+                c.V0 = mem.ReadU32(c.SP + 0x4Cu);
+                c.V1 = mem.ReadU32(c.SP + 0x48u);
+                mem.WriteU32(c.SP + 0x68u, 0u);
+                mem.WriteU32(c.SP + 0x6Cu, 0u);
                 c.T3 = c.T3 + c.T2;
                 c.T2 = 2u;
-                dmem.WriteU16(c.SP + 0xA8u, (ushort)c.T3);
-                dmem.WriteU32(c.SP + 0x50u, c.T2);
-                dmem.WriteU16(c.V0, (ushort)c.FP);
-                dmem.WriteU16(c.V0 + 2u, (ushort)0);
-                dmem.WriteU16(c.V0 + 4u, (ushort)0);
-                dmem.WriteU16(c.V0 + 6u, (ushort)0);
-                dmem.WriteU32(c.V0 + 8u, c.V1);
-                c.T3 = dmem.ReadU16(c.SP + 0xA0u);
+                mem.WriteU16(c.SP + 0xA8u, (ushort)c.T3);
+                mem.WriteU32(c.SP + 0x50u, c.T2);
+                mem.WriteU16(c.V0, (ushort)c.FP);
+                mem.WriteU16(c.V0 + 2u, (ushort)0);
+                mem.WriteU16(c.V0 + 4u, (ushort)0);
+                mem.WriteU16(c.V0 + 6u, (ushort)0);
+                mem.WriteU32(c.V0 + 8u, c.V1);
+                c.T3 = mem.ReadU16(c.SP + 0xA0u);
                 c.V1 = c.T3 << 16;
                 // (x<<16)>>14 sign-extends the halfword and multiplies it by 4, giving a word
                 // offset.
                 c.V1 = (uint)((int)c.V1 >> 14);
                 c.V1 = c.V1 + c.V0;
                 c.V0 = c.V0 + 24u;
-                dmem.WriteU32(c.V1 + 12u, 0u);
-                dmem.WriteU32(c.SP + 0x4Cu, c.V0);
-                dmem.WriteU16(c.V0 + 2u, (ushort)0);
+                mem.WriteU32(c.V1 + 12u, 0u);
+                mem.WriteU32(c.SP + 0x4Cu, c.V0);
+                mem.WriteU16(c.V0 + 2u, (ushort)0);
             }
         }
 
-        c.T2 = dmem.ReadU32(c.SP + 0x78u);
+        c.T2 = mem.ReadU32(c.SP + 0x78u);
         if (c.T2 != 0u)
         {
-            c.V1 = dmem.ReadU32(c.SP + 0x4Cu);
-            c.T3 = dmem.ReadU32(c.SP + 0x54u);
+            c.V1 = mem.ReadU32(c.SP + 0x4Cu);
+            c.T3 = mem.ReadU32(c.SP + 0x54u);
             c.V1 = c.V1 - 24u;
             c.V0 = (uint)(c.V1 < c.T3 ? 1 : 0);
             if (c.V0 == 0u)
@@ -159,22 +159,22 @@ public static partial class MediEvil_game
                 do
                 {
                     Interrupts.Poll(c, m);
-                    c.A0 = dmem.ReadU16(c.V1 + 2u);
+                    c.A0 = mem.ReadU16(c.V1 + 2u);
                     c.V0 = c.A0 & 1u;
                     if (c.V0 == 0u)
                     {
                         Interrupts.Poll(c, m);
-                        c.T2 = dmem.ReadU32(c.SP + 0x78u);
+                        c.T2 = mem.ReadU32(c.SP + 0x78u);
                         c.V0 = c.A0 | c.T2;
-                        dmem.WriteU16(c.V1 + 2u, (ushort)c.V0);
+                        mem.WriteU16(c.V1 + 2u, (ushort)c.V0);
                         break;
                     }
-                    c.T2 = dmem.ReadU32(c.SP + 0x54u);
+                    c.T2 = mem.ReadU32(c.SP + 0x54u);
                     c.V1 = c.V1 - 24u;
                     c.V0 = (uint)(c.V1 < c.T2 ? 1 : 0);
                 } while (c.V0 == 0u);
             }
-            dmem.WriteU32(c.SP + 0x78u, 0u);
+            mem.WriteU32(c.SP + 0x78u, 0u);
         }
 
         // A nonzero S4 hands off to func_8005F7B4 and returns. None of the panel is built, and the
@@ -185,8 +185,8 @@ public static partial class MediEvil_game
             return;
         }
 
-        c.A0 = dmem.ReadU32(c.SP + 0x4Cu);
-        c.T3 = dmem.ReadU32(c.SP + 0x54u);
+        c.A0 = mem.ReadU32(c.SP + 0x4Cu);
+        c.T3 = mem.ReadU32(c.SP + 0x54u);
         // Counts the 24-byte entries from [SP+0x54] up to [SP+0x4C], plus one for the terminator
         // written below. The shift-and-add steps multiply by 0x55555555; negating that is the same
         // as multiplying by 0xAAAAAAAB, the inverse of 3 mod 2^32. So a distance that is a
@@ -205,13 +205,13 @@ public static partial class MediEvil_game
         c.V0 = 0u - c.V0;
         c.V0 = (uint)((int)c.V0 >> 3);
         c.V0 = c.V0 + 1u;
-        dmem.WriteU16(c.SP + 0xB8u, (ushort)c.V0);
+        mem.WriteU16(c.SP + 0xB8u, (ushort)c.V0);
         c.V0 = uint.MaxValue;
         // Terminator entry: 0xFFFF at +0 and flags 0. It is counted in SP+0xB8.
-        dmem.WriteU16(c.A0, (ushort)c.V0);
-        dmem.WriteU16(c.A0 + 2u, (ushort)0);
-        c.T2 = dmem.ReadU16(c.SP + 0x98u);
-        c.T3 = dmem.ReadU16(c.SP + 0xD0u);
+        mem.WriteU16(c.A0, (ushort)c.V0);
+        mem.WriteU16(c.A0 + 2u, (ushort)0);
+        c.T2 = mem.ReadU16(c.SP + 0x98u);
+        c.T3 = mem.ReadU16(c.SP + 0xD0u);
         c.V0 = c.T2 << 16;
         c.V1 = c.T3 << 16;
         c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
@@ -219,25 +219,25 @@ public static partial class MediEvil_game
         if (c.V0 != 0u)
         {
             c.T2 = c.T3;
-            dmem.WriteU16(c.SP + 0x98u, (ushort)c.T2);
+            mem.WriteU16(c.SP + 0x98u, (ushort)c.T2);
             // x*2+x, shifted left 2, plus x, is 13*x. Example: 4 gives 52.
             c.V0 = c.A0 << 1;
             c.V0 = c.V0 + c.A0;
             c.V0 = c.V0 << 2;
             c.V0 = c.V0 + c.A0;
-            dmem.WriteU16(c.SP + 0x88u, (ushort)c.V0);
+            mem.WriteU16(c.SP + 0x88u, (ushort)c.V0);
         }
 
-        c.T3 = dmem.ReadU32(c.SP + 0x60u);
-        c.V0 = dmem.ReadU32(c.T3 + 4u);
+        c.T3 = mem.ReadU32(c.SP + 0x60u);
+        c.V0 = mem.ReadU32(c.T3 + 4u);
         c.A1 = 0u;
         if ((int)c.V0 > 0)
         {
-            c.V0 = dmem.ReadU32(c.SP + 0x5Cu);
-            c.T3 = dmem.ReadU32(c.SP + 0x58u);
+            c.V0 = mem.ReadU32(c.SP + 0x5Cu);
+            c.T3 = mem.ReadU32(c.SP + 0x58u);
             c.T2 = c.V0;
             c.T2 = c.T2 - 12u;
-            dmem.WriteU32(c.SP + 0x5Cu, c.T2);
+            mem.WriteU32(c.SP + 0x5Cu, c.T2);
             if (c.V0 != c.T3)
             {
                 c.A0 = c.T2;
@@ -245,24 +245,24 @@ public static partial class MediEvil_game
                 {
                     Interrupts.Poll(c, m);
                     c.V0 = c.A1 << 16;
-                    c.V1 = (uint)(short)dmem.ReadU16(c.A0 + 8u);
+                    c.V1 = (uint)(short)mem.ReadU16(c.A0 + 8u);
                     c.V0 = (uint)((int)c.V0 >> 16);
                     c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
-                    c.V1 = dmem.ReadU16(c.A0 + 8u);
+                    c.V1 = mem.ReadU16(c.A0 + 8u);
                     if (c.V0 != 0u)
                     {
                         c.A1 = c.V1;
                     }
-                    c.V0 = (uint)(short)dmem.ReadU16(c.A0 + 8u);
-                    c.V1 = (uint)(short)dmem.ReadU16(c.A0 + 10u);
-                    c.T2 = dmem.ReadU32(c.SP + 0x54u);
+                    c.V0 = (uint)(short)mem.ReadU16(c.A0 + 8u);
+                    c.V1 = (uint)(short)mem.ReadU16(c.A0 + 10u);
+                    c.T2 = mem.ReadU32(c.SP + 0x54u);
                     c.S3 = c.V0 - 1u;
                     // index*24 turns an entry index into a byte offset from [SP+0x54].
                     c.V0 = c.V1 << 1;
                     c.V0 = c.V0 + c.V1;
                     c.V0 = c.V0 << 3;
                     c.V1 = c.T2 + c.V0;
-                    dmem.WriteU32(c.SP + 0x4Cu, c.V1);
+                    mem.WriteU32(c.SP + 0x4Cu, c.V1);
                     if ((int)c.S3 >= 0)
                     {
                         c.V0 = c.S3 << 1;
@@ -272,14 +272,14 @@ public static partial class MediEvil_game
                         do
                         {
                             Interrupts.Poll(c, m);
-                            c.V0 = dmem.ReadU32(c.V1 + 16u);
-                            c.T3 = dmem.ReadU32(c.SP + 0x60u);
-                            c.S1 = dmem.ReadU8(c.V0 + 2u);
-                            c.V0 = dmem.ReadU32(c.T3 + 8u);
+                            c.V0 = mem.ReadU32(c.V1 + 16u);
+                            c.T3 = mem.ReadU32(c.SP + 0x60u);
+                            c.S1 = mem.ReadU8(c.V0 + 2u);
+                            c.V0 = mem.ReadU32(c.T3 + 8u);
                             c.V0 = (uint)((int)c.V0 < (int)c.S1 ? 1 : 0);
                             if (c.V0 != 0u)
                             {
-                                dmem.WriteU32(c.T3 + 8u, c.S1);
+                                mem.WriteU32(c.T3 + 8u, c.S1);
                             }
                             c.S3 = c.S3 - 1u;
                             c.V1 = c.V1 - 24u;
@@ -287,20 +287,20 @@ public static partial class MediEvil_game
                     }
                     c.V0 = c.A0;
                     c.A0 = c.A0 - 12u;
-                    c.T2 = dmem.ReadU32(c.SP + 0x5Cu);
-                    c.T3 = dmem.ReadU32(c.SP + 0x58u);
+                    c.T2 = mem.ReadU32(c.SP + 0x5Cu);
+                    c.T3 = mem.ReadU32(c.SP + 0x58u);
                     c.T2 = c.T2 - 12u;
-                    dmem.WriteU32(c.SP + 0x5Cu, c.T2);
+                    mem.WriteU32(c.SP + 0x5Cu, c.T2);
                 } while (c.V0 != c.T3);
             }
-            c.T2 = dmem.ReadU32(c.SP + 0x60u);
+            c.T2 = mem.ReadU32(c.SP + 0x60u);
             c.V0 = c.A1 << 16;
-            c.A0 = dmem.ReadU32(c.T2 + 8u);
+            c.A0 = mem.ReadU32(c.T2 + 8u);
             c.V0 = (uint)((int)c.V0 >> 16);
             // The widest glyph times the longest line gives the smallest width that fits every
             // line.
             MultiplySigned(c.A0, c.V0);
-            c.T2 = dmem.ReadU16(c.SP + 0x88u);
+            c.T2 = mem.ReadU16(c.SP + 0x88u);
             c.V0 = c.T2 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.S1 = c.LO;
@@ -308,14 +308,14 @@ public static partial class MediEvil_game
             c.V1 = c.S1 << 16;
             if (c.V0 != 0u)
             {
-                c.T3 = dmem.ReadU16(c.SP + 0xC0u);
+                c.T3 = mem.ReadU16(c.SP + 0xC0u);
                 c.V0 = c.T3 << 16;
                 c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
-                dmem.WriteU16(c.SP + 0x88u, (ushort)c.S1);
+                mem.WriteU16(c.SP + 0x88u, (ushort)c.S1);
                 if (c.V0 != 0u)
                 {
-                    c.T2 = dmem.ReadU32(c.SP + 0x60u);
-                    c.V0 = dmem.ReadU16(c.T2 + 8u);
+                    c.T2 = mem.ReadU32(c.SP + 0x60u);
+                    c.V0 = mem.ReadU16(c.T2 + 8u);
                     // Rounds the panel width up to a whole, odd number of widest-glyph cells.
                     // Example: width 96 with cell 12 gives (12+95)/12 = 8, and |1 makes it 9, so
                     // the width becomes 108.
@@ -328,29 +328,29 @@ public static partial class MediEvil_game
                     c.S1 = c.V0 | 1u;
                     MultiplySigned(c.S1, c.A0);
                     c.T2 = c.LO;
-                    dmem.WriteU16(c.SP + 0xC0u, (ushort)c.T2);
+                    mem.WriteU16(c.SP + 0xC0u, (ushort)c.T2);
                 }
             }
-            c.V0 = dmem.ReadU16(c.S5 + 0x48u);
+            c.V0 = mem.ReadU16(c.S5 + 0x48u);
             c.V0 = c.V0 + 15u;
-            dmem.WriteU16(c.SP + 0xC8u, (ushort)c.V0);
+            mem.WriteU16(c.SP + 0xC8u, (ushort)c.V0);
         }
 
-        c.T2 = dmem.ReadU16(c.SP + 0x88u);
-        c.A2 = dmem.ReadU16(c.S5 + 0x48u);
+        c.T2 = mem.ReadU16(c.SP + 0x88u);
+        c.A2 = mem.ReadU16(c.S5 + 0x48u);
         c.V0 = c.T2 << 16;
-        c.T2 = dmem.ReadU16(c.SP + 0x90u);
+        c.T2 = mem.ReadU16(c.SP + 0x90u);
         MultiplySigned(c.T2, c.A2);
-        c.T3 = dmem.ReadU16(c.SP + 0xC0u);
+        c.T3 = mem.ReadU16(c.SP + 0xC0u);
         c.V1 = c.T3 << 16;
         c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
         c.A0 = c.LO;
         if (c.V0 != 0u)
         {
-            c.T3 = dmem.ReadU16(c.SP + 0x88u);
-            dmem.WriteU16(c.SP + 0xC0u, (ushort)c.T3);
+            c.T3 = mem.ReadU16(c.SP + 0x88u);
+            mem.WriteU16(c.SP + 0xC0u, (ushort)c.T3);
         }
-        c.T2 = dmem.ReadU16(c.SP + 0xC8u);
+        c.T2 = mem.ReadU16(c.SP + 0xC8u);
         c.V0 = c.A0 << 16;
         c.A1 = (uint)((int)c.V0 >> 16);
         c.V1 = c.T2 << 16;
@@ -358,9 +358,9 @@ public static partial class MediEvil_game
         c.V1 = c.A2 << 16;
         if (c.V0 != 0u)
         {
-            dmem.WriteU16(c.SP + 0xC8u, (ushort)c.A0);
+            mem.WriteU16(c.SP + 0xC8u, (ushort)c.A0);
         }
-        c.T3 = dmem.ReadU16(c.SP + 0xC8u);
+        c.T3 = mem.ReadU16(c.SP + 0xC8u);
         c.V1 = (uint)((int)c.V1 >> 16);
         c.V0 = c.T3 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -368,12 +368,12 @@ public static partial class MediEvil_game
         c.V0 = c.V0 + c.V1;
         DivideSigned(c.V0, c.V1);
         c.V0 = c.LO;
-        c.V1 = dmem.ReadU16(c.S5 + 0x44u);
+        c.V1 = mem.ReadU16(c.S5 + 0x44u);
         c.V1 = c.V1 & 1u;
         c.S6 = c.V0;
         if (c.V1 != 0u)
         {
-            c.A0 = (uint)(short)dmem.ReadU16(c.S5 + 0x5Au);
+            c.A0 = (uint)(short)mem.ReadU16(c.S5 + 0x5Au);
             // Scales the panel height by 4096 before dividing, so the quotient stored at S5+0x5A
             // is in 1/4096 units. Example: height 30 with 64 at +0x5A gives 122880 / ((64*15)>>6 =
             // 15) = 8192.
@@ -385,11 +385,11 @@ public static partial class MediEvil_game
                 c.V0 = (uint)((int)c.V0 >> 6);
                 DivideSigned(c.V1, c.V0);
                 c.V1 = c.LO;
-                dmem.WriteU16(c.S5 + 0x5Au, (ushort)c.V1);
+                mem.WriteU16(c.S5 + 0x5Au, (ushort)c.V1);
             }
             else
             {
-                c.T2 = dmem.ReadU16(c.SP + 0x80u);
+                c.T2 = mem.ReadU16(c.SP + 0x80u);
                 c.A1 = c.A1 << 12;
                 c.V0 = c.T2 << 16;
                 c.V0 = (uint)((int)c.V0 >> 16);
@@ -404,12 +404,12 @@ public static partial class MediEvil_game
                 c.V0 = c.V0 << 2;
                 DivideSigned(c.A1, c.V0);
                 c.A1 = c.LO;
-                dmem.WriteU16(c.S5 + 0x5Au, (ushort)c.A1);
+                mem.WriteU16(c.S5 + 0x5Au, (ushort)c.A1);
             }
         }
 
-        c.T2 = dmem.ReadU16(c.SP + 0xB8u);
-        c.T3 = dmem.ReadU16(c.SP + 0xB0u);
+        c.T2 = mem.ReadU16(c.SP + 0xB8u);
+        c.T3 = mem.ReadU16(c.SP + 0xB0u);
         c.V1 = c.T2 << 16;
         c.V1 = (uint)((int)c.V1 >> 16);
         c.V0 = c.V1 << 1;
@@ -432,14 +432,14 @@ public static partial class MediEvil_game
         c.V0 = c.S2 + 3u;
         c.V0 = c.V0 << 2;
         c.V1 = c.V1 + c.V0;
-        c.T2 = dmem.ReadU16(c.SP + 0xA8u);
-        c.T3 = dmem.ReadU32(c.SP + 0x60u);
+        c.T2 = mem.ReadU16(c.SP + 0xA8u);
+        c.T3 = mem.ReadU32(c.SP + 0x60u);
         c.V0 = c.T2 << 16;
         c.S0 = (uint)((int)c.V0 >> 16);
         c.V0 = c.S0 + 1u;
         c.V0 = c.V0 << 2;
         c.V1 = c.V1 + c.V0;
-        c.A0 = dmem.ReadU32(c.T3 + 4u);
+        c.A0 = mem.ReadU32(c.T3 + 4u);
         c.S1 = c.V1 + 0x40u;
         if ((int)c.A0 > 0)
         {
@@ -457,7 +457,7 @@ public static partial class MediEvil_game
         c.A1 = c.S5;
         // The new block's address is kept at GP+0x610. The code after each call reads it back from
         // there rather than from a register.
-        dmem.WriteU32(c.GP + 0x610u, c.A0);
+        mem.WriteU32(c.GP + 0x610u, c.A0);
         c.A2 = 0xC4u;
         c.RA = 0x800605C4u;
         func_800234C4(c, m);
@@ -466,61 +466,61 @@ public static partial class MediEvil_game
         // The (rows+3)*4 bytes at +0x24 hold the rows+1 row pointers stored from 657. They also
         // hold up to two more from 707, whose S0 carries on from the row loop.
         c.V0 = c.S2 << ((int)c.A2 & 31);
-        c.T0 = dmem.ReadU32(c.GP + 0x610u);
+        c.T0 = mem.ReadU32(c.GP + 0x610u);
         c.V0 = c.V0 + 12u;
         c.V1 = c.T0 + 0xC4u;
         // +0x20 points to the entry copy, which starts right after the 0xC4-byte header.
-        dmem.WriteU32(c.T0 + 0x20u, c.V1);
+        mem.WriteU32(c.T0 + 0x20u, c.V1);
         c.V1 = c.V1 + c.S4;
-        dmem.WriteU32(c.T0 + 0x2Cu, c.V1);
+        mem.WriteU32(c.T0 + 0x2Cu, c.V1);
         c.V1 = c.V1 + c.S3;
-        dmem.WriteU32(c.T0 + 0x24u, c.V1);
+        mem.WriteU32(c.T0 + 0x24u, c.V1);
         c.V1 = c.V1 + c.V0;
         c.V0 = c.S0 << ((int)c.A2 & 31);
         c.V0 = c.V0 + 4u;
-        dmem.WriteU32(c.T0 + 0x28u, c.V1);
+        mem.WriteU32(c.T0 + 0x28u, c.V1);
         c.V1 = c.V1 + c.V0;
-        dmem.WriteU32(c.T0 + 0x18u, c.V1);
-        c.T2 = dmem.ReadU16(c.SP + 0xC0u);
+        mem.WriteU32(c.T0 + 0x18u, c.V1);
+        c.T2 = mem.ReadU16(c.SP + 0xC0u);
         c.A3 = c.A1;
-        dmem.WriteU16(c.T0 + 0x54u, (ushort)c.T2);
-        c.T3 = dmem.ReadU16(c.SP + 0xC8u);
+        mem.WriteU16(c.T0 + 0x54u, (ushort)c.T2);
+        c.T3 = mem.ReadU16(c.SP + 0xC8u);
         c.A0 = c.T0 + 0x50u;
-        dmem.WriteU16(c.T0 + 0x56u, (ushort)c.T3);
+        mem.WriteU16(c.T0 + 0x56u, (ushort)c.T3);
         c.RA = 0x80060624u;
         func_8009EFC4(c, m);
-        c.A1 = dmem.ReadU32(c.GP + 0x610u);
-        c.A0 = dmem.ReadU16(c.A1 + 0x56u);
-        dmem.WriteU32(c.A1 + 0x1Cu, c.V0);
+        c.A1 = mem.ReadU32(c.GP + 0x610u);
+        c.A0 = mem.ReadU16(c.A1 + 0x56u);
+        mem.WriteU32(c.A1 + 0x1Cu, c.V0);
         // The height grows by 4, plus both values at S5+0x68 and S5+0x6A, plus 40 more when +8
         // holds that fixed address.
         c.A0 = c.A0 + 4u;
-        dmem.WriteU16(c.A1 + 0x56u, (ushort)c.A0);
-        c.V0 = dmem.ReadU16(c.S5 + 0x68u);
-        c.V1 = dmem.ReadU16(c.S5 + 0x6Au);
+        mem.WriteU16(c.A1 + 0x56u, (ushort)c.A0);
+        c.V0 = mem.ReadU16(c.S5 + 0x68u);
+        c.V1 = mem.ReadU16(c.S5 + 0x6Au);
         c.V0 = c.V0 + c.V1;
         c.A0 = c.A0 + c.V0;
         c.V0 = 0x800E0000u;
-        c.V1 = dmem.ReadU32(c.A1 + 8u);
+        c.V1 = mem.ReadU32(c.A1 + 8u);
         c.V0 = c.V0 - 0x5BE4u;
-        dmem.WriteU16(c.A1 + 0x56u, (ushort)c.A0);
+        mem.WriteU16(c.A1 + 0x56u, (ushort)c.A0);
         if (c.V1 == c.V0)
         {
             c.V0 = c.A0 + 40u;
-            dmem.WriteU16(c.A1 + 0x56u, (ushort)c.V0);
+            mem.WriteU16(c.A1 + 0x56u, (ushort)c.V0);
         }
         c.V0 = 0x100u;
-        c.T2 = dmem.ReadU16(c.SP + 0xC0u);
-        c.A0 = dmem.ReadU32(c.GP + 0x610u);
+        c.T2 = mem.ReadU16(c.SP + 0xC0u);
+        c.A0 = mem.ReadU32(c.GP + 0x610u);
         c.V1 = c.T2 << 16;
         // >>17 reads the halfword as signed and halves it. 0x100 minus half the width centres the
         // panel on x = 256. Example: width 200 gives 156.
         c.V1 = (uint)((int)c.V1 >> 17);
         c.V0 = c.V0 - c.V1;
-        dmem.WriteU16(c.A0 + 0x50u, (ushort)c.V0);
-        c.T3 = dmem.ReadU32(c.SP + 0xD8u);
+        mem.WriteU16(c.A0 + 0x50u, (ushort)c.V0);
+        c.T3 = mem.ReadU32(c.SP + 0xD8u);
         c.V0 = 120u;
-        c.V1 = dmem.ReadU16(c.A0 + 0x56u);
+        c.V1 = mem.ReadU16(c.A0 + 0x56u);
         // A zero flag at SP+0xD8 puts the panel's bottom at y = 208. Otherwise the panel is
         // centred on y = 120.
         if (c.T3 == 0u)
@@ -533,38 +533,38 @@ public static partial class MediEvil_game
             c.V1 = (uint)((int)c.V1 >> 17);
         }
         c.V0 = c.V0 - c.V1;
-        dmem.WriteU16(c.A0 + 0x52u, (ushort)c.V0);
+        mem.WriteU16(c.A0 + 0x52u, (ushort)c.V0);
 
-        c.T2 = dmem.ReadU32(c.SP + 0x60u);
-        c.V0 = dmem.ReadU32(c.T2 + 4u);
+        c.T2 = mem.ReadU32(c.SP + 0x60u);
+        c.V0 = mem.ReadU32(c.T2 + 4u);
         if ((int)c.V0 > 0)
         {
-            c.T3 = dmem.ReadU16(c.SP + 0xC0u);
-            c.V0 = dmem.ReadU32(c.T2 + 8u);
+            c.T3 = mem.ReadU16(c.SP + 0xC0u);
+            c.V0 = mem.ReadU32(c.T2 + 8u);
             c.V1 = c.T3 << 16;
             c.A0 = (uint)((int)c.V1 >> 16);
             // The column count is the panel width divided by the widest glyph. It is kept at +12
             // of the line table.
             DivideSigned(c.A0, c.V0);
             c.V0 = c.LO;
-            c.V1 = dmem.ReadU32(c.T2 + 4u);
+            c.V1 = mem.ReadU32(c.T2 + 4u);
             c.S3 = 0u;
-            dmem.WriteU32(c.T2 + 12u, c.V0);
+            mem.WriteU32(c.T2 + 12u, c.V0);
             if ((int)c.V1 > 0)
             {
-                c.T2 = dmem.ReadU32(c.SP + 0x5Cu);
+                c.T2 = mem.ReadU32(c.SP + 0x5Cu);
                 c.T1 = c.A0;
                 // Adding 8 then 12 lands on the count field (+8) of the line record after the one
                 // at [SP+0x5C]. Each line record is 12 bytes, with its count at +8 and its first
                 // entry index at +10.
                 c.A3 = c.T2 + 8u;
                 c.A3 = c.A3 + 12u;
-                c.T3 = dmem.ReadU32(c.SP + 0x60u);
+                c.T3 = mem.ReadU32(c.SP + 0x60u);
                 do
                 {
                     Interrupts.Poll(c, m);
-                    c.V1 = (uint)(short)dmem.ReadU16(c.A3);
-                    c.V0 = dmem.ReadU32(c.T3 + 8u);
+                    c.V1 = (uint)(short)mem.ReadU16(c.A3);
+                    c.V0 = mem.ReadU32(c.T3 + 8u);
                     MultiplySigned(c.V1, c.V0);
                     c.T2 = c.LO;
                     c.V0 = c.T2 << 16;
@@ -573,19 +573,19 @@ public static partial class MediEvil_game
                     // A line wider than the panel gets no left offset. Otherwise it is centred.
                     // Example: panel 108 with 5 cells of 12 gives (108-60)>>1 = 24.
                     c.V0 = c.V0 != 0u ? 0u : (c.T1 - c.V1) >> 1;
-                    dmem.WriteU16(c.SP + 0x88u, (ushort)c.V0);
-                    c.V0 = (uint)(short)dmem.ReadU16(c.A3);
-                    c.V1 = (uint)(short)dmem.ReadU16(c.A3 + 2u);
-                    c.T3 = dmem.ReadU32(c.SP + 0x54u);
+                    mem.WriteU16(c.SP + 0x88u, (ushort)c.V0);
+                    c.V0 = (uint)(short)mem.ReadU16(c.A3);
+                    c.V1 = (uint)(short)mem.ReadU16(c.A3 + 2u);
+                    c.T3 = mem.ReadU32(c.SP + 0x54u);
                     c.A1 = c.V0 - 1u;
                     c.V0 = c.V1 << 1;
                     c.V0 = c.V0 + c.V1;
                     c.V0 = c.V0 << 3;
                     c.V0 = c.T3 + c.V0;
-                    dmem.WriteU32(c.SP + 0x4Cu, c.V0);
+                    mem.WriteU32(c.SP + 0x4Cu, c.V0);
                     if ((int)c.A1 >= 0)
                     {
-                        c.T2 = dmem.ReadU16(c.SP + 0x88u);
+                        c.T2 = mem.ReadU16(c.SP + 0x88u);
                         c.V0 = c.T2 << 16;
                         c.T0 = (uint)((int)c.V0 >> 16);
                         c.V0 = c.A1 << 1;
@@ -594,18 +594,18 @@ public static partial class MediEvil_game
                         do
                         {
                             Interrupts.Poll(c, m);
-                            c.T3 = dmem.ReadU32(c.SP + 0x60u);
-                            c.A0 = dmem.ReadU32(c.T3 + 8u);
+                            c.T3 = mem.ReadU32(c.SP + 0x60u);
+                            c.A0 = mem.ReadU32(c.T3 + 8u);
                             // The column index counts down, so glyphs are placed from the last one
                             // in the line back to the first.
                             MultiplySigned(c.A1, c.A0);
-                            c.V1 = dmem.ReadU32(c.SP + 0x4Cu);
+                            c.V1 = mem.ReadU32(c.SP + 0x4Cu);
                             c.V1 = c.A2 + c.V1;
-                            c.V0 = dmem.ReadU32(c.V1 + 16u);
+                            c.V0 = mem.ReadU32(c.V1 + 16u);
                             c.A2 = c.A2 - 24u;
-                            c.V0 = dmem.ReadU8(c.V0 + 2u);
+                            c.V0 = mem.ReadU8(c.V0 + 2u);
                             c.A1 = c.A1 - 1u;
-                            dmem.WriteU8(c.V1 + 11u, (byte)c.S3);
+                            mem.WriteU8(c.V1 + 11u, (byte)c.S3);
                             c.A0 = c.A0 - c.V0;
                             // Glyph x is its cell start, plus half the spare room in the cell,
                             // plus the line offset. Example: cell 2, cell width 12, glyph 8,
@@ -615,33 +615,33 @@ public static partial class MediEvil_game
                             c.T2 = c.LO;
                             c.V0 = c.T2 + c.S1;
                             c.S1 = c.V0 + c.T0;
-                            dmem.WriteU16(c.V1 + 4u, (ushort)c.S1);
-                            dmem.WriteU16(c.V1 + 8u, (ushort)c.S1);
+                            mem.WriteU16(c.V1 + 4u, (ushort)c.S1);
+                            mem.WriteU16(c.V1 + 8u, (ushort)c.S1);
                         } while ((int)c.A1 >= 0);
                     }
-                    c.T3 = dmem.ReadU32(c.SP + 0x60u);
-                    c.V0 = dmem.ReadU32(c.T3 + 4u);
+                    c.T3 = mem.ReadU32(c.SP + 0x60u);
+                    c.V0 = mem.ReadU32(c.T3 + 4u);
                     c.S3 = c.S3 + 1u;
                     c.V0 = (uint)((int)c.S3 < (int)c.V0 ? 1 : 0);
                     c.A3 = c.A3 + 12u;
                 } while (c.V0 != 0u);
             }
-            c.A3 = dmem.ReadU32(c.GP + 0x610u);
+            c.A3 = mem.ReadU32(c.GP + 0x610u);
             c.A2 = 16u;
-            c.V1 = dmem.ReadU32(c.A3 + 0x18u);
-            c.A1 = dmem.ReadU32(c.SP + 0x60u);
+            c.V1 = mem.ReadU32(c.A3 + 0x18u);
+            c.A1 = mem.ReadU32(c.SP + 0x60u);
             c.V0 = c.V1 + 0x40u;
-            dmem.WriteU32(c.A3 + 0x30u, c.V0);
+            mem.WriteU32(c.A3 + 0x30u, c.V0);
             c.A0 = c.V0;
             c.V1 = c.V1 + 0x50u;
-            dmem.WriteU32(c.A3 + 0x34u, c.V1);
+            mem.WriteU32(c.A3 + 0x34u, c.V1);
             c.RA = 0x80060824u;
             func_800234C4(c, m);
-            c.A1 = dmem.ReadU32(c.SP + 0x58u);
-            c.T2 = dmem.ReadU32(c.SP + 0x60u);
-            c.V0 = dmem.ReadU32(c.GP + 0x610u);
-            c.V1 = dmem.ReadU32(c.T2 + 4u);
-            c.A0 = dmem.ReadU32(c.V0 + 0x34u);
+            c.A1 = mem.ReadU32(c.SP + 0x58u);
+            c.T2 = mem.ReadU32(c.SP + 0x60u);
+            c.V0 = mem.ReadU32(c.GP + 0x610u);
+            c.V1 = mem.ReadU32(c.T2 + 4u);
+            c.A0 = mem.ReadU32(c.V0 + 0x34u);
             c.A2 = c.V1 << 1;
             c.A2 = c.A2 + c.V1;
             c.A2 = c.A2 << 2;
@@ -649,54 +649,54 @@ public static partial class MediEvil_game
             func_800234C4(c, m);
         }
 
-        c.V1 = dmem.ReadU32(c.GP + 0x610u);
+        c.V1 = mem.ReadU32(c.GP + 0x610u);
         // +0x86 gets the row count from 340, and +0x88 gets the line count from SP+0xA8.
-        dmem.WriteU16(c.V1 + 0x86u, (ushort)c.S6);
-        c.T3 = dmem.ReadU16(c.SP + 0xA8u);
+        mem.WriteU16(c.V1 + 0x86u, (ushort)c.S6);
+        c.T3 = mem.ReadU16(c.SP + 0xA8u);
         c.V0 = 0x800E0000u;
-        dmem.WriteU16(c.V1 + 0x88u, (ushort)c.T3);
-        c.T2 = dmem.ReadU32(c.SP + 0xDCu);
+        mem.WriteU16(c.V1 + 0x88u, (ushort)c.T3);
+        c.T2 = mem.ReadU32(c.SP + 0xDCu);
         c.V0 = c.V0 + 0x5228u;
         c.A0 = c.V1;
         if (c.T2 != c.V0)
         {
-            c.V0 = dmem.ReadU8(c.T2);
+            c.V0 = mem.ReadU8(c.T2);
             c.V1 = ~c.V0;
             // Inverts each colour byte and doubles it, saturating at 0xFF. Example: 0xC0 inverts
             // to 0x3F and is stored as 0x7E. 0x40 inverts to 0xBF, and 0x17E would overflow, so
             // 0xFF is stored.
             c.V0 = ((c.V1 & 0xFFu) << 1) < 0x100u ? c.V1 << 1 : 0xFFu;
-            dmem.WriteU8(c.A0 + 0x80u, (byte)c.V0);
-            c.T3 = dmem.ReadU32(c.SP + 0xDCu);
-            c.V0 = dmem.ReadU8(c.T3 + 1u);
-            c.A0 = dmem.ReadU32(c.GP + 0x610u);
+            mem.WriteU8(c.A0 + 0x80u, (byte)c.V0);
+            c.T3 = mem.ReadU32(c.SP + 0xDCu);
+            c.V0 = mem.ReadU8(c.T3 + 1u);
+            c.A0 = mem.ReadU32(c.GP + 0x610u);
             c.V1 = ~c.V0;
             c.V0 = ((c.V1 & 0xFFu) << 1) < 0x100u ? c.V1 << 1 : 0xFFu;
-            dmem.WriteU8(c.A0 + 0x81u, (byte)c.V0);
-            c.T2 = dmem.ReadU32(c.SP + 0xDCu);
-            c.V0 = dmem.ReadU8(c.T2 + 2u);
-            c.A0 = dmem.ReadU32(c.GP + 0x610u);
+            mem.WriteU8(c.A0 + 0x81u, (byte)c.V0);
+            c.T2 = mem.ReadU32(c.SP + 0xDCu);
+            c.V0 = mem.ReadU8(c.T2 + 2u);
+            c.A0 = mem.ReadU32(c.GP + 0x610u);
             c.V1 = ~c.V0;
             c.V0 = ((c.V1 & 0xFFu) << 1) < 0x100u ? c.V1 << 1 : 0xFFu;
-            dmem.WriteU8(c.A0 + 0x82u, (byte)c.V0);
+            mem.WriteU8(c.A0 + 0x82u, (byte)c.V0);
         }
 
         c.V0 = c.S6 << 16;
         c.S3 = (uint)((int)c.V0 >> 16);
-        c.A0 = dmem.ReadU32(c.GP + 0x610u);
-        c.V1 = dmem.ReadU32(c.GP + 0x7D8u);
+        c.A0 = mem.ReadU32(c.GP + 0x610u);
+        c.V1 = mem.ReadU32(c.GP + 0x7D8u);
         c.V0 = 0x80u;
-        dmem.WriteU16(c.A0 + 0x7Cu, (ushort)c.V0);
+        mem.WriteU16(c.A0 + 0x7Cu, (ushort)c.V0);
         c.V0 = 6u;
-        dmem.WriteU32(c.A0 + 0xB4u, c.V0);
+        mem.WriteU32(c.A0 + 0xB4u, c.V0);
         c.V0 = 0x800F0000u;
-        dmem.WriteU32(c.A0 + 0x60u, c.V1);
+        mem.WriteU32(c.A0 + 0x60u, c.V1);
         c.V1 = 0xC0000u;
-        c.V0 = dmem.ReadU32(c.V0 + 0x192Cu);
-        c.S0 = dmem.ReadU32(c.A0 + 0x24u);
+        c.V0 = mem.ReadU32(c.V0 + 0x192Cu);
+        c.S0 = mem.ReadU32(c.A0 + 0x24u);
         // Only bits 18 and 19 of the word read from the fixed address are kept.
         c.V0 = c.V0 & c.V1;
-        dmem.WriteU32(c.A0 + 0x64u, c.V0);
+        mem.WriteU32(c.A0 + 0x64u, c.V0);
         // One sprite per row, rows+1 in all. Each pointer is stored into the +0x24 array in order.
         if ((int)c.S3 >= 0)
         {
@@ -705,31 +705,31 @@ public static partial class MediEvil_game
             {
                 Interrupts.Poll(c, m);
                 c.A1 = 0x800D0000u;
-                c.V1 = dmem.ReadU32(c.GP + 0x610u);
-                c.T3 = dmem.ReadU16(c.SP + 0x98u);
+                c.V1 = mem.ReadU32(c.GP + 0x610u);
+                c.T3 = mem.ReadU16(c.SP + 0x98u);
                 c.A1 = c.A1 - 0x1B10u;
-                dmem.WriteU32(c.SP + 0x10u, 0u);
-                dmem.WriteU32(c.SP + 0x14u, 0u);
-                c.V0 = (uint)(short)dmem.ReadU16(c.V1 + 0x54u);
+                mem.WriteU32(c.SP + 0x10u, 0u);
+                mem.WriteU32(c.SP + 0x14u, 0u);
+                c.V0 = (uint)(short)mem.ReadU16(c.V1 + 0x54u);
                 c.S3 = c.S3 - 1u;
-                dmem.WriteU32(c.SP + 0x18u, c.V0);
-                c.V0 = (uint)(short)dmem.ReadU16(c.S5 + 0x48u);
+                mem.WriteU32(c.SP + 0x18u, c.V0);
+                c.V0 = (uint)(short)mem.ReadU16(c.S5 + 0x48u);
                 c.A3 = c.T3 << 16;
-                dmem.WriteU32(c.SP + 0x1Cu, c.V0);
-                c.A2 = dmem.ReadU32(c.V1 + 0x1Cu);
+                mem.WriteU32(c.SP + 0x1Cu, c.V0);
+                c.A2 = mem.ReadU32(c.V1 + 0x1Cu);
                 c.A3 = (uint)((int)c.A3 >> 16);
                 c.RA = 0x80060978u;
                 func_800A6758(c, m);
                 c.A1 = 0u;
-                dmem.WriteU32(c.S0, c.V0);
-                dmem.WriteU16(c.V0 + 0x16u, (ushort)0);
-                c.A0 = dmem.ReadU32(c.S0);
+                mem.WriteU32(c.S0, c.V0);
+                mem.WriteU16(c.V0 + 0x16u, (ushort)0);
+                c.A0 = mem.ReadU32(c.S0);
                 c.A2 = 1u;
                 c.RA = 0x80060990u;
                 func_800A78C0(c, m);
                 c.A1 = 1u;
                 c.A2 = c.A1;
-                c.A0 = dmem.ReadU32(c.S0);
+                c.A0 = mem.ReadU32(c.S0);
                 c.S0 = c.S0 + 4u;
                 c.RA = 0x800609A4u;
                 func_800A78C0(c, m);
@@ -740,126 +740,126 @@ public static partial class MediEvil_game
         c.S3 = 1u;
         c.S2 = c.S5 + 2u;
         c.S1 = c.SP + 0x22u;
-        c.V1 = dmem.ReadU32(c.GP + 0x610u);
+        c.V1 = mem.ReadU32(c.GP + 0x610u);
         c.V0 = c.S6 + c.S3;
         // +0x78 counts the sprites created: rows+1 so far, plus one for each extra made below.
-        dmem.WriteU16(c.V1 + 0x78u, (ushort)c.V0);
+        mem.WriteU16(c.V1 + 0x78u, (ushort)c.V0);
         // Two passes read SP+0x22 then SP+0x20, paired with S5+0x6A then S5+0x68. A zero halfword
         // creates nothing. Bit 15 picks one of two fixed addresses, and the low 15 bits are passed
         // in A3.
         do
         {
             Interrupts.Poll(c, m);
-            c.V0 = (uint)(short)dmem.ReadU16(c.S1);
+            c.V0 = (uint)(short)mem.ReadU16(c.S1);
             if (c.V0 != 0u)
             {
                 c.A1 = (c.V0 & 0x8000u) == 0u ? 0x800D0000u - 0x1B10u : 0x800D0000u - 0x1B04u;
-                c.A3 = dmem.ReadU16(c.S1);
-                c.V0 = dmem.ReadU32(c.GP + 0x610u);
-                dmem.WriteU32(c.SP + 0x10u, 0u);
-                dmem.WriteU32(c.SP + 0x14u, 0u);
-                c.V0 = (uint)(short)dmem.ReadU16(c.V0 + 0x54u);
-                dmem.WriteU32(c.SP + 0x18u, c.V0);
-                c.V1 = dmem.ReadU16(c.S5 + 0x48u);
-                c.V0 = dmem.ReadU16(c.S2 + 0x68u);
+                c.A3 = mem.ReadU16(c.S1);
+                c.V0 = mem.ReadU32(c.GP + 0x610u);
+                mem.WriteU32(c.SP + 0x10u, 0u);
+                mem.WriteU32(c.SP + 0x14u, 0u);
+                c.V0 = (uint)(short)mem.ReadU16(c.V0 + 0x54u);
+                mem.WriteU32(c.SP + 0x18u, c.V0);
+                c.V1 = mem.ReadU16(c.S5 + 0x48u);
+                c.V0 = mem.ReadU16(c.S2 + 0x68u);
                 MultiplySigned(c.V1, c.V0);
                 c.A0 = 0u;
-                c.A2 = dmem.ReadU32(c.GP + 0x5E0u);
+                c.A2 = mem.ReadU32(c.GP + 0x5E0u);
                 c.A3 = c.A3 & 0x7FFFu;
                 c.T2 = c.LO;
                 c.V0 = c.T2 << 16;
                 c.V0 = (uint)((int)c.V0 >> 16);
-                dmem.WriteU32(c.SP + 0x1Cu, c.V0);
+                mem.WriteU32(c.SP + 0x1Cu, c.V0);
                 c.RA = 0x80060A38u;
                 func_800A6758(c, m);
                 c.A0 = c.V0;
                 c.A1 = 0u;
                 c.A2 = 1u;
-                dmem.WriteU32(c.S0, c.A0);
+                mem.WriteU32(c.S0, c.A0);
                 c.RA = 0x80060A4Cu;
                 func_800A78C0(c, m);
                 c.A1 = 1u;
-                c.A0 = dmem.ReadU32(c.S0);
+                c.A0 = mem.ReadU32(c.S0);
                 c.A2 = c.A1;
                 c.RA = 0x80060A5Cu;
                 func_800A78C0(c, m);
-                c.V1 = dmem.ReadU32(c.GP + 0x610u);
-                c.V0 = dmem.ReadU16(c.V1 + 0x78u);
+                c.V1 = mem.ReadU32(c.GP + 0x610u);
+                c.V0 = mem.ReadU16(c.V1 + 0x78u);
                 c.S0 = c.S0 + 4u;
                 c.V0 = c.V0 + 1u;
-                dmem.WriteU16(c.V1 + 0x78u, (ushort)c.V0);
+                mem.WriteU16(c.V1 + 0x78u, (ushort)c.V0);
             }
             c.S2 = c.S2 - 2u;
             c.S3 = c.S3 - 1u;
             c.S1 = c.S1 - 2u;
         } while ((int)c.S3 >= 0);
 
-        c.T3 = dmem.ReadU16(c.SP + 0xB8u);
-        c.V1 = dmem.ReadU32(c.GP + 0x610u);
-        c.T2 = dmem.ReadU32(c.SP + 0x54u);
+        c.T3 = mem.ReadU16(c.SP + 0xB8u);
+        c.V1 = mem.ReadU32(c.GP + 0x610u);
+        c.T2 = mem.ReadU32(c.SP + 0x54u);
         c.V0 = c.T3 << 16;
         c.S3 = (uint)((int)c.V0 >> 16);
-        dmem.WriteU32(c.SP + 0x4Cu, c.T2);
-        c.S4 = dmem.ReadU32(c.V1 + 0x2Cu);
+        mem.WriteU32(c.SP + 0x4Cu, c.T2);
+        c.S4 = mem.ReadU32(c.V1 + 0x2Cu);
         c.S6 = 0u;
         // Only entries with bit 0 set get sprites. Each one takes two 28-byte records from the
         // +0x2C region, and S4 advances past both.
         if ((int)c.S3 > 0)
         {
-            c.T3 = dmem.ReadU16(c.SP + 0xC0u);
+            c.T3 = mem.ReadU16(c.SP + 0xC0u);
             c.V0 = c.T3 << 16;
             c.V0 = (uint)((int)c.V0 >> 17);
-            dmem.WriteU32(c.SP + 0xE4u, c.V0);
+            mem.WriteU32(c.SP + 0xE4u, c.V0);
             c.FP = 1u;
             c.S7 = 0xE1000000u;
             c.S7 = c.S7 | 0x200u;
             do
             {
                 Interrupts.Poll(c, m);
-                c.S1 = dmem.ReadU32(c.SP + 0x4Cu);
-                c.V0 = dmem.ReadU16(c.S1 + 2u);
+                c.S1 = mem.ReadU32(c.SP + 0x4Cu);
+                c.V0 = mem.ReadU16(c.S1 + 2u);
                 c.V0 = c.V0 & 1u;
                 if (c.V0 != 0u)
                 {
-                    c.V0 = dmem.ReadU32(c.S1 + 16u);
-                    c.V1 = dmem.ReadU16(c.S5 + 0x4Au);
-                    c.A0 = dmem.ReadU16(c.S1 + 2u);
-                    c.V0 = dmem.ReadU8(c.V0 + 3u);
-                    dmem.WriteU32(c.S1 + 12u, c.S4);
+                    c.V0 = mem.ReadU32(c.S1 + 16u);
+                    c.V1 = mem.ReadU16(c.S5 + 0x4Au);
+                    c.A0 = mem.ReadU16(c.S1 + 2u);
+                    c.V0 = mem.ReadU8(c.V0 + 3u);
+                    mem.WriteU32(c.S1 + 12u, c.S4);
                     c.V0 = c.V0 >> 1;
                     c.V1 = c.V1 - c.V0;
                     c.V0 = c.A0 & 2u;
                     // Vertical centre: the base y at S5+0x4A minus half the glyph height, read
                     // from byte +3 of the glyph data.
-                    dmem.WriteU16(c.S1 + 6u, (ushort)c.V1);
+                    mem.WriteU16(c.S1 + 6u, (ushort)c.V1);
                     // Flag bit 2 centres the glyph in the panel, and bit 4 right-aligns it. With
                     // neither set, the glyph is nudged by half its width mod 10.
                     if (c.V0 != 0u)
                     {
-                        c.V0 = dmem.ReadU32(c.S1 + 16u);
-                        c.V0 = dmem.ReadU8(c.V0 + 2u);
-                        c.T2 = dmem.ReadU32(c.SP + 0xE4u);
+                        c.V0 = mem.ReadU32(c.S1 + 16u);
+                        c.V0 = mem.ReadU8(c.V0 + 2u);
+                        c.T2 = mem.ReadU32(c.SP + 0xE4u);
                         c.V0 = c.V0 >> 1;
                         c.V0 = c.T2 - c.V0;
                         c.V0 = c.S6 + c.V0;
-                        dmem.WriteU16(c.S1 + 4u, (ushort)c.V0);
+                        mem.WriteU16(c.S1 + 4u, (ushort)c.V0);
                     }
                     else
                     {
                         c.V0 = c.A0 & 4u;
                         if (c.V0 != 0u)
                         {
-                            c.V0 = dmem.ReadU32(c.S1 + 16u);
-                            c.T3 = dmem.ReadU16(c.SP + 0xC0u);
-                            c.V0 = dmem.ReadU8(c.V0 + 2u);
+                            c.V0 = mem.ReadU32(c.S1 + 16u);
+                            c.T3 = mem.ReadU16(c.SP + 0xC0u);
+                            c.V0 = mem.ReadU8(c.V0 + 2u);
                             c.V0 = c.T3 - c.V0;
                             c.V0 = c.S6 + c.V0;
-                            dmem.WriteU16(c.S1 + 4u, (ushort)c.V0);
+                            mem.WriteU16(c.S1 + 4u, (ushort)c.V0);
                         }
                         else
                         {
-                            c.V0 = dmem.ReadU32(c.S1 + 16u);
-                            c.V1 = dmem.ReadU8(c.V0 + 2u);
+                            c.V0 = mem.ReadU32(c.S1 + 16u);
+                            c.V1 = mem.ReadU8(c.V0 + 2u);
                             // Unsigned multiply by 0xCCCCCCCD, then HI>>3, is floor(v/10) for any
                             // 32-bit v. The next steps subtract 10*q to get v%10. Example: width
                             // 27 gives q=2 and remainder 7, so x moves by 7>>1 = 3.
@@ -873,11 +873,11 @@ public static partial class MediEvil_game
                             c.V0 = c.V0 << 1;
                             c.V1 = c.V1 - c.V0;
                             c.V1 = c.V1 & 0xFFu;
-                            c.V0 = dmem.ReadU16(c.S1 + 4u);
+                            c.V0 = mem.ReadU16(c.S1 + 4u);
                             c.V1 = c.V1 >> 1;
                             c.V1 = c.V1 + c.V0;
                             c.V1 = c.S6 + c.V1;
-                            dmem.WriteU16(c.S1 + 4u, (ushort)c.V1);
+                            mem.WriteU16(c.S1 + 4u, (ushort)c.V1);
                         }
                     }
                     c.S2 = 0u;
@@ -891,45 +891,45 @@ public static partial class MediEvil_game
                         c.A0 = c.S4;
                         c.A1 = c.S4 + 8u;
                         c.V0 = 4u;
-                        dmem.WriteU8(c.S0 - 5u, (byte)c.V0);
+                        mem.WriteU8(c.S0 - 5u, (byte)c.V0);
                         c.V0 = 100u;
-                        dmem.WriteU8(c.S0 - 13u, (byte)c.FP);
-                        dmem.WriteU32(c.S0 - 12u, c.S7);
-                        dmem.WriteU8(c.S0 - 1u, (byte)c.V0);
+                        mem.WriteU8(c.S0 - 13u, (byte)c.FP);
+                        mem.WriteU32(c.S0 - 12u, c.S7);
+                        mem.WriteU8(c.S0 - 1u, (byte)c.V0);
                         c.RA = 0x80060BC8u;
                         func_800A4CBC(c, m);
                         // Bit 1 is ORed in after the call, onto whatever byte +15 holds at that
                         // point.
-                        c.V0 = dmem.ReadU8(c.S0 - 1u);
+                        c.V0 = mem.ReadU8(c.S0 - 1u);
                         c.S4 = c.S4 + 28u;
                         c.V0 = c.V0 | 2u;
-                        dmem.WriteU8(c.S0 - 1u, (byte)c.V0);
+                        mem.WriteU8(c.S0 - 1u, (byte)c.V0);
                         c.V0 = c.S2 + 1u;
                         c.S2 = c.V0;
                         c.V0 = c.V0 << 16;
                         c.V0 = (uint)((int)c.V0 >> 16);
-                        c.V1 = dmem.ReadU16(c.S1 + 4u);
+                        c.V1 = mem.ReadU16(c.S1 + 4u);
                         c.V0 = (uint)((int)c.V0 < 2 ? 1 : 0);
-                        dmem.WriteU16(c.S0, (ushort)c.V1);
+                        mem.WriteU16(c.S0, (ushort)c.V1);
                         c.S0 = c.S0 + 28u;
                     } while (c.V0 != 0u);
-                    c.A1 = dmem.ReadU32(c.S1 + 16u);
+                    c.A1 = mem.ReadU32(c.S1 + 16u);
                     c.A0 = c.S1;
                     c.RA = 0x80060C08u;
                     func_80062178(c, m);
                 }
-                c.V0 = dmem.ReadU32(c.SP + 0x4Cu);
+                c.V0 = mem.ReadU32(c.SP + 0x4Cu);
                 c.S3 = c.S3 - 1u;
                 c.V0 = c.V0 + 24u;
-                dmem.WriteU32(c.SP + 0x4Cu, c.V0);
+                mem.WriteU32(c.SP + 0x4Cu, c.V0);
             } while ((int)c.S3 > 0);
         }
 
         // Copies all B8 entries, including the terminator, into the +0x20 region sized at 384.
-        c.V0 = dmem.ReadU32(c.GP + 0x610u);
-        c.A1 = dmem.ReadU32(c.SP + 0x54u);
-        c.T3 = dmem.ReadU16(c.SP + 0xB8u);
-        c.A0 = dmem.ReadU32(c.V0 + 0x20u);
+        c.V0 = mem.ReadU32(c.GP + 0x610u);
+        c.A1 = mem.ReadU32(c.SP + 0x54u);
+        c.T3 = mem.ReadU16(c.SP + 0xB8u);
+        c.A0 = mem.ReadU32(c.V0 + 0x20u);
         c.V0 = c.T3 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.A2 = c.V0 << 1;
@@ -940,7 +940,7 @@ public static partial class MediEvil_game
         c.RA = 0x80060C4Cu;
         func_80062040(c, m);
         c.S0 = c.SP + 0x28u;
-        c.A0 = dmem.ReadU32(c.GP + 0x610u);
+        c.A0 = mem.ReadU32(c.GP + 0x610u);
         c.A1 = c.S0;
         c.A0 = c.A0 + 0x50u;
         c.RA = 0x80060C60u;
@@ -948,24 +948,24 @@ public static partial class MediEvil_game
         c.A0 = c.S0;
         c.A1 = 4u;
         c.V1 = 0x800E0000u;
-        c.V0 = dmem.ReadU32(c.GP + 0x610u);
+        c.V0 = mem.ReadU32(c.GP + 0x610u);
         c.A2 = c.V1 - 0x5BC0u;
-        c.V0 = dmem.ReadU32(c.V0 + 0x80u);
+        c.V0 = mem.ReadU32(c.V0 + 0x80u);
         c.A2 = c.A2 - 8u;
-        dmem.WriteU32(c.V1 - 0x5BC0u, c.V0);
+        mem.WriteU32(c.V1 - 0x5BC0u, c.V0);
         c.RA = 0x80060C84u;
         func_80025BD8(c, m);
         // +0x58 is the result's halfword at +0x1A minus the panel y written at 488.
-        c.A0 = dmem.ReadU32(c.GP + 0x610u);
-        dmem.WriteU32(c.A0 + 0x3Cu, c.V0);
-        c.V0 = dmem.ReadU16(c.V0 + 0x1Au);
-        c.V1 = dmem.ReadU16(c.A0 + 0x52u);
+        c.A0 = mem.ReadU32(c.GP + 0x610u);
+        mem.WriteU32(c.A0 + 0x3Cu, c.V0);
+        c.V0 = mem.ReadU16(c.V0 + 0x1Au);
+        c.V1 = mem.ReadU16(c.A0 + 0x52u);
         c.V0 = c.V0 - c.V1;
-        dmem.WriteU16(c.A0 + 0x58u, (ushort)c.V0);
-        c.V0 = dmem.ReadU32(c.S5 + 8u);
+        mem.WriteU16(c.A0 + 0x58u, (ushort)c.V0);
+        c.V0 = mem.ReadU32(c.S5 + 8u);
         if (c.V0 == 0u)
         {
-            dmem.WriteU32(c.A0 + 0x38u, 0u);
+            mem.WriteU32(c.A0 + 0x38u, 0u);
         }
         else
         {
@@ -979,16 +979,16 @@ public static partial class MediEvil_game
         func_800A42B4(c, m);
         // Restores the saved registers and releases the 0x110-byte frame. The offsets must match
         // where the frame stored them.
-        c.RA = dmem.ReadU32(c.SP + 0x10Cu);
-        c.FP = dmem.ReadU32(c.SP + 0x108u);
-        c.S7 = dmem.ReadU32(c.SP + 0x104u);
-        c.S6 = dmem.ReadU32(c.SP + 0x100u);
-        c.S5 = dmem.ReadU32(c.SP + 0xFCu);
-        c.S4 = dmem.ReadU32(c.SP + 0xF8u);
-        c.S3 = dmem.ReadU32(c.SP + 0xF4u);
-        c.S2 = dmem.ReadU32(c.SP + 0xF0u);
-        c.S1 = dmem.ReadU32(c.SP + 0xECu);
-        c.S0 = dmem.ReadU32(c.SP + 0xE8u);
+        c.RA = mem.ReadU32(c.SP + 0x10Cu);
+        c.FP = mem.ReadU32(c.SP + 0x108u);
+        c.S7 = mem.ReadU32(c.SP + 0x104u);
+        c.S6 = mem.ReadU32(c.SP + 0x100u);
+        c.S5 = mem.ReadU32(c.SP + 0xFCu);
+        c.S4 = mem.ReadU32(c.SP + 0xF8u);
+        c.S3 = mem.ReadU32(c.SP + 0xF4u);
+        c.S2 = mem.ReadU32(c.SP + 0xF0u);
+        c.S1 = mem.ReadU32(c.SP + 0xECu);
+        c.S0 = mem.ReadU32(c.SP + 0xE8u);
         c.SP = c.SP + 0x110u;
     }
 }
