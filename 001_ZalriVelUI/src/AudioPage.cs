@@ -10,7 +10,7 @@ public static class AudioPage
 {
     public static void Register()
     {
-        SettingsPages.Page("audio", "settings.audio", 10)
+        SettingsPages.Page(SettingsPages.Audio, "settings.audio", 10)
             .WithIcon("\uF028")
             .Add("volume", DrawVolume, order: 0)
             .Add("mute", DrawMute, order: 100);

@@ -11,7 +11,7 @@ public static partial class InterfacePage
     {
         // Order -10 puts this page ahead of language at -5, shaders at 15, paths at 20 and any
         // page created without a declared order (100).
-        SettingsPages.Page("interface", "settings.interface", -10)
+        SettingsPages.Page(SettingsPages.Interface, "settings.interface", -10)
                      .WithIcon("\uF53F")
                      .Add("accent", DrawAccent)
                      .Add("background", DrawBackground, 100)

@@ -9,7 +9,7 @@ public static class LanguagePage
 {
     public static void Register()
     {
-        SettingsPages.Page("language", "settings.language", -5)
+        SettingsPages.Page(SettingsPages.Language, "settings.language", -5)
                      .WithIcon("\uF1AB")
                      .Add("interface", DrawInterface, 0, "settings.language.interface");
     }

@@ -9,7 +9,7 @@ public static class ShadersPage
 {
     public static void Register()
     {
-        SettingsPages.Page("shaders", "menu.shaders", 15)
+        SettingsPages.Page(SettingsPages.Shaders, "menu.shaders", 15)
                      .WithIcon("\uF0D0")
                      .Add("repository", Draw);
     }
