@@ -1240,7 +1240,7 @@ public sealed class AssetPackEditor : IPanel
             var color = border.Value;
             draw.AddRect(origin, origin + new Vector2(size, size),
                 ImGui.ColorConvertFloat4ToU32(color), 0, 0, 2 * Theme.Scale);
-            draw.AddCircleFilled(origin + new Vector2(size - 7, 7) * 1f,
+            draw.AddCircleFilled(origin + new Vector2(size - 7, 7),
                 4 * Theme.Scale, ImGui.ColorConvertFloat4ToU32(color));
         }
         if (selected || hover)
@@ -1510,7 +1510,7 @@ public sealed class AssetPackEditor : IPanel
             ImGui.TextUnformatted("Filter");
             ImGui.SameLine();
             if (ImGuiUtils.Combo("##texfilter", ref filter, TextureFilters, 130))
-                Change(entry => entry.Filter = TextureStretch.FilterName((TextureFilter)(byte)filter));
+                Change(entry => entry.Filter = TextureStretch.FilterName((TextureFilter)filter));
 
             ImGui.TextUnformatted("Expand");
             Expand("Left", TextureExpand.Left);
