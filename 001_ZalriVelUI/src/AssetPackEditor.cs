@@ -724,14 +724,11 @@ public sealed class AssetPackEditor : IPanel
 
         var rows = MusicRows(pack, contents, onDisc);
 
-        const string NoneInPackYet = "No tracks in this pack yet.";
-        const string NoMatches = "No matches.";
-        const string PlayTheGameAndStreamed = "Play the game and streamed tracks will show up here.";
         if (rows.Count == 0)
         {
-            ImGuiUtils.Hint(_musView == 1 ? NoneInPackYet
-                : onDisc ? NoMatches
-                : PlayTheGameAndStreamed);
+            ImGuiUtils.Hint(_musView == 1 ? "No tracks in this pack yet."
+                : onDisc ? "No matches."
+                : "Play the game and streamed tracks will show up here.");
         }
         else if (ImGui.BeginTable("##music", 5,
             ImGuiTableFlags.RowBg | ImGuiTableFlags.ScrollY | ImGuiTableFlags.SizingStretchProp))
@@ -916,12 +913,12 @@ public sealed class AssetPackEditor : IPanel
             ImGui.SetNextItemWidth(200 * Theme.Scale);
             ImGui.SliderFloat("Volume##mus", ref volume, 0, 200, "%.0f%%");
             if (ImGui.IsItemDeactivatedAfterEdit())
-                Try("Saving", () => { var e = mine; e.Gain = MathF.Abs(volume - 100) < 0.5f ? null : volume / 100f; PackAuthoring.Save(pack); });
+                Try("Saving", () => { mine.Gain = MathF.Abs(volume - 100) < 0.5f ? null : volume / 100f; PackAuthoring.Save(pack); });
 
             ImGui.SameLine();
             bool loop = mine.Loop ?? false;
             if (ImGui.Checkbox("Loop", ref loop))
-                Try("Saving", () => { var e = mine; e.Loop = loop ? true : null; PackAuthoring.Save(pack); });
+                Try("Saving", () => { mine.Loop = loop ? true : null; PackAuthoring.Save(pack); });
             ImGuiUtils.Help("Restarts when your file ends.");
 
             // CD tracks stop here: playing past the original applies only to streamed tracks.
@@ -930,7 +927,7 @@ public sealed class AssetPackEditor : IPanel
             ImGui.SameLine();
             bool longer = mine.Extend ?? false;
             if (ImGui.Checkbox("Play past the original", ref longer))
-                Try("Saving", () => { var e = mine; e.Extend = longer ? true : null; PackAuthoring.Save(pack); });
+                Try("Saving", () => { mine.Extend = longer ? true : null; PackAuthoring.Save(pack); });
             ImGuiUtils.Help("Keeps playing after the original track ends.");
         }
     }

@@ -226,12 +226,11 @@ public static partial class ImGuiUtils
         ImGui.PushTextWrapPos(ImGui.GetCursorPosX() + width - pad.X * 2);
         // Measured with the wrap width so the rectangle height matches the wrapped line count.
         var textSize = ImGui.CalcTextSize(text, width - pad.X * 2);
-        var rectMin = min;
         var rectMax = min + new Vector2(width, textSize.Y + pad.Y * 2);
         {
             var tint = color;
             tint.W = 0.18f;
-            dl.AddRectFilled(rectMin, rectMax, ImGui.ColorConvertFloat4ToU32(tint), ImGui.GetStyle().FrameRounding);
+            dl.AddRectFilled(min, rectMax, ImGui.ColorConvertFloat4ToU32(tint), ImGui.GetStyle().FrameRounding);
             ImGui.SetCursorScreenPos(min + pad);
             ImGui.TextWrapped(text);
             // The wrap position must stay pushed while TextWrapped runs, so it is popped only
@@ -588,9 +587,8 @@ public static partial class ImGuiUtils
         float hue = (hash % 360) / 360f;
         float r = 0, g = 0, b = 0;
         ImGui.ColorConvertHSVtoRGB(hue, 0.42f, 0.42f, ref r, ref g, ref b);
-        var min = origin;
         var max = origin + new Vector2(size, size);
-        dl.AddRectFilled(min, max, ImGui.ColorConvertFloat4ToU32(new Vector4(r, g, b, 1)), ImGui.GetStyle().FrameRounding);
+        dl.AddRectFilled(origin, max, ImGui.ColorConvertFloat4ToU32(new Vector4(r, g, b, 1)), ImGui.GetStyle().FrameRounding);
         // An empty name shows "?".
         string letter = char.ToUpperInvariant(name.Length > 0 ? name[0] : '?').ToString();
         // The letter is half the badge height.
