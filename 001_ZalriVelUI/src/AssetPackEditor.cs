@@ -489,10 +489,10 @@ public sealed class AssetPackEditor : IPanel
         }
 
         // A third of the width for each of the three buttons.
-        float half = (ImGui.GetContentRegionAvail().X - ImGui.GetStyle().ItemSpacing.X * 2) / 3;
+        float third = (ImGui.GetContentRegionAvail().X - ImGui.GetStyle().ItemSpacing.X * 2) / 3;
         using (ImGuiUtils.Disabled(!editable))
         {
-            if (ImGui.Button("Choose sound file...", new Vector2(half, 0)))
+            if (ImGui.Button("Choose sound file...", new Vector2(third, 0)))
             {
                 // The file dialog's callback runs after the dialog closes, when the selection may
                 // have moved on. The hash is therefore copied now.
@@ -508,7 +508,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.SameLine();
         using (ImGuiUtils.Disabled(seen == null))
         {
-            if (ImGui.Button("Save original as...", new Vector2(half, 0)) && seen != null)
+            if (ImGui.Button("Save original as...", new Vector2(third, 0)) && seen != null)
                 ToolUi.SaveFile("WAV audio", "wav", $"{_sndHash:x16}.wav", target => Try("Saving", () =>
                 {
                     PackAuthoring.ExportOriginal(seen, target);
@@ -518,7 +518,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.SameLine();
         using (ImGuiUtils.Disabled(mine == null || !editable))
         {
-            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(half, 0)) && mine != null)
+            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(third, 0)) && mine != null)
                 Try("Removing", () => { PackAuthoring.RemoveSound(pack, mine); Say("Removed."); });
         }
 
@@ -863,10 +863,10 @@ public sealed class AssetPackEditor : IPanel
             ImGui.TextDisabled("Yours");
         }
 
-        float half = (ImGui.GetContentRegionAvail().X - ImGui.GetStyle().ItemSpacing.X * 2) / 3;
+        float third = (ImGui.GetContentRegionAvail().X - ImGui.GetStyle().ItemSpacing.X * 2) / 3;
         using (ImGuiUtils.Disabled(!editable || !onDisc))
         {
-            if (ImGui.Button("Choose audio file...", new Vector2(half, 0)))
+            if (ImGui.Button("Choose audio file...", new Vector2(third, 0)))
             {
                 ToolUi.PickFile("Audio", "wav,ogg", source => Try("Replacing", () =>
                 {
@@ -883,7 +883,7 @@ public sealed class AssetPackEditor : IPanel
             // For example "cd_track03.wav", or "track_f1_c0_1234.wav" for file 1, channel 0,
             // sector 1234.
             string name = row.Cdda ? $"cd_track{row.Track:00}.wav" : $"track_f{row.File}_c{row.Channel}_{row.Lba}.wav";
-            if (ImGui.Button("Save original as...", new Vector2(half, 0)))
+            if (ImGui.Button("Save original as...", new Vector2(third, 0)))
                 ToolUi.SaveFile("WAV audio", "wav", name, target =>
                 {
                     Say("Reading the track from the disc...");
@@ -901,7 +901,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.SameLine();
         using (ImGuiUtils.Disabled(mine == null || !editable))
         {
-            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(half, 0)) && mine != null)
+            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(third, 0)) && mine != null)
                 Try("Removing", () => { PackAuthoring.RemoveMusic(pack, mine); Say("Removed."); });
         }
 

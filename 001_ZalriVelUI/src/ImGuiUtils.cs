@@ -39,16 +39,16 @@ public static partial class ImGuiUtils
     /// </summary>
     public ref struct Scope
     {
-        Action? et;
+        Action? _close;
 
-        public Scope(Action close) => et = close;
+        public Scope(Action close) => _close = close;
 
         public void Dispose()
         {
             // Clearing the action makes a second Dispose a no-op. A default Scope has no action,
             // so disposing it does nothing.
-            et?.Invoke();
-            et = null;
+            _close?.Invoke();
+            _close = null;
         }
     }
 
@@ -466,30 +466,30 @@ public static partial class ImGuiUtils
         uint stateId = ImGui.GetID(id);
 
         // Top-left of the track, read before InvisibleButton advances the cursor.
-        var max = ImGui.GetCursorScreenPos();
+        var origin = ImGui.GetCursorScreenPos();
 
         bool clicked = ImGui.InvisibleButton(id, new Vector2(w, h), ImGuiButtonFlags.EnableNav);
         if (clicked)
             value = !value;
         // Keyboard or controller focus gets the same highlight as the mouse hover.
-        bool flagHover = ImGui.IsItemHovered() || NavFocused;
+        bool hovered = ImGui.IsItemHovered() || NavFocused;
 
         float t = AnimationStore.Update(stateId, value ? 1f : 0f, 16f);
 
         var style = ImGui.GetStyle();
-        var offCol = style.Colors[(int)(flagHover ? ImGuiCol.FrameBgHovered : ImGuiCol.FrameBg)];
+        var offCol = style.Colors[(int)(hovered ? ImGuiCol.FrameBgHovered : ImGuiCol.FrameBg)];
         var onCol = style.Colors[(int)ImGuiCol.CheckMark];
         // Blends 20% toward white while hovered.
-        if (flagHover)
+        if (hovered)
             onCol = Vector4.Lerp(onCol, Vector4.One, 0.2f);
 
         var dl = ImGui.GetWindowDrawList();
-        dl.AddRectFilled(max, max + new Vector2(w, h),
+        dl.AddRectFilled(origin, origin + new Vector2(w, h),
             ImGui.ColorConvertFloat4ToU32(Vector4.Lerp(offCol, onCol, t)), h * 0.5f);
         
         // At 1x the knob centre moves from x+10 to x+26 (w - h = 16) as t goes from 0 to 1. Its
         // radius is 10 - 3 = 7.
-        var knobPos = new Vector2(max.X + h * 0.5f + t * (w - h), max.Y + h * 0.5f);
+        var knobPos = new Vector2(origin.X + h * 0.5f + t * (w - h), origin.Y + h * 0.5f);
         dl.AddCircleFilled(knobPos, h * 0.5f - 3, ImGui.ColorConvertFloat4ToU32(new Vector4(1, 1, 1, 0.95f)));
 
         // value has already been flipped when this returns true.

@@ -152,7 +152,7 @@ public static class InlineIcons
 
         // Skips empty segments, so markup at a word edge or adjacent markup adds no zero-width
         // text pieces.
-        void Draw( string part )
+        void AddText( string part )
         {
             if( part.Length == 0 ) return;
             pieces.Add( new Piece( part, null, ImGuiUtils.TextSize( font, fontSize, part ).X, false ) );
@@ -167,18 +167,18 @@ public static class InlineIcons
             var close = open < 0 ? -1 : word.IndexOf( Close, open + Open.Length, StringComparison.Ordinal );
             if( open < 0 || close < 0 )
             {
-                Draw( word[ start.. ] );
+                AddText( word[ start.. ] );
                 break;
             }
 
-            Draw( word[ start..open ] );
+            AddText( word[ start..open ] );
             var name = word[ ( open + Open.Length ).. close ];
 
             // An unknown name falls through as plain text rather than drawing a broken icon, so a
             // typo degrades to visible markup instead of missing content.
             var icon = Find( name );
             if( icon != null ) pieces.Add( new Piece( name, icon, icon.Width( iconSize ), false ) );
-            else Draw( name );
+            else AddText( name );
 
             start = close + Close.Length;
         }
