@@ -489,10 +489,10 @@ public sealed class AssetPackEditor : IPanel
         }
 
         // A third of the width for each of the three buttons.
-        float half = (ImGui.GetContentRegionAvail().X - ImGui.GetStyle().ItemSpacing.X * 2) / 3;
+        float third = (ImGui.GetContentRegionAvail().X - ImGui.GetStyle().ItemSpacing.X * 2) / 3;
         using (ImGuiUtils.Disabled(!editable))
         {
-            if (ImGui.Button("Choose sound file...", new Vector2(half, 0)))
+            if (ImGui.Button("Choose sound file...", new Vector2(third, 0)))
             {
                 // The file dialog's callback runs after the dialog closes, when the selection may
                 // have moved on. The hash is therefore copied now.
@@ -508,7 +508,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.SameLine();
         using (ImGuiUtils.Disabled(seen == null))
         {
-            if (ImGui.Button("Save original as...", new Vector2(half, 0)) && seen != null)
+            if (ImGui.Button("Save original as...", new Vector2(third, 0)) && seen != null)
                 ToolUi.SaveFile("WAV audio", "wav", $"{_sndHash:x16}.wav", target => Try("Saving", () =>
                 {
                     PackAuthoring.ExportOriginal(seen, target);
@@ -518,7 +518,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.SameLine();
         using (ImGuiUtils.Disabled(mine == null || !editable))
         {
-            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(half, 0)) && mine != null)
+            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(third, 0)) && mine != null)
                 Try("Removing", () => { PackAuthoring.RemoveSound(pack, mine); Say("Removed."); });
         }
 
@@ -724,14 +724,11 @@ public sealed class AssetPackEditor : IPanel
 
         var rows = MusicRows(pack, contents, onDisc);
 
-        const string NoneInPackYet = "No tracks in this pack yet.";
-        const string NoMatches = "No matches.";
-        const string PlayTheGameAndStreamed = "Play the game and streamed tracks will show up here.";
         if (rows.Count == 0)
         {
-            ImGuiUtils.Hint(_musView == 1 ? NoneInPackYet
-                : onDisc ? NoMatches
-                : PlayTheGameAndStreamed);
+            ImGuiUtils.Hint(_musView == 1 ? "No tracks in this pack yet."
+                : onDisc ? "No matches."
+                : "Play the game and streamed tracks will show up here.");
         }
         else if (ImGui.BeginTable("##music", 5,
             ImGuiTableFlags.RowBg | ImGuiTableFlags.ScrollY | ImGuiTableFlags.SizingStretchProp))
@@ -866,10 +863,10 @@ public sealed class AssetPackEditor : IPanel
             ImGui.TextDisabled("Yours");
         }
 
-        float half = (ImGui.GetContentRegionAvail().X - ImGui.GetStyle().ItemSpacing.X * 2) / 3;
+        float third = (ImGui.GetContentRegionAvail().X - ImGui.GetStyle().ItemSpacing.X * 2) / 3;
         using (ImGuiUtils.Disabled(!editable || !onDisc))
         {
-            if (ImGui.Button("Choose audio file...", new Vector2(half, 0)))
+            if (ImGui.Button("Choose audio file...", new Vector2(third, 0)))
             {
                 ToolUi.PickFile("Audio", "wav,ogg", source => Try("Replacing", () =>
                 {
@@ -886,7 +883,7 @@ public sealed class AssetPackEditor : IPanel
             // For example "cd_track03.wav", or "track_f1_c0_1234.wav" for file 1, channel 0,
             // sector 1234.
             string name = row.Cdda ? $"cd_track{row.Track:00}.wav" : $"track_f{row.File}_c{row.Channel}_{row.Lba}.wav";
-            if (ImGui.Button("Save original as...", new Vector2(half, 0)))
+            if (ImGui.Button("Save original as...", new Vector2(third, 0)))
                 ToolUi.SaveFile("WAV audio", "wav", name, target =>
                 {
                     Say("Reading the track from the disc...");
@@ -904,7 +901,7 @@ public sealed class AssetPackEditor : IPanel
         ImGui.SameLine();
         using (ImGuiUtils.Disabled(mine == null || !editable))
         {
-            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(half, 0)) && mine != null)
+            if (ImGuiUtils.Danger("Remove", wide: false, size: new Vector2(third, 0)) && mine != null)
                 Try("Removing", () => { PackAuthoring.RemoveMusic(pack, mine); Say("Removed."); });
         }
 
@@ -916,12 +913,12 @@ public sealed class AssetPackEditor : IPanel
             ImGui.SetNextItemWidth(200 * Theme.Scale);
             ImGui.SliderFloat("Volume##mus", ref volume, 0, 200, "%.0f%%");
             if (ImGui.IsItemDeactivatedAfterEdit())
-                Try("Saving", () => { var e = mine; e.Gain = MathF.Abs(volume - 100) < 0.5f ? null : volume / 100f; PackAuthoring.Save(pack); });
+                Try("Saving", () => { mine.Gain = MathF.Abs(volume - 100) < 0.5f ? null : volume / 100f; PackAuthoring.Save(pack); });
 
             ImGui.SameLine();
             bool loop = mine.Loop ?? false;
             if (ImGui.Checkbox("Loop", ref loop))
-                Try("Saving", () => { var e = mine; e.Loop = loop ? true : null; PackAuthoring.Save(pack); });
+                Try("Saving", () => { mine.Loop = loop ? true : null; PackAuthoring.Save(pack); });
             ImGuiUtils.Help("Restarts when your file ends.");
 
             // CD tracks stop here: playing past the original applies only to streamed tracks.
@@ -930,7 +927,7 @@ public sealed class AssetPackEditor : IPanel
             ImGui.SameLine();
             bool longer = mine.Extend ?? false;
             if (ImGui.Checkbox("Play past the original", ref longer))
-                Try("Saving", () => { var e = mine; e.Extend = longer ? true : null; PackAuthoring.Save(pack); });
+                Try("Saving", () => { mine.Extend = longer ? true : null; PackAuthoring.Save(pack); });
             ImGuiUtils.Help("Keeps playing after the original track ends.");
         }
     }
@@ -1240,7 +1237,7 @@ public sealed class AssetPackEditor : IPanel
             var color = border.Value;
             draw.AddRect(origin, origin + new Vector2(size, size),
                 ImGui.ColorConvertFloat4ToU32(color), 0, 0, 2 * Theme.Scale);
-            draw.AddCircleFilled(origin + new Vector2(size - 7, 7) * 1f,
+            draw.AddCircleFilled(origin + new Vector2(size - 7, 7),
                 4 * Theme.Scale, ImGui.ColorConvertFloat4ToU32(color));
         }
         if (selected || hover)
@@ -1510,7 +1507,7 @@ public sealed class AssetPackEditor : IPanel
             ImGui.TextUnformatted("Filter");
             ImGui.SameLine();
             if (ImGuiUtils.Combo("##texfilter", ref filter, TextureFilters, 130))
-                Change(entry => entry.Filter = TextureStretch.FilterName((TextureFilter)(byte)filter));
+                Change(entry => entry.Filter = TextureStretch.FilterName((TextureFilter)filter));
 
             ImGui.TextUnformatted("Expand");
             Expand("Left", TextureExpand.Left);
