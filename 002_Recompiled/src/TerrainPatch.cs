@@ -15,7 +15,7 @@ public static class TerrainPatch
 {
     /// <summary>
     /// The halfword that func_8005176C multiplies its view range by to get the capture radius
-    /// (0x800F0000 - 0x121C, MediEvil_game.141.cs).
+    /// (0x800F0000 - 0x121C, MediEvil_game.func_8005176C_Impl.cs).
     /// </summary>
     private const uint CaptureRange = 0x800E_EDE4;
     /// <summary>Ordering-table slots below which large polygons are split while BetterRendering is on.</summary>

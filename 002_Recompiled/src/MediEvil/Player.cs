@@ -7,7 +7,7 @@ public static class Player
 
     /// <summary>
     /// The energy, word 0 of the player block: the damage code subtracts from it, writes it back and
-    /// refills it from the reserve at word +4 (MediEvil_game.104.cs).
+    /// refills it from the reserve at word +4 (MediEvil_game.func_800458E8-func_80046138.cs).
     /// </summary>
     public static int EnergyValue
     {

@@ -2,7 +2,7 @@ namespace MediEvil;
 
 /// <summary>
 /// One entry of the level's texture table (<see cref="Game.TextureListAddr"/>), laid out as the
-/// code that copies it into primitives reads it (MediEvil_game.433.cs, .434.cs, .101.cs): bits
+/// code that copies it into primitives reads it (MediEvil_game.func_800B36FC.cs, .func_800B370C.cs, .func_80043E4C.cs): bits
 /// 12-14 of halfword +0 pick the attribute slot, bytes +2 and +3 are the width and height, bytes +4
 /// and +5 the position in the texture page, halfword +6 the palette and halfword +10 the page.
 /// </summary>
