@@ -94,7 +94,7 @@ public static partial class CameraControlPatch
         c.A1 = end;
         c.A2 = hit;
         c.A3 = OccludeExtensive | OccludeCamera;
-        Dispatcher.Call(c, m, PointOccluded);
+        Dispatcher.Call(c, m, MediEvil.Functions.EntLibPointOccluded);
         var found = c.V0 != 0;
         c.CopyFrom(saved);
 

@@ -49,8 +49,7 @@ public static partial class CameraControlPatch
     private const int PluginIntermission = 20;
     private const int PluginDeath = 26;
 
-    // IsPointOccluded()
-    private const uint PointOccluded = 0x8004_9420;
+    // IsPointOccluded() flags
     private const uint OccludeExtensive = 0x0001;
     private const uint OccludeCamera = 0x0008;
 

@@ -49,7 +49,7 @@ public static class WaterMaterialPatch
 
         int slots = 0;
         for (int slot = 0; slot < 8; slot++)
-            if ((MediEvil.Game.TextureAttributes(slot) & 2) != 0)
+            if ((MediEvil.Game.TextureAttributes(slot) & (int)MediEvil.TextureAttribute.Water) != 0)
                 slots |= 1 << slot;
 
         Tags.Clear();

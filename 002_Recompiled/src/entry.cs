@@ -59,7 +59,7 @@ public static class Entry
 
         // Copies the executable into RAM at 0x801B0000 before "main" loads. 133120 bytes ends at
         // 0x801D0800.
-        cd.LoadToMemory("SCUS_942.27", 0x801B_0000, 2048, 133120);
+        cd.LoadToMemory(Runtime.ExecutableName, 0x801B_0000, 2048, 133120);
         Dispatcher.Load("main");
 
         // The stack starts 16 bytes below 0x80200000, and the frame pointer starts equal to it.
