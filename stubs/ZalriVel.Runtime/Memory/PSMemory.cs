@@ -35,7 +35,7 @@ public sealed class PSMemory : IMemory
     private byte[]? Map(uint address, out int offset)
     {
         uint phys = address & 0x1FFF_FFFF;
-        if (phys < 0x0080_0000)
+        if (phys < RamSize)
         {
             offset = (int)(phys & (RamSize - 1));
             return Ram;

@@ -127,7 +127,7 @@ public static class LibCd
             case CdlGetlocL:
                 if (_sectorLba >= 0)
                 {
-                    Span<byte> raw = stackalloc byte[2352];
+                    Span<byte> raw = stackalloc byte[DiscFs.RawSectorSize];
                     Cd.Fs.ReadRawSector(_sectorLba, raw);
                     raw.Slice(12, 8).CopyTo(Result);
                 }
@@ -259,7 +259,7 @@ public static class LibCd
             Cd.ReadSector(lba, into[..size]);
             return;
         }
-        Span<byte> raw = stackalloc byte[2352];
+        Span<byte> raw = stackalloc byte[DiscFs.RawSectorSize];
         Cd.ReadRawSector(lba, raw);
         raw[12..].CopyTo(into);
     }
