@@ -64,7 +64,7 @@ public static partial class CameraControlPatch
             for (var col = 1; col < 3; col++)
             {
                 var value = (int)MathF.Round(Math.Clamp(rotated[row * 3 + col], -7.99f, 7.99f) * MatrixOne);
-                m.WriteU16(frame + FrameMatrix + (uint)(row * 3 + col) * 2, (ushort)(short)value);
+                m.WriteU16(frame + FrameMatrix + (uint)(row * 3 + col) * 2, (ushort)value);
             }
         WriteVec(m, frame + FramePosition, fx + ox, fy + oy, fz + oz);
     }

@@ -33,7 +33,7 @@ public static class EntityProbe
 
     public static void Register()
     {
-        _on = (bool)Enabled;
+        _on = Enabled;
         ApplyTracking();
         // Disabling closes the log, which first writes a final summary if a log was open.
         Enabled.Changed += v => { _on = v; ApplyTracking(); if (!v) Close(); };
@@ -128,8 +128,8 @@ public static class EntityProbe
             int px = (int)m.ReadU32(pos + 20), py = (int)m.ReadU32(pos + 24); uint pz = m.ReadU32(pos + 28);
             // Squares are summed as long, so large distances do not overflow int.
             long dx = px - cx, dy = py - cy, dz2 = (int)pz - cz;
-            int d3 = (int)Math.Sqrt((double)(dx * dx + dy * dy + dz2 * dz2));
-            int dxz = (int)Math.Sqrt((double)(dx * dx + dz2 * dz2));
+            int d3 = (int)Math.Sqrt(dx * dx + dy * dy + dz2 * dz2);
+            int dxz = (int)Math.Sqrt(dx * dx + dz2 * dz2);
             bool hidden = (flags & 0x40) != 0;
             // Masked to the 2 MiB RAM offset so keys match the offsets OnWrite receives.
             _watchedFlags[(mesh + 10) & 0x1FFFFF] = mesh;              // byte 10 do mesh

@@ -31,7 +31,7 @@ public static partial class EntityRangePatch
     public static void Register()
     {
         // The starting scale is read once the runtime is ready.
-        Event.AddListener<RuntimeReadyEvent>(_ => _scale = (float)RenderOptions.ObjectDistance);
+        Event.AddListener<RuntimeReadyEvent>(_ => _scale = RenderOptions.ObjectDistance);
         RenderOptions.ObjectDistance.Changed += v => _scale = v;   // aplica no próximo rebuild
         // A new overlay abandons any open nesting, so End never restores into a table from the
         // previous level.
@@ -54,7 +54,7 @@ public static partial class EntityRangePatch
         free = 0; largest = 0; int walked = 0;
         for (int bucket = 0; bucket < BucketCount; bucket++)
         {
-            uint sentinel = HeapBuckets + (uint)(bucket * (int)BucketStride);   // sentinela do bucket
+            uint sentinel = HeapBuckets + (uint)bucket * BucketStride;   // sentinela do bucket
             for (uint node = m.ReadU32(sentinel + 12); node != sentinel; node = m.ReadU32(node + 12))
             {
                 // A node outside RAM, or more than 8192 nodes in total, is taken as a corrupted
