@@ -174,10 +174,7 @@ public static partial class CameraControlPatch
             Span<float> done = stackalloc float[9];
             Multiply(pitch, rotated, done);
             done.CopyTo(rotated);
-            var r = Apply(pitch, x, y, z);
-            x = r.x;
-            y = r.y;
-            z = r.z;
+            (x, y, z) = Apply(pitch, x, y, z);
         }
 
         return (x, y, z);
@@ -227,8 +224,7 @@ public static partial class CameraControlPatch
             foreach (var (tx, ty, tz) in offsets)
             {
                 var length = Distance(tx, ty, tz);
-                float by;
-                if (length < 1 || !Trace(c, m, fx, fy, fz, tx, ty, tz, out by))
+                if (length < 1 || !Trace(c, m, fx, fy, fz, tx, ty, tz, out var by))
                     continue;
 
                 // Length 400, hit at 200: radius 200 - 64 = 136, scale 0.34.

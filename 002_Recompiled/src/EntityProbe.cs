@@ -125,9 +125,9 @@ public static class EntityProbe
             uint anim = m.ReadU32(mesh + 12);
             if (!MediEvil.Game.IsRam(anim)) continue;
             uint pos = (flags & 0x80) != 0 ? anim : anim + 96u;
-            int px = (int)m.ReadU32(pos + 20), py = (int)m.ReadU32(pos + 24); uint pz = m.ReadU32(pos + 28);
+            int px = (int)m.ReadU32(pos + 20), py = (int)m.ReadU32(pos + 24), pz = (int)m.ReadU32(pos + 28);
             // Squares are summed as long, so large distances do not overflow int.
-            long dx = px - cx, dy = py - cy, dz2 = (int)pz - cz;
+            long dx = px - cx, dy = py - cy, dz2 = pz - cz;
             int d3 = (int)Math.Sqrt(dx * dx + dy * dy + dz2 * dz2);
             int dxz = (int)Math.Sqrt(dx * dx + dz2 * dz2);
             bool hidden = (flags & 0x40) != 0;

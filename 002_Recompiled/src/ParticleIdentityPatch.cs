@@ -46,5 +46,5 @@ public static class ParticleIdentityPatch
     /// <summary>
     /// Accepts 0x80000000 through 0x803FFFFF, the first 4 MiB of the 0x80 segment.
     /// </summary>
-    static bool IsRam(uint address) => (address & 0xff00_0000) == 0x8000_0000u && (address & 0x00ff_ffff) is var offset && offset < 0x40_0000u;
+    static bool IsRam(uint address) => (address & 0xff00_0000) == 0x8000_0000u && (address & 0x00ff_ffff) < 0x40_0000u;
 }

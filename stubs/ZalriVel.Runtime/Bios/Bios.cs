@@ -73,8 +73,7 @@ public static partial class Bios
     {
         foreach (int vector in new[] { 0xA0, 0xB0, 0xC0 })
         {
-            int v = vector;
-            Dispatcher.RegisterNative((uint)v, (c, mem) => Call(v, c, mem));
+            Dispatcher.RegisterNative((uint)vector, (c, mem) => Call(vector, c, mem));
         }
         for (uint i = 0; i < 0xC0; i++) m.WriteU32(TableA0 + i * 4, 0xBFC1_0000 + i * 4);
         for (uint i = 0; i < 0x5E; i++) m.WriteU32(TableB0 + i * 4, 0xBFC1_1000 + i * 4);
