@@ -49,10 +49,10 @@ public static class CheatsPatch
         var m = Game.M;
         if (_unlock)
         {
-            var option = m.ReadU16(MenuUnlockFlags);
+            var flags = m.ReadU16(MenuUnlockFlags);
             // Written only when the bit is clear, keeping the other flags.
-            if ((option & CheatsVisible) == 0)
-                m.WriteU16(MenuUnlockFlags, (ushort)(option | CheatsVisible));
+            if ((flags & CheatsVisible) == 0)
+                m.WriteU16(MenuUnlockFlags, (ushort)(flags | CheatsVisible));
         }
 
         // Any drop in energy is undone. A new player object starts the record

@@ -127,9 +127,9 @@ public static class EntityProbe
             uint pos = (flags & 0x80) != 0 ? anim : anim + 96u;
             int px = (int)m.ReadU32(pos + 20), py = (int)m.ReadU32(pos + 24), pz = (int)m.ReadU32(pos + 28);
             // Squares are summed as long, so large distances do not overflow int.
-            long dx = px - cx, dy = py - cy, dz2 = pz - cz;
-            int d3 = (int)Math.Sqrt(dx * dx + dy * dy + dz2 * dz2);
-            int dxz = (int)Math.Sqrt(dx * dx + dz2 * dz2);
+            long dx = px - cx, dy = py - cy, dz = pz - cz;
+            int d3 = (int)Math.Sqrt(dx * dx + dy * dy + dz * dz);
+            int dxz = (int)Math.Sqrt(dx * dx + dz * dz);
             bool hidden = (flags & 0x40) != 0;
             // Masked to the 2 MiB RAM offset so keys match the offsets OnWrite receives.
             _watchedFlags[(mesh + 10) & 0x1FFFFF] = mesh;              // byte 10 do mesh
