@@ -64,7 +64,7 @@ public static partial class CameraControlPatch
             for (var col = 1; col < 3; col++)
             {
                 var value = (int)MathF.Round(Math.Clamp(rotated[row * 3 + col], -7.99f, 7.99f) * MatrixOne);
-                m.WriteU16(frame + FrameMatrix + (uint)(row * 3 + col) * 2, (ushort)(short)value);
+                m.WriteU16(frame + FrameMatrix + (uint)(row * 3 + col) * 2, (ushort)value);
             }
         WriteVec(m, frame + FramePosition, fx + ox, fy + oy, fz + oz);
     }
@@ -94,7 +94,7 @@ public static partial class CameraControlPatch
         c.A1 = end;
         c.A2 = hit;
         c.A3 = OccludeExtensive | OccludeCamera;
-        Dispatcher.Call(c, m, PointOccluded);
+        Dispatcher.Call(c, m, MediEvil.Functions.EntLibPointOccluded);
         var found = c.V0 != 0;
         c.CopyFrom(saved);
 
