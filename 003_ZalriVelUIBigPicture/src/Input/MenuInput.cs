@@ -108,7 +108,7 @@ public class MenuInput
         MenuPadState queryOnly = pad with { LeftX = 0, LeftY = 0 };
         MenuPadState init = default;
 
-        return queryOnly != init || MathF.Abs(pad.LeftX) > 0.2f || MathF.Abs(pad.LeftY) > 0.2f;
+        return queryOnly != init || MathF.Abs(pad.LeftX) > PadFeed.StickDeadzone || MathF.Abs(pad.LeftY) > PadFeed.StickDeadzone;
     }
     /// <summary>Every keyboard key, read without consuming so the widget that owns it still sees it.</summary>
     static bool KeyboardUsed()

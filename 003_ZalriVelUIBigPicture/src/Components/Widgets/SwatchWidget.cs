@@ -79,9 +79,8 @@ public class SwatchWidget(WidgetSet widgets) : Widget(widgets)
         {
             Vector2 inflate = new(this.Ring);
             // The ring sits Ring outside the swatch, and its rounding grows by the same amount to
-            // keep the corners concentric. Focus draws it opaque white and hover half-transparent,
-            // since ImGui packs alpha in the top byte.
-            draw.AddRect(position - inflate, position + size + inflate, focused ? 0xFFFFFFFFu : 0x80FFFFFFu, this.Rounding + this.Ring, ImDrawFlags.None, this.RingStroke);
+            // keep the corners concentric. Focus draws it opaque white and hover half-transparent.
+            draw.AddRect(position - inflate, position + size + inflate, focused ? Palette.White : Palette.FaintWhite, this.Rounding + this.Ring, ImDrawFlags.None, this.RingStroke);
 
             this.Hint(hint);
         }

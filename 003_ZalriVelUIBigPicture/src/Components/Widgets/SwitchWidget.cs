@@ -48,8 +48,7 @@ public class SwitchWidget(WidgetSet widgets) : Widget(widgets)
         // The knob center travels from height/2 to width - height/2. At 46 by 24 that is from 12
         // to 34.
         float knob = topLeft.X + size.Y * 0.5f + (size.X - size.Y) * slide;
-        // Radius is half the height minus the inset, 12 - 3 = 9 at 24 high. uint.MaxValue is
-        // opaque white.
-        draw.AddCircleFilled(new Vector2(knob, topLeft.Y + size.Y * 0.5f), size.Y * 0.5f - this.KnobInset, uint.MaxValue, SwitchWidget.KnobSegments);
+        // Radius is half the height minus the inset, 12 - 3 = 9 at 24 high.
+        draw.AddCircleFilled(new Vector2(knob, topLeft.Y + size.Y * 0.5f), size.Y * 0.5f - this.KnobInset, Palette.White, SwitchWidget.KnobSegments);
     }
 }
