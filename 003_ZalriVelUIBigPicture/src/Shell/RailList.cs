@@ -53,8 +53,8 @@ public class RailList
         var origin = ImGui.GetCursorScreenPos();
         // The goal is the selected row's unrounded top. With rows 54 high, row 2 aims at origin.Y
         // + 108, and the highlight eases toward it over frames.
-        var goal = new Vector2(origin.X, origin.Y + selected * rowHeight);
-        var pill = new Vector2(origin.X, _highlight.Top(goal.Y));
+        float goal = origin.Y + selected * rowHeight;
+        var pill = new Vector2(origin.X, _highlight.Top(goal));
         // Danger outranks focus. An unfocused rail keeps a raised fill so the selection stays
         // visible.
         Vector4 fill = items[selected].Danger ? Palette.Danger : focused ? Theme.Accent : Palette.Raised;
@@ -99,11 +99,9 @@ public class RailList
         if (glow <= 0f)
             return;
 
-        Vector2 from = min;
-        Vector2 to = min + size;
         Vector4 fill = item.Danger ? Palette.Danger : Palette.Raised;
         fill.W = glow;
-        draw.AddRectFilled(from, to, Units.Rgba(fill), Metrics.Rounding);
+        draw.AddRectFilled(min, min + size, Units.Rgba(fill), Metrics.Rounding);
     }
 
     /// <summary>

@@ -210,12 +210,11 @@ public class RowWidget(WidgetSet widgets) : Widget(widgets)
         {
             return;
         }
-        Vector2 min = bounds.Min, max = bounds.Max;
 
         Vector4 color = Palette.Glow;
         // Only alpha scales. A glow alpha of 0.2 at the steady hover amount of 0.7 gives 0.14.
         color.W = Palette.Glow.W * amount;
-        draw.AddRectFilled(min, max, Units.Rgba(color), this.Rounding);
+        draw.AddRectFilled(bounds.Min, bounds.Max, Units.Rgba(color), this.Rounding);
     }
 
     /// <summary>
