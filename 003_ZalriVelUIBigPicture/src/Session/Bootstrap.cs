@@ -150,7 +150,7 @@ public static class Onboarding
     public static void AskOnce()
     {
         // While another popup is open this waits and tries again on a later call.
-        if ((bool)BigPictureOptions.Asked || PopupManager.AnyOpen)
+        if (BigPictureOptions.Asked || PopupManager.AnyOpen)
             return;
         PopupManager.Open<BigPictureAskPopup>();
     }
@@ -159,7 +159,7 @@ public static class Onboarding
 
     public static void ShowMenuHint(ShellSession session)
     {
-        if (session.IsOpen || PopupManager.AnyOpen || (bool)BigPictureOptions.HintSeen)
+        if (session.IsOpen || PopupManager.AnyOpen || BigPictureOptions.HintSeen)
             return;
         // Marked as seen before showing, so the hint appears at most once.
         BigPictureOptions.HintSeen.Value = true;

@@ -72,7 +72,7 @@ internal static class SvgRasterizer
                     {
                         // Alpha is scaled by the covered fraction, e.g. 8 of 16 samples at Alpha 1
                         // gives 0.5.
-                        Blend(rgba, (row * width + column) * 4, shape, shape.Alpha * coverage[column] / (float)(Samples * Samples));
+                        Blend(rgba, (row * width + column) * 4, shape, shape.Alpha * coverage[column] / (Samples * Samples));
                     }
                 }
             }
