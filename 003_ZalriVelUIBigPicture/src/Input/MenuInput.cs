@@ -105,9 +105,9 @@ public class MenuInput
     {
         // The left stick is zeroed so that any other field differing from default counts as use.
         // The stick itself counts only past 0.2, so drift of 0.15 is ignored.
-        MenuPadState queryOnly = pad with { LeftX = 0, LeftY = 0 };
+        MenuPadState withoutStick = pad with { LeftX = 0, LeftY = 0 };
 
-        return queryOnly != default || MathF.Abs(pad.LeftX) > PadFeed.StickDeadzone || MathF.Abs(pad.LeftY) > PadFeed.StickDeadzone;
+        return withoutStick != default || MathF.Abs(pad.LeftX) > PadFeed.StickDeadzone || MathF.Abs(pad.LeftY) > PadFeed.StickDeadzone;
     }
     /// <summary>Every keyboard key, read without consuming so the widget that owns it still sees it.</summary>
     static bool KeyboardUsed()

@@ -34,13 +34,13 @@ public class BackRouter
     {
         // A back that an active widget or popup had this frame or the last one is already
         // spent.
-        bool widgets = _input.WidgetBusy || _widgetWasBusy;
+        bool widgetBusy = _input.WidgetBusy || _widgetWasBusy;
         _widgetWasBusy = _input.WidgetBusy;
-        bool models = ImGui.IsAnyItemActive() || _itemWasActive;
+        bool itemActive = ImGui.IsAnyItemActive() || _itemWasActive;
         _itemWasActive = ImGui.IsAnyItemActive();
         // Widget activity only blocks while no managed popup is open, so the pad's back can still
         // close one.
-        if (models || PopupManager.TopChildWasOpen || (widgets && !PopupManager.AnyOpen))
+        if (itemActive || PopupManager.TopChildWasOpen || (widgetBusy && !PopupManager.AnyOpen))
             return;
 
         // The pad's back closes the top popup first.

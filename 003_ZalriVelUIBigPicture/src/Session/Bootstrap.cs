@@ -46,10 +46,10 @@ public class HostProfile
     public virtual void Measure(HostContext host)
     {
         // No monitor or no resolution falls back to 1080 lines, which gives scale 1.25.
-        int surface = host.Window.Monitor?.VideoMode.Resolution?.Y ?? (int)ReferenceHeight;
+        int height = host.Window.Monitor?.VideoMode.Resolution?.Y ?? (int)ReferenceHeight;
         // For example, 2160 lines gives 2160 / 1080 * 1.25 = 2.5, and 720 lines gives 0.83,
         // clamped up to 1. The cap of 4 is reached at 3456 lines.
-        Scale = Math.Clamp(surface / ReferenceHeight * ReferenceScale, MinScale, MaxScale);
+        Scale = Math.Clamp(height / ReferenceHeight * ReferenceScale, MinScale, MaxScale);
     }
 
     /// <summary>

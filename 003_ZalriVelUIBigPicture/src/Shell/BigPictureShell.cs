@@ -127,8 +127,8 @@ public class BigPictureShell
     protected virtual void DrawRail(Vector2 size, float footer)
     {
         var focus = _navigation.Focus;
-        var header = Metrics.PanelPadding;
-        ImGui.PushStyleVar(ImGuiStyleVar.WindowPadding, new Vector2(header, header));
+        var padding = Metrics.PanelPadding;
+        ImGui.PushStyleVar(ImGuiStyleVar.WindowPadding, new Vector2(padding, padding));
         ImGui.PushStyleColor(ImGuiCol.ChildBg, Palette.Panel);
         // SetNextWindowFocus applies to the next Begin, so it must come before BeginChild.
         if (focus.Claims(ShellFocus.Rail))
@@ -144,7 +144,7 @@ public class BigPictureShell
         ImGui.PopStyleVar();
 
         ShellHeader.Draw();
-        ImGui.Dummy(new Vector2(0f, header));
+        ImGui.Dummy(new Vector2(0f, padding));
 
         // The tabs fill the column above the pinned key legend.
         ImGui.BeginChild(
@@ -155,7 +155,7 @@ public class BigPictureShell
         // The list child's height is the rail height less what the header used and the footer.
         DrawTabs();
         ImGui.EndChild();
-        DrawKeys(size.Y, footer, header);
+        DrawKeys(size.Y, footer, padding);
         ImGui.EndChild();
     }
 
