@@ -46,10 +46,10 @@ public class HostProfile
     public virtual void Measure(HostContext host)
     {
         // No monitor or no resolution falls back to 1080 lines, which gives scale 1.25.
-        int surface = host.Window.Monitor?.VideoMode.Resolution?.Y ?? (int)ReferenceHeight;
+        int height = host.Window.Monitor?.VideoMode.Resolution?.Y ?? (int)ReferenceHeight;
         // For example, 2160 lines gives 2160 / 1080 * 1.25 = 2.5, and 720 lines gives 0.83,
         // clamped up to 1. The cap of 4 is reached at 3456 lines.
-        Scale = Math.Clamp(surface / ReferenceHeight * ReferenceScale, MinScale, MaxScale);
+        Scale = Math.Clamp(height / ReferenceHeight * ReferenceScale, MinScale, MaxScale);
     }
 
     /// <summary>
@@ -150,7 +150,7 @@ public static class Onboarding
     public static void AskOnce()
     {
         // While another popup is open this waits and tries again on a later call.
-        if ((bool)BigPictureOptions.Asked || PopupManager.AnyOpen)
+        if (BigPictureOptions.Asked || PopupManager.AnyOpen)
             return;
         PopupManager.Open<BigPictureAskPopup>();
     }
@@ -159,7 +159,7 @@ public static class Onboarding
 
     public static void ShowMenuHint(ShellSession session)
     {
-        if (session.IsOpen || PopupManager.AnyOpen || (bool)BigPictureOptions.HintSeen)
+        if (session.IsOpen || PopupManager.AnyOpen || BigPictureOptions.HintSeen)
             return;
         // Marked as seen before showing, so the hint appears at most once.
         BigPictureOptions.HintSeen.Value = true;
