@@ -19,7 +19,7 @@ namespace Recompiled
         public static void func_80012018_ac(CpuContext c, IMemory m)
         {
             // m must be a PSMemory; any other IMemory throws InvalidCastException here.
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             bool runTail = true;
             bool notify = true;
             c.V0 = 528482304u;
@@ -135,7 +135,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001203C_ac(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             bool runTail = true;
             bool notify = true;
             c.V0 = a.ReadU32(c.A0 + 128u);
@@ -223,7 +223,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001215C_ac(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.SP = c.SP - 64u;
             a.WriteU32(c.SP + 52u, c.S3);
             c.S3 = 528482304u;
@@ -326,7 +326,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800122A0(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164u);
             c.SP = c.SP - 32u;
@@ -367,7 +367,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012320(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.SP = c.SP - 40u;
             a.WriteU32(c.SP + 24u, c.S0);
             c.S0 = 528482304u;
@@ -652,7 +652,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012478(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.V0 = 528482304u;
             c.A0 = a.ReadU32(c.V0 + 164u);
             c.V0 = a.ReadU32(c.A0 + 124u);
@@ -676,7 +676,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012488(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.A0 = 1u;
             c.RA = 2147558544u;
             func_80013ADC(c, m);
@@ -705,7 +705,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800124C4(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.A0 = 0u;
             c.RA = 2147558604u;
             func_80013ADC(c, m);

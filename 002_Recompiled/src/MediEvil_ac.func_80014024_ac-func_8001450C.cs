@@ -8,7 +8,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014024_ac(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         if (c.V0 == 0)
         {
             c.V0 = 0x2E;
@@ -122,7 +122,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014144(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         c.V0 = 0x1F800000;
         c.V0 = mem.ReadU32(c.V0 + 4);
         c.SP = c.SP - 72;
@@ -409,7 +409,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014274(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         // One pass of the record loop begun in func_80014144. It uses that routine's 72-byte frame
         // and its registers A2, A3, S2 through S6, T0 and T1.
         c.V0 = mem.ReadU32(c.A3 - 4);
@@ -504,7 +504,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014368_ac(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         c.V1 = (UInt32)c.V1 >> 3;
         c.A0 = c.A0 + c.V1;
         c.V0 = c.V0 - c.A0;
@@ -567,7 +567,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014404(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         // Skip path. It advances to the next record, loops back into func_80014274 while S3 is
         // nonzero, and otherwise unwinds the 72-byte frame.
         c.A3 = c.A3 + 40;
@@ -596,7 +596,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014448(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         c.SP = c.SP - 24;
         c.A0 = 0x80020000;
         c.A0 = c.A0 - 19160;
@@ -629,7 +629,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014468_ac(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         // Entry at 0x80014468, partway through func_80014448. The 24-byte frame must already exist
         // with RA at SP+16, along with A0, A1 and A2. A3 must already hold 0x800F0000.
         c.A3 = c.A3 - 9788;
@@ -654,7 +654,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800144AC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         c.V0 = mem.ReadU32(c.A0 + 8);
         c.V0 = mem.ReadU32(c.V0 + 44);
         c.V0 = mem.ReadU16(c.V0 + 24);
@@ -697,7 +697,7 @@ public static partial class MediEvil_ac
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8001450C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
-        var mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+        var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         c.V0 = 0x800F0000;
         c.V0 = mem.ReadU32(c.V0 - 4580);
         c.SP = c.SP - 24;

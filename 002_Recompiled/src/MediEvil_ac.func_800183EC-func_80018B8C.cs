@@ -11,7 +11,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800183EC(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.A2 = 528482304u;
             // The pointer chain is re-read before every byte. Folding the reads into one is only
             // equivalent while none of the byte stores lands inside the chain.
@@ -222,7 +222,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018710(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164);  // lw $v0, 164($v0)
             c.SP = c.SP - 24;  // addiu $sp, $sp, -24
@@ -248,7 +248,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8001874C_ac(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.A1 = 528482304u;
             c.V0 = a.ReadU32(c.A1 + 164);  // lw $v0, 164($a1)
             c.SP = c.SP - 24;  // addiu $sp, $sp, -24
@@ -290,7 +290,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800187AC(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP = c.SP - 80;  // addiu $sp, $sp, -80
             c.V0 = 528482304u;
             c.A0 = a.ReadU32(c.V0 + 164);  // lw $a0, 164($v0)
@@ -524,7 +524,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018A80_ac(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164);  // lw $v0, 164($v0)
             c.SP = c.SP - 24;  // addiu $sp, $sp, -24
@@ -589,7 +589,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018B2C(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.A1 = 528482304u;
             c.V0 = a.ReadU32(c.A1 + 164);  // lw $v0, 164($a1)
             c.SP = c.SP - 24;  // addiu $sp, $sp, -24
@@ -629,7 +629,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018B8C(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V1 = 2148466688u;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164);  // lw $v0, 164($v0)

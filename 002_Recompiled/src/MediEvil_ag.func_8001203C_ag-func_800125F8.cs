@@ -16,7 +16,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001203C_ag(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             // The three phase words read from here are used unmasked for the first particle, so
             // each must already lie in 0..63.
             c.S2 = mem.ReadU32(c.A3 + 60);
@@ -392,7 +392,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001245C(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 64;
             mem.WriteU32(c.SP + 56, c.S4);
             c.S4 = 528482304u;
@@ -498,7 +498,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800125B8(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 528482304u;
             c.V0 = mem.ReadU32(c.V0 + 164);
             c.SP = c.SP - 24;
@@ -521,7 +521,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800125F8(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 48;
             mem.WriteU32(c.SP + 36, c.S1);
             c.S1 = 528482304u;

@@ -14,7 +14,7 @@ public static partial class MediEvil_dc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800116CC(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         // S0, S1, S2 and RA go to SP+24..36 in a 40-byte frame. The _dc entry points rely on this
         // exact layout to unwind.
         c.SP = c.SP - 40u;
@@ -235,7 +235,7 @@ public static partial class MediEvil_dc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80011750_dc(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         a.WriteU16(c.V1 + 98u, (ushort)c.V0);
         c.RA = 2147555160u;
         MediEvil_game.func_80048548(c, m);
@@ -254,7 +254,7 @@ public static partial class MediEvil_dc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800117F4_dc(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V1 = a.ReadU32(c.V0 + 20u);
         c.V0 = a.ReadU8(c.V1 + 4u);
         c.V0 = c.V0 & 254u;
@@ -319,7 +319,7 @@ public static partial class MediEvil_dc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800119AC(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 56u;
         a.WriteU32(c.SP + 48u, c.RA);
         a.WriteU32(c.SP + 44u, c.S1);
@@ -449,7 +449,7 @@ public static partial class MediEvil_dc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80011B6C(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 528482304u;
         c.V1 = a.ReadU32(c.V0 + 164u);
         c.SP = c.SP - 40u;
@@ -690,7 +690,7 @@ public static partial class MediEvil_dc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80011BBC_dc(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.RA = 2147556292u;
         MediEvil_game.func_800A43B8(c, m);
         c.V1 = 2290614272u;
@@ -722,7 +722,7 @@ public static partial class MediEvil_dc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80011C08(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 2148466688u;
         c.V0 = a.ReadU32(c.V0 - 9412u);
         c.A0 = a.ReadU32(c.V0 + 1328u);
@@ -742,7 +742,7 @@ public static partial class MediEvil_dc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80011C2C(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.RA = 2147556404u;
         func_80012F2C(c, m);
         c.A1 = 2148401152u;

@@ -13,7 +13,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800143D4_dc(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 528482304u;
             c.V0 = mem.ReadU32(c.V0 + 164u);
             c.SP = c.SP - 24u;
@@ -116,7 +116,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80014468_dc(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.A1 = 1u;
             c.V0 = c.V0 | 16u;
             mem.WriteU32(c.V1 + 4u, c.V0);
@@ -154,7 +154,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800144D0(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 136u;
             c.A2 = c.SP + 96u;
             mem.WriteU32(c.SP + 112u, c.S2);
@@ -431,7 +431,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800145B0_dc(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             mem.WriteU16(c.SP + 28u, (ushort)0);
             mem.WriteU16(c.SP + 30u, (ushort)0);
             c.RA = 2147567036u;

@@ -8,7 +8,7 @@ public static partial class MediEvil_dc {
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_80015D34(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     c.V0 = 2148466688u;
     c.V0 = mem.ReadU32(c.V0 - 4496u);
     // T1 is set in both paths, so it holds the group base either way.
@@ -93,7 +93,7 @@ public static void func_80015D34(ZalriVel.Runtime.Context.CpuContext c, ZalriVel
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_80015E08(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     c.SP = c.SP - 96u;
     mem.WriteU32(c.SP + 88u, c.S4);
     c.S4 = 0u;
@@ -214,7 +214,7 @@ public static void func_80015E08(ZalriVel.Runtime.Context.CpuContext c, ZalriVel
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_80015F74_dc(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     c.V0 = 528482304u;
     c.V0 = mem.ReadU32(c.V0 + 164u);
     c.SP = c.SP - 32u;
@@ -243,7 +243,7 @@ public static void func_80015F74_dc(ZalriVel.Runtime.Context.CpuContext c, Zalri
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_80015FC8_dc(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     c.V0 = 528482304u;
     c.V0 = mem.ReadU32(c.V0 + 164u);
     c.SP = c.SP - 32u;
@@ -274,7 +274,7 @@ public static void func_80015FC8_dc(ZalriVel.Runtime.Context.CpuContext c, Zalri
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_8001601C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     c.V0 = 528482304u;
     c.V1 = mem.ReadU32(c.V0 + 164u);
     c.SP = c.SP - 48u;
@@ -527,7 +527,7 @@ public static void func_8001601C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_8001607C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     c.S1 = 0u;
     c.S4 = 528482304u;
     c.S3 = 512u;
@@ -571,7 +571,7 @@ public static void func_8001607C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_800160DC_dc(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     c.S1 = 0u;
     c.S4 = 528482304u;
     c.S3 = 128u;
@@ -619,7 +619,7 @@ public static void func_800160DC_dc(ZalriVel.Runtime.Context.CpuContext c, Zalri
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_800160EC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     c.V1 = mem.ReadU32(c.S4 + 164u);
     c.S0 = mem.ReadU32(c.S2);
     c.V0 = mem.ReadU32(c.V1 + 36u);
@@ -636,7 +636,7 @@ public static void func_800160EC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_80016108_dc(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     mem.WriteU32(c.S0 + 80u, c.V0);
     c.V0 = mem.ReadU32(c.V1 + 44u);
     c.S1 = c.S1 + 1u;
@@ -665,7 +665,7 @@ public static void func_80016108_dc(ZalriVel.Runtime.Context.CpuContext c, Zalri
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void func_8001612C_dc(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+    ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
     if (c.V0 != 0u) {
         mem.WriteU16(c.S0 + 30u, (ushort)c.S3);
         func_800160EC(c, m);

@@ -5,7 +5,7 @@ namespace Recompiled {
     public static partial class MediEvil_ee {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013C18(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164u);
             c.V1 = 2148466688u;
@@ -17,7 +17,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013C38(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164u);
             c.V0 = a.ReadU32(c.V0 + 12u);
@@ -31,7 +31,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013C60(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164u);
             c.V0 = a.ReadU32(c.V0 + 12u);
@@ -45,7 +45,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013C8C_ee(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             // S1 holds the output vector, and S0 and S2 hold values needed after the calls. They
             // are saved in the 48-byte frame and restored before return.
             c.SP = c.SP - 48u;
@@ -151,7 +151,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013D04_ee(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.A0 = a.ReadU16(c.SP + 16u);
             c.A0 = c.A0 << 16;
             c.V1 = (uint)((int)c.A0 >> 16);
@@ -217,7 +217,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013DC8(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP = c.SP - 32u;
             a.WriteU32(c.SP + 20u, c.S1);
             c.S1 = 528482304u;
@@ -282,7 +282,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013EC4_ee(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP = c.SP - 32u;
             c.V0 = 528482304u;
             c.A1 = a.ReadU32(c.V0 + 164u);
@@ -366,7 +366,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013FC4(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 528482304u;
             c.V1 = 2148466688u;
             c.V0 = a.ReadU32(c.V0 + 164u);
@@ -535,7 +535,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80014014_ee(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = c.V1 + 384u;
             c.V1 = a.ReadU32(c.S0 + 76u);
             c.V0 = c.V0 & 4095u;

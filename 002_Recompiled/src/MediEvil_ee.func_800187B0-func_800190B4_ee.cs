@@ -9,7 +9,7 @@ public static partial class MediEvil_ee
     public static void func_800187B0(CpuContext c, IMemory m)
     {
         // m must be a PSMemory, or the cast throws InvalidCastException.
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
 
         // S0, S1 and RA are spilled here and restored before the frame is released.
         c.SP = c.SP - 56u;
@@ -115,7 +115,7 @@ public static partial class MediEvil_ee
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80018A44(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
 
         c.SP = c.SP - 24u;
         c.V0 = 0x1F80_0000u;
@@ -146,7 +146,7 @@ public static partial class MediEvil_ee
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80018A94(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
 
         c.SP = c.SP - 24u;
         c.V0 = 0x1F80_0000u;
@@ -169,7 +169,7 @@ public static partial class MediEvil_ee
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80018AD4(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
 
         c.V0 = 0x1F80_0000u;
         c.V0 = a.ReadU32(c.V0 + 0xA4u);
@@ -202,7 +202,7 @@ public static partial class MediEvil_ee
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80018B30(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
 
         c.SP = c.SP - 72u;
         a.WriteU32(c.SP + 60u, c.S1);
@@ -403,7 +403,7 @@ public static partial class MediEvil_ee
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_800190B4_ee(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
 
         c.SP = c.SP - 24u;
         a.WriteU32(c.SP + 16u, c.S0);

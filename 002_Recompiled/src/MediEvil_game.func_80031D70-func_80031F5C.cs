@@ -12,7 +12,7 @@ namespace Recompiled
         {
             // The cast throws InvalidCastException unless the memory passed in is a PSMemory, so
             // every entry point here requires that implementation.
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             // Set only by the jump-table cases that fall into the common tail below; every other
             // handled case leaves through the 32-byte frame restore.
             bool sharedTail = false;
@@ -598,7 +598,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80031DB0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
 
             // func_80031DB0 at 0x80031DB0
             c.A1 = 0x800E0000u;
@@ -674,7 +674,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80031E6C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
 
             // func_80031E6C at 0x80031E6C
             c.V0 = mem.ReadU32(c.GP + 1804);
@@ -704,7 +704,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80031E84(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
 
             // func_80031E84 at 0x80031E84
             c.RA = 0x80031E8C;
@@ -722,7 +722,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80031E94(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
 
             // func_80031E94 at 0x80031E94
             c.RA = 0x80031E9C;
@@ -792,7 +792,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80031F5C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
 
             // func_80031F5C at 0x80031F5C
             c.V1 = mem.ReadU32(c.GP + 1160);

@@ -16,7 +16,7 @@ public static partial class MediEvil_game
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C344(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.SP = unchecked(ctx.SP - 24); // addiu sp, sp, -24
     ctx.A2 = ctx.A2 & 65535; // andi a2, a2, 65535
     ctx.A3 = unchecked(ctx.A3 << 16); // sll a3, a3, 16
@@ -80,7 +80,7 @@ public static void func_8003C344(CpuContext ctx, IMemory mem) {
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C3F4(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.SP = unchecked(ctx.SP - 24); // addiu sp, sp, -24
     // a0 is copied to v0 because a0 is about to be reloaded with word 32.
     ctx.V0 = unchecked(ctx.A0); // move v0, a0
@@ -101,7 +101,7 @@ public static void func_8003C3F4(CpuContext ctx, IMemory mem) {
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C41C(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.SP = unchecked(ctx.SP - 56); // addiu sp, sp, -56
     ram.WriteU32(unchecked(ctx.SP + 40), unchecked((uint)ctx.S2)); // sw s2, 40(sp)
     ctx.S2 = unchecked(ctx.A0); // move s2, a0
@@ -193,7 +193,7 @@ label_8003C4CC:
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C534(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.SP = unchecked(ctx.SP - 40); // addiu sp, sp, -40
     ram.WriteU32(unchecked(ctx.SP + 28), unchecked((uint)ctx.S3)); // sw s3, 28(sp)
     ctx.S3 = unchecked(ctx.A1); // move s3, a1
@@ -280,7 +280,7 @@ label_8003C69C:
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C60C(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.SP = unchecked(ctx.SP - 8); // addiu sp, sp, -8
     ram.WriteU32(unchecked(ctx.SP), unchecked((uint)ctx.S0)); // sw s0, 0(sp)
     ctx.T7 = ram.ReadU32(unchecked(ctx.A0 + 12)); // lw t7, 12(a0)
@@ -423,7 +423,7 @@ label_8003C7EC:
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C640(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
 label_8003C640:
     ctx.T6 = ram.ReadU16(unchecked(ctx.A0 - 8)); // lhu t6, -8(a0)
     ctx.T2 = ram.ReadU32(unchecked(ctx.A0)); // lw t2, 0(a0)
@@ -456,7 +456,7 @@ label_8003C668:
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C650(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
 label_8003C650:
     ctx.T4 = ram.ReadU16(unchecked(ctx.T2 + 2)); // lhu t4, 2(t2)
     ctx.V1 = ram.ReadU16(unchecked(ctx.T2)); // lhu v1, 0(t2)
@@ -484,7 +484,7 @@ label_8003C668:
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C680(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.T1 = unchecked(ctx.T2 + 12); // addiu t1, t2, 12
     ctx.T3 = unchecked(16u); // addiu t3, zero, 16
     goto check_count;
@@ -541,7 +541,7 @@ count_done:
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C68C(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.T1 = unchecked(ctx.T2 + 24); // addiu t1, t2, 24
     ctx.T3 = unchecked(28u); // addiu t3, zero, 28
     goto check_count;
@@ -597,7 +597,7 @@ count_done:
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C698(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.T1 = unchecked(ctx.T2 + 16); // addiu t1, t2, 16
     ctx.T3 = unchecked(20u); // addiu t3, zero, 20
     goto check_count;
@@ -653,7 +653,7 @@ count_done:
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C6A4(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.T1 = unchecked(ctx.T2 + 32); // addiu t1, t2, 32
     ctx.T3 = unchecked(36u); // addiu t3, zero, 36
     goto check_count;
@@ -709,7 +709,7 @@ count_done:
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C6B0(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.T1 = unchecked(0u); // move t1, zero
     ctx.T3 = unchecked(ctx.T1); // move t3, t1
     goto check_count;
@@ -768,7 +768,7 @@ count_done:
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C730(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.A0 = unchecked(ctx.A0 + 44); // addiu a0, a0, 44
     ctx.V0 = unchecked(ctx.T7); // move v0, t7
     if (ctx.V0 != 0) {
@@ -789,7 +789,7 @@ public static void func_8003C730(CpuContext ctx, IMemory mem) {
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_8003C74C(CpuContext ctx, IMemory mem) {
-    PSMemory ram = (PSMemory)(object)mem;
+    PSMemory ram = (PSMemory)mem;
     ctx.V0 = ram.ReadU32(unchecked(ctx.A0 + 84)); // lw v0, 84(a0)
     ctx.T1 = ram.ReadU32(unchecked(ctx.SP + 16)); // lw t1, 16(sp)
     ctx.V1 = ram.ReadU32(unchecked(ctx.SP + 20)); // lw v1, 20(sp)

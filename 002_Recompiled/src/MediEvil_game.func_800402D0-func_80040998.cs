@@ -14,7 +14,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800402D0(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = a.ReadU32(c.V1);
         
         c.V0 = a.ReadU32(c.V0 + 36u);
@@ -152,7 +152,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800403CC(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.RA = a.ReadU32(c.SP + 32u);
         
         c.S1 = a.ReadU32(c.SP + 28u);
@@ -172,7 +172,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800403E0(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V1 = 0x1F800000u;
         
         c.V1 = a.ReadU32(c.V1 + 164u);
@@ -324,7 +324,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040410(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 65536u;
         
         c.V0 = c.A0 & c.V0;
@@ -360,7 +360,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8004050C(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 40u;
         
         c.V1 = 0x1F800000u;
@@ -559,7 +559,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040684(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V1 = 0x1F800000u;
         
         c.V1 = a.ReadU32(c.V1 + 164u);
@@ -749,7 +749,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800407F4(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 32u;
         
         c.A2 = c.SP + 16u;
@@ -799,7 +799,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8004084C(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.A0 = 0x1F800000u;
         
         c.A0 = a.ReadU32(c.A0 + 164u);
@@ -959,7 +959,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80040998(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 24u;
         
         c.A0 = 0x800F0000u;

@@ -8,7 +8,7 @@ namespace Recompiled {
 	public static partial class MediEvil_game {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80049B64(CpuContext c, IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.SP = c.SP - 32;
 			c.A3 = c.A0;
 			a.WriteU32((c.SP + 20), c.S1);
@@ -204,7 +204,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80049D68(CpuContext c, IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.V1 = 528482304;
 			c.V1 = a.ReadU32(c.V1 + 164);
 			c.SP = c.SP - 88;
@@ -544,7 +544,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8004A184(CpuContext c, IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.SP = c.SP - 48;
 			a.WriteU32((c.SP + 40), c.S2);
 			c.S2 = c.A0;
@@ -663,7 +663,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8004A2E0(CpuContext c, IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.V1 = 528482304;
 			c.V1 = a.ReadU32(c.V1 + 164);
 			c.V0 = a.ReadU32(c.A0);

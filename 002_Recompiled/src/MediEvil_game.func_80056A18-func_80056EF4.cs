@@ -5,7 +5,7 @@ namespace Recompiled {
     public static partial class MediEvil_game {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80056A18(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             // The 80-byte frame holds saved registers at +40..+76, the previous edge at +16..+21,
             // the current edge at +24..+29 and the packed colour at +32..+35.
             c.SP = c.SP - 80u;
@@ -641,7 +641,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80056EC0(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = (uint)(short)a.ReadU16((uint)(c.T2 + 0u));
             if ((int)c.V0 <= 0) { func_800570B8(c, m); return; }
             c.V0 = 0x1F800000u;
@@ -717,7 +717,7 @@ namespace Recompiled {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80056EF4(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = a.ReadU32((uint)(c.S5 + 8u));
           c.A0 = c.T7 << 2;
           c.V0 = c.A0 + c.V0;

@@ -13,7 +13,7 @@ public static partial class MediEvil_game
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80059778(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = c.T0;
         // T0 is tested before it is decremented. T0 = 3 runs three faces, T0 = 0 runs none, and
         // every path leaves T0 at 0xFFFFFFFF.

@@ -13,7 +13,7 @@ public static partial class MediEvil_game
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80059790(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V1 = 528482304u;
         c.V1 = a.ReadU32(c.V1 + 52u);
         c.V0 = a.ReadU32(c.T1 + 24u);

@@ -12,7 +12,7 @@ public static partial class MediEvil_game
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80059830(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         uint _f = Gte.Read(12);
         a.WriteU32(c.A0, _f);
         uint _f1 = Gte.Read(13);

@@ -13,7 +13,7 @@ public static partial class MediEvil_game
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80059ACC(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = c.T0;
         // T0 is tested before it is decremented. T0 = 1 runs one face, T0 = 0 runs none, and T0
         // always ends at 0xFFFFFFFF.

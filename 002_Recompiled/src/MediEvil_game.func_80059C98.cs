@@ -11,7 +11,7 @@ public static partial class MediEvil_game
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80059C98(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         if (c.S4 != 0u) {
             func_80058FD8(c, m);
             return;

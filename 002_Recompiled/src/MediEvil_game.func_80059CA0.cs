@@ -11,7 +11,7 @@ public static partial class MediEvil_game
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80059CA0(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.At = 528482304u;
         a.WriteU32(c.At + 16u, c.S1);
         c.RA = a.ReadU32(c.SP + 56u);

@@ -11,7 +11,7 @@ public static partial class MediEvil_game
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_80059CA8(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.RA = a.ReadU32(c.SP + 56u);
         c.S5 = a.ReadU32(c.SP + 52u);
         c.S4 = a.ReadU32(c.SP + 48u);

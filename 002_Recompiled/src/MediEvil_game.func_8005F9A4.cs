@@ -7,7 +7,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8005F9A4(CpuContext c, IMemory m) {
             // m must actually be a PSMemory, or this cast throws InvalidCastException.
-            PSMemory a = (PSMemory)(object) m;
+            PSMemory a = (PSMemory) m;
             c.V0 = 0x100000;
             a.WriteU32(c.S5 + 0xA4, c.V0);
             // SP+0x70 and SP+0x74 both equal to 1 stores byte 0x40 at the text pointer. SP+0x70

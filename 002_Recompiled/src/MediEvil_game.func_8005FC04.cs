@@ -8,7 +8,7 @@ namespace Recompiled {
     public static partial class MediEvil_game {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8005FC04(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             // V1 is compared only with 100, 62 and 110. A value of 100 measures through the table.
             // A value of 110 clears FP and sets SP+108 to 1, and 62 sets SP+108 to 1 with FP kept.
             // Any other value goes straight to L6.

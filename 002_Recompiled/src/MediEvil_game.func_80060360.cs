@@ -4,7 +4,7 @@ namespace Recompiled {
         public static void func_80060360(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
             // Needs a PSMemory instance; any other IMemory fails this cast with
             // InvalidCastException.
-            ZalriVel.Runtime.Memory.PSMemory a = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+            ZalriVel.Runtime.Memory.PSMemory a = (ZalriVel.Runtime.Memory.PSMemory)m;
             // Both paths step stack slot 92 back by 12, in step with A0. When the old A0 differs
             // from slot 88, control continues in func_800602DC and this function returns at once.
             c.V1 = c.V1 - 24u;

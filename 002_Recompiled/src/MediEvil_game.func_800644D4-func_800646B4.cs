@@ -10,7 +10,7 @@ namespace Recompiled {
         public static void func_800644D4(CpuContext c, IMemory m) {
             // Continuation of a routine whose 24-byte frame is already on the stack: the epilogue
             // restores RA from SP+20 and S0 from SP+16 without pushing them here.
-            PSMemory memory = (PSMemory)((object)m);
+            PSMemory memory = (PSMemory)m;
             memory.WriteU32(c.S0, c.V0);
             c.V0 = memory.ReadU32(c.V1 + 4u);
             // The shift puts the low half into the high half, so 3 becomes 0x30000. The same
@@ -136,7 +136,7 @@ namespace Recompiled {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800646B4(CpuContext c, IMemory m) {
-            PSMemory memory = (PSMemory)((object)m);
+            PSMemory memory = (PSMemory)m;
             c.V1 = memory.ReadU32(c.GP + 1604u);
             c.SP = c.SP - 40u;
             memory.WriteU32(c.SP + 32u, c.RA);

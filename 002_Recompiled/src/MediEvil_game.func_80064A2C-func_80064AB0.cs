@@ -10,7 +10,7 @@ namespace Recompiled {
         public static void func_80064A2C(CpuContext c, IMemory m) {
             // The cast goes through object so it compiles for any IMemory. If m is not a PSMemory
             // at run time, it throws InvalidCastException.
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             // Walks the event list that the word at S3+40 points to. The loop stops when that
             // pointer is zero, or when the next entry's stamp no longer matches. The matched
             // events are then handed to the tail below.
@@ -605,7 +605,7 @@ namespace Recompiled {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80064A88(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V1 = a.ReadU32(c.GP + 1604u);
             c.V0 = a.ReadU32(c.V1 + 32u);
             c.V0 = c.V0 ^ 1024u;
@@ -634,7 +634,7 @@ namespace Recompiled {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80064A9C(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V1 = a.ReadU32(c.GP + 1604u);
             c.V0 = a.ReadU32(c.V1 + 32u);
             c.V0 = c.V0 ^ 512u;
@@ -663,7 +663,7 @@ namespace Recompiled {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80064AB0(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.A0 = a.ReadU32(c.S1 + 4u);
             c.V0 = a.ReadU32(c.S1);
             c.RA = 0x80064AC4u;

@@ -9,7 +9,7 @@ namespace Recompiled;
 public static partial class MediEvil_game {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80066E28(CpuContext c, IMemory m) {
-    PSMemory a = (PSMemory)(object)m;
+    PSMemory a = (PSMemory)m;
     c.SP -= 56u;
     a.WriteU32(c.SP + 28u, c.S3);
     c.S3 = c.A1;

@@ -8,7 +8,7 @@ public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8006A354(CpuContext c, IMemory m) {
 
-    PSMemory mem = (PSMemory)(object)m;
+    PSMemory mem = (PSMemory)m;
     c.RA = 0x8006A35C;
     func_800699B0(c, m);
     c.A0 = 0x1F800000;
@@ -223,7 +223,7 @@ public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8006A388(CpuContext c, IMemory m) {
 
-    PSMemory mem = (PSMemory)(object)m;
+    PSMemory mem = (PSMemory)m;
     c.V0 = mem.ReadU32(c.GP + 0x568);
 
     c.V0 = mem.ReadU16(c.V0 + 0x6a0);
@@ -406,7 +406,7 @@ public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8006A5F0(CpuContext c, IMemory m) {
 
-    PSMemory mem = (PSMemory)(object)m;
+    PSMemory mem = (PSMemory)m;
     // A0 is the object whose flag words are reset. 0x840FFFFF clears bits 0x7BF00000 of +0x50, and
     // 0xF801FFFE clears bits 0x07FE0001 of +0x54.
     c.A2 = 0x840F0000;
@@ -461,7 +461,7 @@ public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8006A6A0(CpuContext c, IMemory m) {
 
-    PSMemory mem = (PSMemory)(object)m;
+    PSMemory mem = (PSMemory)m;
     // S0 keeps the caller's A0 flag across the calls below, so the 24-byte frame saves it along
     // with RA.
     c.SP = c.SP - 24;
@@ -535,7 +535,7 @@ public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8006A77C(CpuContext c, IMemory m) {
 
-    PSMemory mem = (PSMemory)(object)m;
+    PSMemory mem = (PSMemory)m;
     c.A2 = mem.ReadU32(c.GP + 0x568);
     c.A1 = mem.ReadU32(c.A2 + 0x678);
     c.V0 = 0xff;
@@ -572,7 +572,7 @@ public static partial class MediEvil_game {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8006A7D8(CpuContext c, IMemory m) {
 
-    PSMemory mem = (PSMemory)(object)m;
+    PSMemory mem = (PSMemory)m;
     c.V0 = 0x1F800000;
     c.V0 = mem.ReadU32(c.V0 + 0xa4);
     c.A3 = c.A0;

@@ -17,7 +17,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E23C(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.SP = ctx.SP - 24u;
 			ctx.A1 = 2148466688u - 4532u;
 			// RA is kept in the frame because the call below overwrites it.
@@ -45,7 +45,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E298(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			// This halfword is field +18 of base-4532, the counter cycled by func_8006E23C. Adding
 			// 1 stores it one-based, so 0..2 becomes 1..3.
 			ctx.V0 = psMem.ReadU16(2148466688u - 4514u);
@@ -55,7 +55,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E2B4(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.SP = ctx.SP - 32u;
 			ctx.V1 = 2148466688u;
 			ctx.A0 = 57u;
@@ -76,7 +76,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E2F4(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			bool useAlternate = false;
 			// Bit 0 set always selects base-10244. Only when bit 0 is clear does bit 5 of the word
 			// at base-4572 decide between base-10240 and base-10244.
@@ -91,7 +91,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E340(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.A0 = 2148466688u;
 			ctx.V1 = 2148466688u;
 			ctx.V0 = psMem.ReadU32(ctx.A0 - 4532u);
@@ -118,7 +118,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E390(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			bool useAlternate = false;
 			// The same choice, driven by bit 2 and by bit 6 of the halfword at base+6428.
 			ctx.V0 = psMem.ReadU32(2148466688u - 4532u) & 4u;
@@ -132,7 +132,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E3DC(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V1 = 2148466688u;
 			ctx.V0 = psMem.ReadU32(ctx.V1 - 4532u);
 			ctx.SP = ctx.SP - 32u;
@@ -155,7 +155,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E420(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU32(2148466688u - 4532u) & 2u;
 			if (ctx.V0 == 0u) {
 				ctx.V0 = 2148466688u - 10228u;
@@ -167,7 +167,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E454(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.SP = ctx.SP - 24u;
 			psMem.WriteU32(ctx.SP + 16u, ctx.RA);
 			ctx.A0 = 11u;
@@ -202,7 +202,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E4D4(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1844u);
 			// Wraps 0 to 37, the top of the 0..37 range kept by func_8006E4F4.
 			ctx.V0 = ctx.V0 != 0u ? ctx.V0 - 1u : 37u;
@@ -211,7 +211,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E4F4(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V1 = 1808400384u | 6899u;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1844u);
 			ctx.V0 = ctx.V0 + 1u;
@@ -235,7 +235,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E540(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.SP = ctx.SP - 32u;
 			ctx.V0 = psMem.ReadU32(ctx.GP + 1552u);
 			ctx.A1 = psMem.ReadU8(ctx.GP + 1844u);
@@ -258,7 +258,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E588(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.SP = ctx.SP - 24u;
 			psMem.WriteU32(ctx.SP + 16u, ctx.RA);
 			ctx.A0 = 11u;
@@ -289,7 +289,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E608(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1828u);
 			// Wraps 0 to 155, matching the mod 156 in func_8006E628.
 			ctx.V0 = ctx.V0 != 0u ? ctx.V0 - 1u : 155u;
@@ -298,7 +298,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E628(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V1 = 881000448u | 18485u;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1828u);
 			ctx.V0 = ctx.V0 + 1u;
@@ -321,14 +321,14 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E674(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1828u);
 			psMem.WriteU32(ctx.GP + 1564u, ctx.V0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E688(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1840u);
 			ctx.V1 = psMem.ReadU32(ctx.GP + 1652u);
 			ctx.SP = ctx.SP - 32u;
@@ -361,7 +361,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E6DC(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1840u);
 			if (ctx.V0 != 0u) {
 				ctx.V0 = ctx.V0 - 1u;
@@ -376,7 +376,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E704(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1840u);
 			ctx.V1 = psMem.ReadU32(ctx.GP + 1652u);
 			ctx.V0 = ctx.V0 + 1u;
@@ -401,7 +401,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E730(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU8(ctx.GP + 1840u);
 			ctx.V1 = psMem.ReadU32(ctx.GP + 1652u);
 			// This is a signed compare. An index at or past the count is reset to 0 before it is
@@ -416,7 +416,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E760(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.A1 = psMem.ReadU32(ctx.GP + 1384u);
 			ctx.V0 = psMem.ReadU32(ctx.A1 + 4u);
 			// The wrap checks for exact equality, so the value must stay a multiple of ten within
@@ -444,7 +444,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E7BC(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.A1 = psMem.ReadU32(ctx.GP + 1384u);
 			ctx.V1 = psMem.ReadU32(ctx.A1 + 4u);
 			ctx.V0 = 2700u;
@@ -467,7 +467,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E818(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = psMem.ReadU32(ctx.GP + 1384u);
 			ctx.V0 = psMem.ReadU32(ctx.V0 + 4u);
 			psMem.WriteU32(ctx.GP + 1564u, ctx.V0);
@@ -475,7 +475,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E834(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V0 = 32767u;
 			// 32767 is the largest positive halfword.
 			psMem.WriteU16(ctx.GP + 1812u, (ushort)ctx.V0);
@@ -483,7 +483,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E844(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V1 = 8388608u;
 			// Bit 23 of the word at base+6444 chooses which halfword receives -1: GP+1812 when
 			// set, GP+1820 otherwise.
@@ -498,7 +498,7 @@ namespace Recompiled {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8006E874(CpuContext ctx, IMemory mem) {
-			PSMemory psMem = (PSMemory)(object)mem;
+			PSMemory psMem = (PSMemory)mem;
 			ctx.V1 = 8388608u;
 			// The same selection, storing +1 instead.
 			uint flag = psMem.ReadU32(2148466688u + 6444u) & ctx.V1;

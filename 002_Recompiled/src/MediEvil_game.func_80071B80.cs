@@ -13,7 +13,7 @@ public static partial class MediEvil_game
     /// relies on S2, S4, S5, S6 and SP as set on entry.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void func_80071B80(CpuContext c, IMemory m) { PSMemory mem = (PSMemory)(object)m;
+    public static void func_80071B80(CpuContext c, IMemory m) { PSMemory mem = (PSMemory)m;
         // Three 16-bit values at the current pointer are stored as 16.16 values at S5+16..24. The
         // pointer then advances by S6 records of 8 bytes each.
         c.V0 = mem.ReadU32(c.S2 + 160);

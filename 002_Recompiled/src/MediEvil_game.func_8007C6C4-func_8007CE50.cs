@@ -14,7 +14,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8007C6C4(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.SP = c.SP - 40u;
             a.WriteU32(c.SP + 32u, c.RA);
             a.WriteU32(c.SP + 28u, c.S3);
@@ -180,7 +180,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8007C87C(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.SP = c.SP - 40u;
             a.WriteU32(c.SP + 32u, c.RA);
             a.WriteU32(c.SP + 28u, c.S3);
@@ -351,7 +351,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8007CA68(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.SP = c.SP - 72u;
             a.WriteU32(c.SP + 64u, c.RA);
             a.WriteU32(c.SP + 60u, c.S5);
@@ -687,7 +687,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8007CE50(CpuContext c, IMemory m)
         {
-            var a = (PSMemory)(object)m;
+            var a = (PSMemory)m;
             c.V1 = 528482304u;
             c.V1 = a.ReadU32(c.V1 + 164u);
             c.SP = c.SP - 32u;

@@ -21,7 +21,7 @@ namespace Recompiled
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void func_8008534C(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             long product;
             uint gteValue;
             // Frame layout: SP+0x10/0x14 are the fifth and sixth call arguments; 0x18–0x25 are the

@@ -15,7 +15,7 @@ namespace Recompiled {
         // 0x8008FE54
         public static void func_8008FE54(CpuContext c, IMemory m) {
             // m must be a PSMemory or this cast throws on entry. Callees still get m, not a.
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* lui      $a2, 0x1f80 */
             c.A2 = 0x1F80_0000;
             /* lw       $a2, 0xa4($a2) */
@@ -444,7 +444,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         // 0x80090174
         public static void func_80090174(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* addiu    $sp, $sp, -0x18 */
             c.SP = (uint)((int)(c.SP) + unchecked((int)(0XFFFFFFE8)));
             /* li       $a0, 0x1 */
@@ -478,7 +478,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         // 0x800901A0
         public static void func_800901A0(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* lw       $a3, 0x568($gp) */
             c.A3 = a.ReadU32(c.GP +0X568);
             /* lui      $a2, 0x1f80 */
@@ -758,7 +758,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         // 0x80090378
         public static void func_80090378(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* lui      $v0, 0x1f80 */
             c.V0 = 0x1F80_0000;
             /* lw       $v0, 0xa4($v0) */
@@ -828,7 +828,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         // 0x800903E4
         public static void func_800903E4(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* lui      $v0, 0x1f80 */
             c.V0 = 0x1F80_0000;
             /* lw       $v0, 0xa4($v0) */
@@ -1213,7 +1213,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         // 0x80090690
         public static void func_80090690(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* lui      $v0, 0x1f80 */
             c.V0 = 0x1F80_0000;
             /* lw       $v0, 0xa4($v0) */

@@ -11,7 +11,7 @@ public static partial class MediEvil_game {
         // Sets up five effects around the position at [0x1F8000A4] + 36 and stores their handles
         // at A0 + 40, +44, ... +56. It also creates the object kept at A0 + 36 and the handle kept
         // at A0 + 60.
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 168u;
         c.V0 = 2148401152u;
         a.WriteU32(c.SP + 152u, c.S4);
@@ -211,7 +211,7 @@ public static partial class MediEvil_game {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800946B8(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         // The halfword at +276 is a signed 12-bit fixed-point factor v. Count = (v * 5) >> 12, so
         // v = 4096 gives 5, v = 2048 gives 2 and v = 0 gives 0.
         c.V0 = a.ReadU32((uint)(c.GP + 1384));
@@ -364,7 +364,7 @@ public static partial class MediEvil_game {
     public static void func_800948BC(CpuContext c, IMemory m) {
         // Calls func_800576A8 once for each active slot, up to the count at A0 + 0. A count of
         // zero makes no call.
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 32u;
         a.WriteU32(c.SP + 24u, c.S2);
         c.S2 = c.A0;
@@ -397,7 +397,7 @@ public static partial class MediEvil_game {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80094920(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 32u;
         a.WriteU32(c.SP + 24u, c.S2);
         c.S2 = c.A0;
@@ -437,7 +437,7 @@ public static partial class MediEvil_game {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800949A8(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 32u;
         c.V0 = 2148466688u;
         c.A2 = c.V0 - 5844u;
@@ -498,7 +498,7 @@ public static partial class MediEvil_game {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80094A40(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 2148466688u;
         // The mode is stored first and is kept even when it is not 1.
         a.WriteU32(c.V0 - 5756u, c.A0);
@@ -527,7 +527,7 @@ public static partial class MediEvil_game {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80094A8C(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 24u;
         a.WriteU32(c.SP + 16u, c.RA);
         c.RA = 2148092572u;

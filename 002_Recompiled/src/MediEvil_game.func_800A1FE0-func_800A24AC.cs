@@ -12,7 +12,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A1FE0(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             // When S7 is zero, func_800B7224 gets two stack arguments. Otherwise func_800B906C
             // gets S7 as a third stack argument at SP+24.
@@ -137,7 +137,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A203C(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             if (c.S0 != 0) {
                 func_800A1C68(c, m); return;
@@ -214,7 +214,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A2048(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             c.T1 = a.ReadU32(c.SP + (uint)160);
             c.T2 = a.ReadU32(c.SP + (uint)188);
@@ -289,7 +289,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A2150(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             c.SP = c.SP + unchecked((uint)-32);
             c.V1 = 65535;
@@ -333,7 +333,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A21BC(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             c.SP = c.SP + unchecked((uint)-24);
             c.A0 = 80;
@@ -404,7 +404,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A2298(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             c.A2 = c.A2 & 65535;
             // 20*A2 is computed as ((A2<<2)+A2)<<2; A2 = 2 gives 40.
@@ -438,7 +438,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A22E4(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             c.SP = c.SP + unchecked((uint)-32);
             a.WriteU32(c.SP + (uint)16, c.S0);
@@ -485,7 +485,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A2378(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             c.V1 = a.ReadU32(c.GP + 2048);
             c.V0 = a.ReadU32(c.V1 + (uint)4);
@@ -509,7 +509,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A23B0(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             c.SP = c.SP + unchecked((uint)-32);
             a.WriteU32(c.SP + (uint)20, c.S1);
@@ -581,7 +581,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A24AC(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
 
             c.SP = c.SP + unchecked((uint)-32);
             a.WriteU32(c.SP + (uint)16, c.S0);

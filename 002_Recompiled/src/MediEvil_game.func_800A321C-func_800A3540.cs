@@ -6,7 +6,7 @@ public static partial class MediEvil_game
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_800A321C(CpuContext c, IMemory m)
     {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.V0 = 2148401152u;
         c.V0 = c.V0 + 4088u;
         // Reads a 32-bit word from a table indexed by A0's low byte minus 48, at 4 bytes per
@@ -452,7 +452,7 @@ public static partial class MediEvil_game
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_800A3540(CpuContext c, IMemory m)
     {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.V1 = c.A3 & 65535u;
         c.V0 = c.T1 & 65535u;
         long prod = (long)(int)c.V1 * (long)(int)c.V0;

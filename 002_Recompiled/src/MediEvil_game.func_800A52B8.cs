@@ -7,7 +7,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A52B8(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP = c.SP - 8u;
             c.T9 = c.A0;
             a.WriteU32(c.SP, c.S0);

@@ -5,7 +5,7 @@ namespace Recompiled {
     public static partial class MediEvil_game {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6C40(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             // GP+2100 holds the address of the argument slot last consumed, not the next one. Each
             // code bumps it by 4 first and reads the slot at old + 4, which equals the new value.
             // Codes that take two slots bump it again afterwards. Example: 0x1000 becomes 0x1008
@@ -62,7 +62,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6C98(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V1 = psMem.ReadU32(c.GP + 2100u);
             c.A0 = 0u;
             {
@@ -97,7 +97,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6CB8(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V1 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V0 = (uint)((int)c.V1 + 4);
@@ -132,7 +132,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6CE0(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             // This code emits nothing and uses no argument slot. Only the state passed on in A0
             // changes: 3 here, 2 in func_800A6CE8 and 4 in func_800A6CF0.
             c.A0 = 3u;
@@ -155,7 +155,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6CE8(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.A0 = 2u;
             c.S0 = c.S0 + 1u;
             c.V0 = psMem.ReadU8(c.S0);
@@ -176,7 +176,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6CF0(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.A0 = 4u;
             c.S0 = c.S0 + 1u;
             c.V0 = psMem.ReadU8(c.S0);
@@ -197,7 +197,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6CF8(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -237,7 +237,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6D1C(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -273,7 +273,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6D40(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -308,7 +308,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6D64(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -343,7 +343,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6D88(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -380,7 +380,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6DAC(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V0 = psMem.ReadU32(c.GP + 2100u);
             {
                 c.V1 = (uint)((int)c.V0 + 4);
@@ -417,7 +417,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6DD0(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             // This scans forward until the byte before S0 equals S1 and the byte at S0 is 0x3E, or
             // until a zero byte. S1 is used as the caller left it.
             c.V0 = psMem.ReadU8(c.S0);
@@ -464,7 +464,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6E14(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.A1 = 1u;
             // This reads the signed 16-bit value at GP+1852 and passes it plus one. No argument
             // slot is used, so GP+2100 is left as it is. A1 = 1 serves as both the addend and the
@@ -496,7 +496,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6E30(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V0 = psMem.ReadU32(c.GP + 2096u);
             // The current template byte is copied to the output unchanged, and the output pointer
             // moves by one.
@@ -524,7 +524,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6E50(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             bool writeCode = true;
             // 0x6C writes 0xE0, 0x72 writes 0xE1 and 0x63 writes 0xE2. Any other byte writes
             // nothing but is still stepped over, and A0 is 0 on every path.
@@ -584,7 +584,7 @@ namespace Recompiled {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800A6EC4(CpuContext c, IMemory m) {
-            PSMemory psMem = (PSMemory)(object)m;
+            PSMemory psMem = (PSMemory)m;
             c.V0 = psMem.ReadU8(c.S0);
             // Subtracting 66 maps bytes 66..119 (0x42..0x77) to indexes 0..53. A byte below 66
             // wraps to a huge unsigned value, so one unsigned compare rejects both sides. Outside

@@ -15,7 +15,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800AC00C(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 28u;
             mem.WriteU32(c.SP + 16u, c.S0);
             mem.WriteU32(c.SP + 20u, c.S1);
@@ -106,7 +106,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800AC120(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 28u;
             mem.WriteU32(c.SP + 16u, c.S0);
             mem.WriteU32(c.SP + 20u, c.S1);
@@ -182,7 +182,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800AC210(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 56u;
             mem.WriteU32(c.SP + 16u, c.S0);
             mem.WriteU32(c.SP + 20u, c.S1);
@@ -424,7 +424,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800AC460(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 64u;
             mem.WriteU32(c.SP + 16u, c.S0);
             mem.WriteU32(c.SP + 20u, c.S1);
@@ -664,7 +664,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800AC6D0(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             if (c.A0 == 0u)
             {
                 c.V0 = 0u;

@@ -16,7 +16,7 @@ public static partial class MediEvil_game
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_800B36FC(CpuContext c, IMemory m)
     {
-        var a = (PSMemory)(object)m;
+        var a = (PSMemory)m;
         uint target = RelightModelPrimitives(c, m, a);
         if (target == 0)
             return;

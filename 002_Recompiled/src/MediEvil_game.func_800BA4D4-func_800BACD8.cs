@@ -16,7 +16,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800BA4D4(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             // The 52-byte frame holds S0-S7 and FP. ReadBits clobbers S0-S2 and this routine uses
             // S3-S6 as constants, so all are restored before returning.
             c.SP = c.SP - 52u;
@@ -275,7 +275,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800BAC8C(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             // Stores RA, SP, FP, S0-S7 and GP as 12 words (GP at offset 44) and returns 0.
             a.WriteU32(c.A0 + 0u, c.RA);
             a.WriteU32(c.A0 + 44u, c.GP);
@@ -303,7 +303,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800BACD8(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP = c.SP - 24u;
             c.A0 = 2148466688u;
             c.A0 = c.A0 - 13944u;

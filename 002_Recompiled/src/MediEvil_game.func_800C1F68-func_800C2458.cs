@@ -12,7 +12,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
 	public static void func_800C1F68(CpuContext c, IMemory m) {
-		PSMemory mem = (PSMemory)(object)m;
+		PSMemory mem = (PSMemory)m;
 		c.A1 = mem.ReadU32(c.A0);
 		// A2 is 1 only when the mask is zero, which makes every block below copy. A1 and A2 are
 		// left holding the mask and this flag when the routine returns.
@@ -269,7 +269,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
 	public static void func_800C2438(CpuContext c, IMemory m) {
-		PSMemory mem = (PSMemory)(object)m;
+		PSMemory mem = (PSMemory)m;
 		c.V0 = 0x800F0000U;
 		c.V0 = mem.ReadU32(c.V0 - 13884U);
 		// A0 becomes the entry address, so callers lose the index. For example, index 3 gives
@@ -285,7 +285,7 @@ public static partial class MediEvil_game {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
 	public static void func_800C2458(CpuContext c, IMemory m) {
-		PSMemory mem = (PSMemory)(object)m;
+		PSMemory mem = (PSMemory)m;
 		// A 24-byte frame keeps the caller's return address at SP+16 across the nested call.
 		c.SP = c.SP - 24U;
 		mem.WriteU32(c.SP + 16U, c.RA);

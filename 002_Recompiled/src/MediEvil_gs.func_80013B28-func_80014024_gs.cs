@@ -16,7 +16,7 @@ public static partial class MediEvil_gs
     public static void func_80013B28(CpuContext c, IMemory m)
     {
         // The cast throws InvalidCastException for any IMemory that is not a PSMemory.
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.V1 = 528482304u;
         c.V0 = 2148466688u;
         c.A1 = am.ReadU32(c.V0 - 9412u);
@@ -124,7 +124,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013C3C(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.V0 = 528482304u;
         c.V0 = am.ReadU32(c.V0 + 164u);
         c.SP = c.SP - 24u;
@@ -182,7 +182,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013CE4(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.SP = c.SP - 32u;
         am.WriteU32(c.SP + 20u, c.S1);
         c.S1 = 528482304u;
@@ -239,7 +239,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013D04_gs(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.S0 = c.S2 + 8u;
         c.RA = 2147564812u;
         MediEvil_game.func_80047FC8(c, m);
@@ -284,7 +284,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013D80(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.V0 = 528482304u;
         c.V0 = am.ReadU32(c.V0 + 164u);
         c.SP = c.SP - 24u;
@@ -307,7 +307,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013DC0(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.SP = c.SP - 24u;
         c.V0 = 528482304u;
         c.V0 = am.ReadU32(c.V0 + 164u);
@@ -331,7 +331,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013E08(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.V0 = 528482304u;
         c.V0 = am.ReadU32(c.V0 + 164u);
         c.SP = c.SP - 24u;
@@ -364,7 +364,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013E68(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.SP = c.SP - 48u;
         am.WriteU32(c.SP + 32u, c.S0);
         c.S0 = 528482304u;
@@ -422,7 +422,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013F10(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.SP = c.SP - 24u;
         am.WriteU32(c.SP + 16u, c.S0);
         c.S0 = 528482304u;
@@ -448,7 +448,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013F60_gs(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.SP = c.SP - 72u;
         am.WriteU32(c.SP + 56u, c.S0);
         c.S0 = 528482304u;
@@ -583,7 +583,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014014_gs(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.V1 = c.V0 << 2;
         c.V1 = c.V1 + c.V0;
         c.V0 = c.V1 << 4;
@@ -665,7 +665,7 @@ public static partial class MediEvil_gs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014024_gs(CpuContext c, IMemory m)
     {
-        PSMemory am = (PSMemory)(object)m;
+        PSMemory am = (PSMemory)m;
         c.V0 = c.V0 - c.V1;
         c.V0 = (uint)((int)c.V0 >> 12);
         am.WriteU16(c.S1 + 0u, (ushort)c.V0);

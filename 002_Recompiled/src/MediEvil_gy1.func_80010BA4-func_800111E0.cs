@@ -14,7 +14,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80010BA4(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             // The 48-byte frame holds the saved registers at 0x20..0x28. Below them sit the fifth
             // and sixth argument slots at sp+0x10/0x14 and two out-values at sp+0x18/0x1C for
             // func_80049D68.
@@ -205,7 +205,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80010DA4(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 528482304u; // lui $v0, 0x1f80
             c.A3 = a.ReadU32(c.V0 + 164u); // lw $a3, 0xA4($v0)
             c.SP -= 24u; // addiu $sp, $sp, -0x18
@@ -266,7 +266,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80010DD8_gy1(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 1u; // addiu $v0, $zero, 0x1
             c.RA = a.ReadU32(c.SP + 16u); // lw $ra, 0x10($sp)
             c.SP += 24u; // addiu $sp, $sp, 0x18
@@ -280,7 +280,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80010E2C(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 2148466688u; // lui $v0, 0x800f
             c.V0 = a.ReadU32(c.V0 - 9432u); // lw $v0, -0x24D8($v0)
             c.SP -= 24u; // addiu $sp, $sp, -0x18
@@ -313,7 +313,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80010E6C(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP -= 32u; // addiu $sp, $sp, -0x20
             a.WriteU32(c.SP + 24u, c.RA); // sw $ra, 0x18($sp)
             c.RA = 2147552892u; // jal 0x80047FC8
@@ -362,7 +362,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80010F08(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP -= 24u; // addiu $sp, $sp, -0x18
             c.V0 = 528482304u; // lui $v0, 0x1F80
             c.A0 = a.ReadU32(c.V0 + 164u); // lw $a0, 0xA4($v0)
@@ -399,7 +399,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80010F64_gy1(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.A2 = 0u; // move $a2, $zero
             c.T4 = uint.MaxValue; // addiu $t4, $zero, -0x1
             c.V0 = 528482304u; // lui $v0, 0x1F80
@@ -485,7 +485,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80011028(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP -= 40u; // addiu $sp, $sp, -0x28
             a.WriteU32(c.SP + 28u, c.S1); // sw $s1, 0x1C($sp)
             c.S1 = 528482304u; // lui $s1, 0x1F80
@@ -557,7 +557,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80011120(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP -= 24u; // addiu $sp, $sp, -0x18
             c.V0 = 528482304u; // lui $v0, 0x1F80
             c.V1 = 2148466688u; // lui $v1, 0x800F
@@ -636,7 +636,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800111E0(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP -= 40u; // addiu $sp, $sp, -0x28
             a.WriteU32(c.SP + 28u, c.S1); // sw $s1, 0x1C($sp)
             c.S1 = 528482304u; // lui $s1, 0x1F80

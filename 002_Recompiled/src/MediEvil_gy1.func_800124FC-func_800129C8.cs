@@ -13,7 +13,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800124FC(CpuContext c, IMemory m)
         {
-            PSMemory a = ((PSMemory)(object)m);
+            PSMemory a = ((PSMemory)m);
             c.SP += unchecked((uint)(-32));
             a.WriteU32(c.SP + 24U, c.S0);
             c.S0 = 528482304U; // 0x1F800000
@@ -196,7 +196,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012600_gy1(CpuContext c, IMemory m)
         {
-            PSMemory a = ((PSMemory)(object)m);
+            PSMemory a = ((PSMemory)m);
             c.V1 = a.ReadU32(c.V0 + 140U);
             c.V0 = a.ReadU16(c.SP + 18U);
             a.WriteU16(c.V1 + 78U, (ushort)(c.V0)); // sh $v0, 0x4e($v1)
@@ -216,7 +216,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800126FC(CpuContext c, IMemory m)
         {
-            PSMemory a = ((PSMemory)(object)m);
+            PSMemory a = ((PSMemory)m);
             c.SP += unchecked((uint)(-24));
             a.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U; // 0x1F800000
@@ -320,7 +320,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012820(CpuContext c, IMemory m)
         {
-            PSMemory a = ((PSMemory)(object)m);
+            PSMemory a = ((PSMemory)m);
             c.SP += unchecked((uint)(-24));
             a.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U; // 0x1F800000
@@ -374,7 +374,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800128B0(CpuContext c, IMemory m)
         {
-            PSMemory a = ((PSMemory)(object)m);
+            PSMemory a = ((PSMemory)m);
             c.SP += unchecked((uint)(-24));
             a.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U; // 0x1F800000
@@ -428,7 +428,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800128D0_gy1(CpuContext c, IMemory m)
         {
-            PSMemory a = ((PSMemory)(object)m);
+            PSMemory a = ((PSMemory)m);
             c.A3 = c.A3 + 36U;
             c.A1 = c.A1 + 40U;
             c.RA = 0x800128DCU; // 2147559644
@@ -473,7 +473,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012940(CpuContext c, IMemory m)
         {
-            PSMemory a = ((PSMemory)(object)m);
+            PSMemory a = ((PSMemory)m);
             c.V0 = 528482304U; // 0x1F800000
             c.V1 = a.ReadU32(c.V0 + 164U);
             c.SP += unchecked((uint)(-32));
@@ -527,7 +527,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800129C8(CpuContext c, IMemory m)
         {
-            PSMemory a = ((PSMemory)(object)m);
+            PSMemory a = ((PSMemory)m);
             c.SP += unchecked((uint)(-40));
             a.WriteU32(c.SP + 32U, c.S2);
             c.S2 = 528482304U; // 0x1F800000

@@ -17,7 +17,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800130F8(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = a.ReadU32((uint)((int)c.A0 + 0));
             if (c.V0 == 0x0u)
             {

@@ -16,7 +16,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800131E0_gy2(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* addiu        $sp, $sp, -0x18 */
             c.SP = (uint)((int)c.SP + (-24));
             /* sw           $s0, 0x10($sp) */

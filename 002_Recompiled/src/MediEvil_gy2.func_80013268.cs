@@ -17,7 +17,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013268(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* addiu        $sp, $sp, -0x20 */
             c.SP = (uint)((int)c.SP + (-32));
             /* sw           $s0, 0x10($sp) */

@@ -17,7 +17,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800132A4_gy2(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* sw           $v0, 0x40($v1) */
             a.WriteU32((uint)((int)c.V1 + 64), (uint)(c.V0));
             /* lw           $v1, 0x80($a1) */

@@ -17,7 +17,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800132FC(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* lh           $t2, 0x0($a1) */
             c.T2 = (uint)(short)a.ReadU16((uint)((int)c.A1 + 0));
             /* lh           $t1, 0x0($a0) */

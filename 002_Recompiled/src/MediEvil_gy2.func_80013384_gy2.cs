@@ -16,7 +16,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013384_gy2(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             /* andi         $v0, $v0, 0xfff */
             c.V0 = (uint)((c.V0) & 0xFFFu);
             // Only the target and output halfwords at +0 are masked here; the current value at

@@ -16,7 +16,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800134E0(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             {
                 /* addiu        $sp, $sp, -0x20 */
                 c.SP = (uint)((int)c.SP + (-32));

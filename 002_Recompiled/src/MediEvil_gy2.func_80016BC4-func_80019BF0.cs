@@ -14,7 +14,7 @@ public static partial class MediEvil_gy2 {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80016BC4(CpuContext c, IMemory m) {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 32u;
         mem.WriteU32(c.SP + 24u, c.S0);
         c.S0 = 528482304u;
@@ -177,7 +177,7 @@ public static partial class MediEvil_gy2 {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80016DC4(CpuContext c, IMemory m) {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24u;
         mem.WriteU32(c.SP + 16u, c.S0);
         c.S0 = 528482304u;
@@ -274,7 +274,7 @@ public static partial class MediEvil_gy2 {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80016EE8(CpuContext c, IMemory m) {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24u;
         mem.WriteU32(c.SP + 16u, c.S0);
         c.S0 = 528482304u;
@@ -320,7 +320,7 @@ public static partial class MediEvil_gy2 {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80016F78(CpuContext c, IMemory m) {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24u;
         mem.WriteU32(c.SP + 16u, c.S0);
         c.S0 = 528482304u;
@@ -367,7 +367,7 @@ public static partial class MediEvil_gy2 {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80017008(CpuContext c, IMemory m) {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.V0 = 528482304u;
         c.V1 = mem.ReadU32(c.V0 + 164u);
         c.SP = c.SP - 32u;
@@ -414,7 +414,7 @@ public static partial class MediEvil_gy2 {
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80017090(CpuContext c, IMemory m) {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 40u;
         mem.WriteU32(c.SP + 32u, c.S2);
         c.S2 = 528482304u;
@@ -593,7 +593,7 @@ public static partial class MediEvil_gy2 {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800172B4(CpuContext c, IMemory m) {
-        PSMemory mem = (PSMemory)(object)m;
+        PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 32u;
         mem.WriteU32(c.SP + 24u, c.S0);
         c.S0 = 528482304u;

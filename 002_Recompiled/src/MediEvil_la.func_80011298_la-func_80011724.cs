@@ -13,7 +13,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011298_la(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             // Uses LO as left by code run before this routine, so the caller's last multiply or
             // divide must not be disturbed.
             c.V1 = c.LO;
@@ -153,7 +153,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001138C(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.A0 = 0x1F800000;
             c.V1 = mem.ReadU32(c.A0 + 164U);
             c.V0 = mem.ReadU8(c.V1 + 52U);
@@ -184,7 +184,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800113D4_la(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.RA = mem.ReadU32(c.SP + 60U);
             c.S2 = mem.ReadU32(c.SP + 56U);
             c.S1 = mem.ReadU32(c.SP + 52U);
@@ -198,7 +198,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800113EC(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 0x1F800000;
             c.V1 = mem.ReadU32(c.V0 + 164U);
             c.SP = c.SP - 56U;
@@ -456,7 +456,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011590_la(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             // Entered partway through the flow. A0, A1, V0 and S1 must already hold the values
             // from func_800113EC, with its 56-byte frame still live.
             mem.WriteU32(c.A0 + 40U, c.V0);
@@ -547,7 +547,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011688_la(CpuContext c, IMemory m)
         {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 72U;
             mem.WriteU32(c.SP + 56U, c.S2);
             c.S2 = 0x1F800000;

@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 public static partial class MediEvil_la {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80012AE0_la(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.SP -= 104;
         m.WriteU32(c.SP + 80, c.S0);
         c.S0 = c.A0;
@@ -289,7 +289,7 @@ public static partial class MediEvil_la {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80012E70(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.V0 = 0x1F800000;
         c.V0 = m.ReadU32(c.V0 + 164);
         c.SP -= 24;
@@ -312,7 +312,7 @@ public static partial class MediEvil_la {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80012E9C(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.V0 = 0x1F800000;
         c.V0 = m.ReadU32(c.V0 + 164);
         c.SP -= 24;
@@ -332,7 +332,7 @@ public static partial class MediEvil_la {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80012EDC(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.V0 = 0x800F0000;
         c.V1 = 0x1F800000;
         c.V0 = m.ReadU32(c.V0 - 0x24D8);
@@ -359,7 +359,7 @@ public static partial class MediEvil_la {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80012F28(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.SP -= 56;
         m.WriteU32(c.SP + 48, c.S2);
         c.S2 = 0x1F800000;
@@ -464,7 +464,7 @@ public static partial class MediEvil_la {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800130DC(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.SP -= 24;
         c.V0 = 0x1F800000;
         c.A0 = m.ReadU32(c.V0 + 164);
@@ -582,7 +582,7 @@ public static partial class MediEvil_la {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013134(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.RA = 0x8001313C;
         MediEvil_game.func_800A43B8(c, m);
         c.V1 = 0x92490000;
@@ -611,7 +611,7 @@ public static partial class MediEvil_la {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013190_la(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.V0 = 0x1F800000;
         c.V1 = m.ReadU32(c.V0 + 164);
         c.V0 = m.ReadU32(c.V1 + 80);
@@ -623,7 +623,7 @@ public static partial class MediEvil_la {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800131B0(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.RA = 0x800131B8;
         MediEvil_game.func_800A43B8(c, m);
         c.V1 = 0x92490000;
@@ -649,7 +649,7 @@ public static partial class MediEvil_la {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800131F8_la(CpuContext c, IMemory _m) {
-        PSMemory m = (PSMemory)(object)_m;
+        PSMemory m = (PSMemory)_m;
         c.A0 = 0x9E;
         c.A1 = 1;
         c.RA = 0x80013204;

@@ -18,7 +18,7 @@ namespace Recompiled
         public static void func_8001094C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             // The cast throws InvalidCastException unless the memory provider is a PSMemory.
-            ZalriVel.Runtime.Memory.PSMemory a = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+            ZalriVel.Runtime.Memory.PSMemory a = (ZalriVel.Runtime.Memory.PSMemory)m;
             c.V0 = 2147549184u;
             c.A0 = a.ReadU32(c.V0 + 20376u);
             c.V0 = a.ReadU32(c.A0 + 20u);

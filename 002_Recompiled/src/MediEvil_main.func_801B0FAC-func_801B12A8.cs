@@ -16,7 +16,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801B0FAC(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP = c.SP - (0x28u);
             a.WriteU32(c.SP + 0x18u, c.S0);
             c.S0 = 0x400000u;
@@ -117,7 +117,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801B1094(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 0x50000u;
             c.A1 = a.ReadU32(c.GP + 0x3Cu);
             c.V0 = c.V0 | (0x8000u);
@@ -190,7 +190,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801B1144(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = 0x801D0000u;
             c.V0 = a.ReadU32(c.V0 + (0x2824u));
             c.SP = c.SP - (0x18u);
@@ -322,7 +322,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801B12A8(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP = c.SP - (0x48u);
             c.A1 = c.A0;
             c.V0 = 0x801D0000u;

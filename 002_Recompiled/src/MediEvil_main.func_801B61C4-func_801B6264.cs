@@ -11,7 +11,7 @@ public static partial class MediEvil_main {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801B61C4(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.S2 = (uint)(c.SP + 16U);
         c.S1 = (uint)(c.S1 + 4U);
         c.S6 = 1U;
@@ -178,7 +178,7 @@ public static partial class MediEvil_main {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801B61E0(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.S3 = c.S3 | 1U;
         c.V0 = c.S3 & 1U;
         // Bit 1 of S3 was set just above, so halfWord stays false and the argument is always read
@@ -452,7 +452,7 @@ public static partial class MediEvil_main {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801B6228(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = c.S3 & 1U;
         bool halfWord = false;
         if (c.V0 != 0U) {
@@ -481,7 +481,7 @@ public static partial class MediEvil_main {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801B6264(CpuContext c, IMemory m) {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.S3 = c.S3 | 1U;
         c.V0 = c.S3 & 1U;
         // Bit 1 was set just above, so halfWord stays false here as well.

@@ -22,7 +22,7 @@ namespace Recompiled
         public static void func_80011590_pg(CpuContext c, IMemory m)
         {
             // m must be a PSMemory; any other IMemory makes this cast throw InvalidCastException.
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             // Index = ((V0 << 3) + 17) & 63, one of 64 words at A2. For example, V0 = -2 gives -16
             // + 17 = 1, which is the word at A2 + 4. The mask keeps any input, negative too,
             // inside the table.
@@ -111,7 +111,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011694(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             // 0x1F80 << 16 = 0x1F800000, so this reads the word at 0x1F8000A4 in the scratchpad.
             // Its value, P, is the record all later steps use.
             c.V0 = ((uint)(  ((uint)(  0x1F80u)  ) << 16  ))&0xFFFFFFFFu;
@@ -284,7 +284,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011750_pg(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.A1 = ((uint)(  ((uint)(  c.SP+((uint)(32))  ))+((uint)(0))  ))&0xFFFFFFFFu;
             c.V0 = (uint)a.ReadU32((uint)(int)((uint)(  c.V0+((uint)(80)))));
             c.A2 = c.A1;
@@ -372,7 +372,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800117F4_pg(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V1 = ((uint)(  ((uint)(  c.V1+((uint)(c.V0))  ))+((uint)(0))  ))&0xFFFFFFFFu;
             a.WriteU32((uint)(int)((uint)(  c.SP+((uint)(20)))), c.V1);
             c.V0 = (uint)(short)a.ReadU16((uint)(int)((uint)(  c.A1+((uint)(98)))));
@@ -420,7 +420,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800118B8_pg(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = ((uint)(  ((uint)(  0x1F80u)  ) << 16  ))&0xFFFFFFFFu;
             c.A0 = (uint)a.ReadU32((uint)(int)((uint)(  c.V0+((uint)(164)))));
             c.SP = ((uint)(  ((uint)(  c.SP-((uint)(24))  ))+((uint)(0))  ))&0xFFFFFFFFu;
@@ -443,7 +443,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800118EC(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.SP = ((uint)(  ((uint)(  c.SP-((uint)(48))  ))+((uint)(0))  ))&0xFFFFFFFFu;
             a.WriteU32((uint)(int)((uint)(  c.SP+((uint)(40)))), c.S2);
             c.S2 = ((uint)(  ((uint)(  0x1F80u)  ) << 16  ))&0xFFFFFFFFu;
@@ -524,7 +524,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80011A18(CpuContext c, IMemory m)
         {
-            PSMemory a = (PSMemory)(object)m;
+            PSMemory a = (PSMemory)m;
             c.V0 = ((uint)(  ((uint)(  0x1F80u)  ) << 16  ))&0xFFFFFFFFu;
             c.A0 = (uint)a.ReadU32((uint)(int)((uint)(  c.V0+((uint)(164)))));
             c.SP = ((uint)(  ((uint)(  c.SP-((uint)(32))  ))+((uint)(0))  ))&0xFFFFFFFFu;

@@ -16,7 +16,7 @@ public static partial class MediEvil_ps
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800107FC_ps(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 528482304u;
         c.A0 = 2148466688u;
         c.V1 = a.ReadU32(c.V0 + 164u);
@@ -281,7 +281,7 @@ L7:
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8001085C(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 528482304u;
         c.V0 = a.ReadU32(c.V0 + 164u);
         c.A0 = a.ReadU32(c.V0 + 128u);
@@ -322,7 +322,7 @@ L7:
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010884(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 528482304u;
         c.V1 = a.ReadU32(c.V0 + 164u);
         c.V0 = 5u;
@@ -340,7 +340,7 @@ L7:
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010894_ps(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 528482304u;
         c.A0 = a.ReadU32(c.V0 + 164u);
         c.V1 = a.ReadU32(c.A0 + 128u);
@@ -392,7 +392,7 @@ L7:
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010934(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.V0 = 528482304u;
         c.V0 = a.ReadU32(c.V0 + 164u);
         a.WriteU16(c.V0 + 98u, (ushort)0);
@@ -410,7 +410,7 @@ L7:
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010944(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.S0 = 528482304u;
         c.V0 = a.ReadU32(c.S0 + 164u);
         c.A2 = a.ReadU32(c.V0 + 76u);
@@ -507,7 +507,7 @@ L7:
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010A5C(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.RA = 2147551844u;
         MediEvil_game.func_800A43B8(c, m);
         c.V1 = 458096640u;
@@ -543,7 +543,7 @@ L7:
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80010ABC(CpuContext c, IMemory m)
     {
-        PSMemory a = (PSMemory)(object)m;
+        PSMemory a = (PSMemory)m;
         c.SP = c.SP - 48u;
         a.WriteU32(c.SP + 40u, c.S2);
         c.S2 = 528482304u;

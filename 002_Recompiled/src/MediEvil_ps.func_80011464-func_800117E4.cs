@@ -9,7 +9,7 @@ namespace Recompiled {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_80011464(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.V0 = 528482304u;
 			c.A0 = a.ReadU32(c.V0 + 164u);
 			// addiu SP, SP, -0x20
@@ -120,7 +120,7 @@ namespace Recompiled {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_8001158C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.V0 = 528482304u;
 			c.A3 = a.ReadU32(c.V0 + 164u);
 			// addiu SP, SP, -0x60
@@ -330,7 +330,7 @@ namespace Recompiled {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_80011590_ps(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.A3 = a.ReadU32(c.V0 + 164u);
 			// addiu SP, SP, -0x60
 			c.SP = c.SP - 96u;
@@ -518,7 +518,7 @@ namespace Recompiled {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_80011750_ps(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.V1 = c.V1 + c.V0;
 			// sw V1, 0x18(SP)
 			a.WriteU32(c.SP + 24u, c.V1);
@@ -570,7 +570,7 @@ namespace Recompiled {
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_800117E4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-			PSMemory a = (PSMemory)(object)m;
+			PSMemory a = (PSMemory)m;
 			c.V0 = 528482304u;
 			c.A3 = a.ReadU32(c.V0 + 164u);
 			// addiu SP, SP, -0x60

@@ -12,7 +12,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800132A4_sf(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.V0 = a.ReadU32(c.V1 + 1328u);
             c.A0 = a.ReadU32(c.V0 + 36u);
             a.WriteU32(c.SP + 16u, c.A0);
@@ -114,7 +114,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80013384_sf(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.V0 = a.ReadU32(c.A0);
             c.V1 = (uint)(c.V1 < c.S0 ? 1 : 0);
             c.V0 = c.V0 | 512u;
@@ -142,7 +142,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800133C8(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.SP = c.SP - 40u;
             c.V0 = 528482304u;
             c.V1 = a.ReadU32(c.V0 + 164u);
@@ -251,7 +251,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80013510(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.SP = c.SP - 24u;
             a.WriteU32(c.SP + 16u, c.S0);
             c.S0 = 528482304u;
@@ -297,7 +297,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800135A0(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.SP = c.SP - 32u;
             a.WriteU32(c.SP + 16u, c.S0);
             c.S0 = 528482304u;
@@ -395,7 +395,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800136DC(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.SP = c.SP - 32u;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164u);
@@ -453,7 +453,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80013778(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.SP = c.SP - 24u;
             a.WriteU32(c.SP + 16u, c.RA);
             c.RA = 0x80013788;
@@ -468,7 +468,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80013798(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.SP = c.SP - 24u;
             c.V0 = 528482304u;
             c.V0 = a.ReadU32(c.V0 + 164u);
@@ -494,7 +494,7 @@ namespace Recompiled {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800137D0(CpuContext c, IMemory m) {
-            PSMemory a = (PSMemory) (object) m;
+            PSMemory a = (PSMemory) m;
             c.SP = c.SP - 48u;
             a.WriteU32(c.SP + 24u, c.S0);
             c.S0 = 528482304u;

@@ -5,7 +5,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80017FA8(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 24U);
             m.WriteU32(c.SP + 16U, c.RA);
             // RA is loaded with the address that follows the original call, so emulated RA matches
@@ -55,7 +55,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018050(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.V0 = 2148466688U;
             c.A1 = m.ReadU32(c.V0 - 9432U);
             c.SP = (c.SP - 40U);
@@ -124,7 +124,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800180FC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 32U);
             m.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U;
@@ -169,7 +169,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018174(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.V0 = 528482304U;
             c.V0 = m.ReadU32(c.V0 + 164U);
             c.SP = (c.SP - 24U);
@@ -192,7 +192,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800181B4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 32U);
             m.WriteU32(c.SP + 20U, c.S1);
             c.S1 = 528482304U;
@@ -302,7 +302,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800182CC(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 24U);
             c.V0 = 2147614720U;
             c.V1 = m.ReadU32(c.V0 - 12648U);
@@ -329,7 +329,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018300(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 24U);
             c.A0 = 2148466688U;
             c.V1 = (uint)((short)m.ReadU16(c.A0 - 9220U));
@@ -360,7 +360,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018340(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.V0 = 528482304U;
             c.V1 = m.ReadU32(c.V0 + 164U);
             c.SP = (c.SP - 56U);
@@ -510,7 +510,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800184B8(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.V0 = 2148466688U;
             c.V0 = m.ReadU32(c.V0 - 8820U);
             c.A2 = m.ReadU32(c.V0 + 20U);
@@ -580,7 +580,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_80018548(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 32U);
             m.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U;
@@ -620,7 +620,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800185DC_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.V0 = 528482304U;
             c.V0 = m.ReadU32(c.V0 + 164U);
             c.SP = (c.SP - 24U);
@@ -641,7 +641,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8001861C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.V0 = 528482304U;
             c.A1 = m.ReadU32(c.V0 + 164U);
             c.V0 = 1U;
@@ -665,7 +665,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8001866C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.V0 = 528482304U;
             c.V0 = m.ReadU32(c.V0 + 164U);
             c.SP = (c.SP - 24U);
@@ -688,7 +688,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_800186B4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 32U);
             m.WriteU32(c.SP + 20U, c.S1);
             c.S1 = 528482304U;
@@ -733,7 +733,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8001874C_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 24U);
             m.WriteU32(c.SP + 16U, c.S0);
             c.S0 = 528482304U;
@@ -761,7 +761,7 @@ namespace Recompiled
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_8001879C_sf(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory memory)
         {
-            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)(object)memory;
+            ZalriVel.Runtime.Memory.PSMemory m = (ZalriVel.Runtime.Memory.PSMemory)memory;
             c.SP = (c.SP - 24U);
             m.WriteU32(c.SP + 16U, c.RA);
             c.RA = 2147583916U;

@@ -18,7 +18,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80012F8C(CpuContext c, IMemory m) {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             // Entry offset = S4 * 16, so point 3 reads S5 + FP + 48.
             c.V0 = (uint)(int)((uint)c.S4 << 4);
             c.V0 = (uint)(int)(c.V0 + c.S5);
@@ -245,7 +245,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800132A4_sv(CpuContext c, IMemory m) {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             // A2 = V0 * 52, where V0 is the slot index the caller loaded from S1+4 and each slot
             // is 52 bytes. Index 2 gives offset 104. The slot address is S3 + S2 + S0 + A2.
             c.A2 = (uint)(int)((uint)c.V0 << (int)1);
@@ -350,7 +350,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013384_sv(CpuContext c, IMemory m) {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.S4 = (uint)(int)(c.S4 + 1U);
             c.V0 = (uint)((int)c.S4 < (int)9 ? 1 : 0);
             if (c.V0 != 0U) {
@@ -388,7 +388,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800133D8(CpuContext c, IMemory m) {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = (uint)(int)(c.SP - 32U);
             c.A0 = 13U;
             mem.WriteU32(c.SP + 20U, c.S1);
@@ -488,7 +488,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013504(CpuContext c, IMemory m) {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 528482304U;
             c.A0 = (uint)mem.ReadU32(c.V0 + 164U);
             c.V1 = (uint)(int)(sbyte)mem.ReadU8(c.A0 + 92U);
@@ -511,7 +511,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013544(CpuContext c, IMemory m) {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 528482304U;
             c.V0 = (uint)mem.ReadU32(c.V0 + 164U);
             c.SP = (uint)(int)(c.SP - 24U);
@@ -531,7 +531,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013578(CpuContext c, IMemory m) {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = (uint)(int)(c.SP - 32U);
             mem.WriteU32(c.SP + 20U, c.S1);
             c.S1 = 528482304U;
@@ -611,7 +611,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013678_sv(CpuContext c, IMemory m) {
-            PSMemory mem = (PSMemory)(object)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = (uint)(int)(c.SP - 32U);
             mem.WriteU32(c.SP + 20U, c.S1);
             c.S1 = 528482304U;

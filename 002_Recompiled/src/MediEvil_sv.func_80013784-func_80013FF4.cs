@@ -7,7 +7,7 @@ namespace Recompiled
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013784(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.SP=(c.SP-32)&4294967295;
 			mem.WriteU32(c.SP+20,c.S1);
 			c.S1=528482304;
@@ -120,7 +120,7 @@ namespace Recompiled
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_800138E8(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.SP=(c.SP-24)&4294967295;
 			mem.WriteU32(c.SP+16,c.RA);
 			c.RA=2147563768;
@@ -149,7 +149,7 @@ namespace Recompiled
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8001393C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.V0=2148466688;
 			c.A1=mem.ReadU32(c.V0-9432);
 			c.SP=(c.SP-24)&4294967295;
@@ -207,7 +207,7 @@ namespace Recompiled
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_800139F0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.SP=(c.SP-48)&4294967295;
 			mem.WriteU32(c.SP+16,c.S0);
 			c.S0=528482304;
@@ -325,7 +325,7 @@ ZalriVel.Runtime.Interrupts.Poll(c, m);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013B5C_sv(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.V0=528482304;
 			c.A1=mem.ReadU32(c.V0+164);
 			c.SP=(c.SP-32)&4294967295;
@@ -496,7 +496,7 @@ ZalriVel.Runtime.Interrupts.Poll(c, m);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013D04_sv(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			// This only pops a 32-byte frame laid out like func_80013B5C_sv's: RA at +24, S1 at
 			// +20, S0 at +16. It must run on such a frame.
 			c.RA=mem.ReadU32(c.SP+24);
@@ -509,7 +509,7 @@ ZalriVel.Runtime.Interrupts.Poll(c, m);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013D18(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.V0=528482304;
 			c.V0=mem.ReadU32(c.V0+164);
 			c.SP=(c.SP-24)&4294967295;
@@ -529,7 +529,7 @@ ZalriVel.Runtime.Interrupts.Poll(c, m);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013D58(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.SP=(c.SP-24)&4294967295;
 			c.V0=528482304;
 			c.V0=mem.ReadU32(c.V0+164);
@@ -555,7 +555,7 @@ ZalriVel.Runtime.Interrupts.Poll(c, m);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013DA0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.V0=2148466688;
 			c.A1=mem.ReadU32(c.V0-9432);
 			c.SP=(c.SP-24)&4294967295;
@@ -613,7 +613,7 @@ ZalriVel.Runtime.Interrupts.Poll(c, m);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013E44(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.V0=528482304;
 			c.V0=mem.ReadU32(c.V0+164);
 			c.SP=(c.SP-32)&4294967295;
@@ -641,7 +641,7 @@ ZalriVel.Runtime.Interrupts.Poll(c, m);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013E94(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.SP=(c.SP-40)&4294967295;
 			mem.WriteU32(c.SP+32,c.S2);
 			c.S2=528482304;
@@ -748,7 +748,7 @@ ZalriVel.Runtime.Interrupts.Poll(c, m);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_80013FF4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
 		{
-			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)(object)m;
+			ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.V0=528482304;
 			c.V0=mem.ReadU32(c.V0+164);
 			c.SP=(c.SP-24)&4294967295;

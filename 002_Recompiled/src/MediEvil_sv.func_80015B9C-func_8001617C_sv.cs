@@ -9,7 +9,7 @@ namespace Recompiled {
     public static partial class MediEvil_sv {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80015B9C(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             c.V0 = 528482304u;  // lui v0, 0x1F80
             c.V0 = mem.ReadU32(c.V0 + 164u);  // lw
             // addiu sp, sp, -0x00000020
@@ -188,7 +188,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80015D74(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             c.V0 = 528482304u;  // lui v0, 0x1F80
             c.V0 = mem.ReadU32(c.V0 + 164u);  // lw
             c.A1 = 0u;  // move
@@ -218,7 +218,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80015DAC(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             c.V0 = 2148466688u;  // lui v0, 0x8010
             c.V0 = mem.ReadU32(c.V0 - 9412u);  // lw
             // addiu sp, sp, -0x00000020
@@ -345,7 +345,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80015F1C(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             // addiu sp, sp, -0x00000030
             c.SP = c.SP - 48u;
             c.A0 = 2u;  // addiu
@@ -434,7 +434,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80015FF8_sv(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             // addiu sp, sp, -0x00000018
             c.SP = c.SP - 24u;
             mem.WriteU32(c.SP + 20u, c.RA);  // sw
@@ -479,7 +479,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001606C(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             // addiu sp, sp, -0x00000060
             c.SP = c.SP - 96u;
             c.A1 = 2148466688u;  // lui a1, 0x8010
@@ -630,7 +630,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800160FC_sv(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             c.V0 = mem.ReadU32(c.S0);  // lw
             c.S1 = c.S1 + 1u;  // addiu
             c.V1 = mem.ReadU16(c.V0 + 10u);  // lhu
@@ -644,7 +644,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80016108_sv(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             c.V1 = c.V1 | 4u;  // ori
             mem.WriteU16(c.V0 + 10u, (ushort)c.V1);  // sh
             c.V0 = (uint)(c.S1 < 2u ? 1 : 0);
@@ -739,7 +739,7 @@ namespace Recompiled {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8001612C_sv(CpuContext c, IMemory m) {
-            var mem = (PSMemory)(object)m;
+            var mem = (PSMemory)m;
             c.V1 = 9u;  // addiu
             mem.WriteU8(c.SP + 56u, (byte)c.V1);  // sb
             c.V1 = 12u;  // addiu

@@ -7,7 +7,7 @@ namespace Recompiled;
 public static partial class MediEvil_zl {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80011F24(CpuContext ctx, IMemory mem) {
-        var ram = (PSMemory)(object)mem;
+        var ram = (PSMemory)mem;
         ctx.SP = ctx.SP - 64;
         ram.WriteU32(ctx.SP + 52, ctx.S3);
         ctx.S3 = 0x1F800000;
@@ -244,7 +244,7 @@ public static partial class MediEvil_zl {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_8001203C_zl(CpuContext ctx, IMemory mem) {
-        var ram = (PSMemory)(object)mem;
+        var ram = (PSMemory)mem;
         ctx.A2 = ctx.A2 + 4576;
         ram.WriteU32(ctx.V1 + 48, ctx.V0);
         ctx.V1 = ram.ReadU32(ctx.A0 + 140);
@@ -369,7 +369,7 @@ public static partial class MediEvil_zl {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800121E4_zl(CpuContext ctx, IMemory mem) {
-        var ram = (PSMemory)(object)mem;
+        var ram = (PSMemory)mem;
         ctx.SP = ctx.SP - 56;
         ram.WriteU32(ctx.SP + 44, ctx.S1);
         ctx.S1 = 0x1F800000;
@@ -704,7 +704,7 @@ public static partial class MediEvil_zl {
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800122CC(CpuContext ctx, IMemory mem) {
-        var ram = (PSMemory)(object)mem;
+        var ram = (PSMemory)mem;
         ctx.V0 = ram.ReadU32(ctx.S0 + 636);
         if (ctx.V0 != 0) {
             ctx.A0 = ctx.SP + 16;

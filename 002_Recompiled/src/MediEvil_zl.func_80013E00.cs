@@ -9,7 +9,7 @@ public static partial class MediEvil_zl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80013E00(ZalriVel.Runtime.Context.CpuContext c, IMemory memory)
     {
-        PSMemory m = (PSMemory)(object)memory;
+        PSMemory m = (PSMemory)memory;
         // The frame is 0x30 bytes. S0..S3 and RA are saved at 0x18..0x28, and the colour bytes are
         // built at 0x10..0x13.
         c.SP -= 0x30;

@@ -9,7 +9,7 @@ public static partial class MediEvil_zl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80014014_zl(ZalriVel.Runtime.Context.CpuContext c, IMemory memory)
     {
-        PSMemory m = (PSMemory)(object)memory;
+        PSMemory m = (PSMemory)memory;
         // This entry has no prologue. It needs S2 and S3 set as func_80013E00 sets them: V0 holds
         // the new red value, and A0 and A1 hold the green and blue steps. SP must point at a
         // 0x30-byte frame with S0..S3 and RA saved at 0x18..0x28, since the end restores from
