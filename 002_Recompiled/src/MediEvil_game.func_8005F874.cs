@@ -343,7 +343,7 @@ public static partial class MediEvil_game
 		c.V1 = c.T3 << 16;
 		c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
 		c.A0 = c.LO;
-		// The width at SP+192 is raised to at least SP+136.
+		// The width at SP+192 is lowered to SP+136 when larger.
 		if (c.V0 != 0u) {
 			c.T3 = a.ReadU16(c.SP + 136u);
 			a.WriteU16(c.SP + 192u, (ushort)c.T3);

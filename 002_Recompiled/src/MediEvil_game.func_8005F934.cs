@@ -540,8 +540,8 @@ namespace Recompiled
                 mem.WriteU16((c.SP) + 200u, (ushort)c.V0);
             }
             c.T2 = mem.ReadU16((c.SP) + 136u);
-            // A0 is the line count at SP+144 × the line height. SP+192 takes SP+136 if larger, and
-            // SP+200 takes A0 if larger.
+            // A0 is the line count at SP+144 × the line height. SP+192 takes SP+136 if smaller, and
+            // SP+200 takes A0 if smaller.
             c.A2 = mem.ReadU16((c.S5) + 72u);
             c.V0 = (c.T2) << 16;
             c.T2 = mem.ReadU16((c.SP) + 144u);

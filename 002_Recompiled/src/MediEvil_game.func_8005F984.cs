@@ -360,7 +360,7 @@ public static partial class MediEvil_game
 		c.V0 = c.V0 + 15;
 		a.WriteU16((uint)(int)(c.SP + 200), (ushort)(c.V0 & 0xFFFF));
 	}
-	// SP+192 is raised to at least SP+136.
+	// SP+192 is lowered to SP+136 when larger.
 	c.T2 = (uint)(ushort)a.ReadU16((uint)(int)(c.SP + 136));
 	c.A2 = (uint)(ushort)a.ReadU16((uint)(int)(c.S5 + 72));
 	c.V0 = (uint)((int)c.T2 << 16);

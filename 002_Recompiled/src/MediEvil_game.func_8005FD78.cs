@@ -354,7 +354,7 @@ public static partial class MediEvil_game {
         c.V1 = c.T3 << 16;
         c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
         c.A0 = c.LO;
-        // [SP+192] is raised to at least [SP+136].
+        // [SP+192] is lowered to [SP+136] when larger.
         if (c.V0 != 0) {
             c.T3 = pS.ReadU16(c.SP + 136);
             pS.WriteU16(c.SP + 192, (ushort)(c.T3));

@@ -229,7 +229,7 @@ namespace Recompiled {
             c.V0 = c.T2 << 16;
             c.T2 = mem.ReadU16(c.SP + 144u);
             {
-                // SP+144 rows times the row height caps SP+200, while SP+192 is raised to SP+136.
+                // SP+144 rows times the row height caps SP+200, while SP+136 caps SP+192.
                 long product = (long)(int)c.T2 * (long)(int)c.A2;
                 c.LO = (uint)product;
                 c.HI = (uint)(product >> 32);
