@@ -9,12 +9,12 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013A14(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 2148466688u;
-            c.V0 = __psmem.ReadU32(c.V0 - 8820u);
-            c.A3 = __psmem.ReadU32(c.V0 + 20u);
+            c.V0 = mem.ReadU32(c.V0 - 8820u);
+            c.A3 = mem.ReadU32(c.V0 + 20u);
             c.V0 = 2147614720u;
-            c.V1 = __psmem.ReadU32(c.V0 - 13456u);
+            c.V1 = mem.ReadU32(c.V0 - 13456u);
             // The whole list is skipped while the word read just above equals 3.
             c.V0 = 3u;
             if (c.V1 != c.V0) {
@@ -24,7 +24,7 @@ namespace Recompiled {
                     Interrupts.Poll(c, m);
                     // The count at +8 is signed, so zero or a negative count skips this node's
                     // pairs.
-                    c.A1 = __psmem.ReadU32(c.A3 + 8u);
+                    c.A1 = mem.ReadU32(c.A3 + 8u);
                     if ((int)c.A1 <= 0) {
                         c.A2 = c.A3 + 12u;
                     }
@@ -38,11 +38,11 @@ namespace Recompiled {
                         // word at +16 + 8i. The halfword at +18 + 8i goes to the pointed object's
                         // +2, and then the word at +16 + 8i is cleared. A count of 2 touches
                         // +12/+16 and +20/+24.
-                        c.V1 = __psmem.ReadU32(c.A2);
-                        c.V0 = __psmem.ReadU16(c.A0 + 2u);
+                        c.V1 = mem.ReadU32(c.A2);
+                        c.V0 = mem.ReadU16(c.A0 + 2u);
                         c.A2 = c.A2 + 8u;
-                        __psmem.WriteU16(c.V1 + 2u, (ushort)c.V0);
-                        __psmem.WriteU32(c.A0, 0u);
+                        mem.WriteU16(c.V1 + 2u, (ushort)c.V0);
+                        mem.WriteU32(c.A0, 0u);
                         if ((int)c.A1 <= 0) {
                             break;
                         }
@@ -50,7 +50,7 @@ namespace Recompiled {
                     }
                         c.A0 = c.A0 + 8u;
                     }
-                    c.A3 = __psmem.ReadU32(c.A3 + 0u);
+                    c.A3 = mem.ReadU32(c.A3 + 0u);
                 } while (c.A3 != 0u);
             }
         }
@@ -62,12 +62,12 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013A84(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 2148466688u;
-            c.V0 = __psmem.ReadU32(c.V0 - 4484u);
-            c.V0 = __psmem.ReadU32(c.V0 + 80u);
-            c.A1 = __psmem.ReadU16(c.V0 + 8u);
-            c.V0 = __psmem.ReadU32(c.V0 + 12u);
+            c.V0 = mem.ReadU32(c.V0 - 4484u);
+            c.V0 = mem.ReadU32(c.V0 + 80u);
+            c.A1 = mem.ReadU16(c.V0 + 8u);
+            c.V0 = mem.ReadU32(c.V0 + 12u);
             // The entry count at +8 is read as signed, so zero skips the search.
             if ((int)c.A1 <= 0) {
                 c.V1 = c.V0 + 32u;
@@ -78,16 +78,16 @@ namespace Recompiled {
                 Interrupts.Poll(c, m);
                 // V1 starts at entry +32, so V1 - 14 is the halfword at +18. Entry 2 has it at
                 // base + 2 * 44 + 18 = base + 106.
-                c.V0 = __psmem.ReadU16(c.V1 - 14u);
+                c.V0 = mem.ReadU16(c.V1 - 14u);
                 if (c.A0 != c.V0) {
                     c.A1 = c.A1 - 1u;
                 }
                 else {
                     c.A1 = c.A1 - 1u;
-                    c.V0 = __psmem.ReadU16(c.V1 + 0u);
+                    c.V0 = mem.ReadU16(c.V1 + 0u);
                     // 64511 keeps every bit except bit 10 (value 1024).
                     c.V0 = c.V0 & 64511u;
-                    __psmem.WriteU16(c.V1 + 0u, (ushort)c.V0);
+                    mem.WriteU16(c.V1 + 0u, (ushort)c.V0);
                     return;
                 }
                 if ((int)c.A1 <= 0) {
@@ -102,26 +102,26 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013ADC(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             // S0..S3 and RA are saved here because they are reused across the calls in the loop,
             // and they are restored before return.
             c.SP = c.SP - 40u;
-            __psmem.WriteU32(c.SP + 28u, c.S3);
+            mem.WriteU32(c.SP + 28u, c.S3);
             c.S3 = c.A0;
-            __psmem.WriteU32(c.SP + 20u, c.S1);
+            mem.WriteU32(c.SP + 20u, c.S1);
             c.S1 = 0u;
-            __psmem.WriteU32(c.SP + 24u, c.S2);
+            mem.WriteU32(c.SP + 24u, c.S2);
             // S2 is a mask with only bit 13 clear. A nonzero A0 clears bit 13 (8192) on each
             // target, and a zero A0 sets it.
             c.S2 = 4294959103u;
             c.V0 = 2147614720u;
-            __psmem.WriteU32(c.SP + 16u, c.S0);
+            mem.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.V0 - 17688u;
-            __psmem.WriteU32(c.SP + 32u, c.RA);
+            mem.WriteU32(c.SP + 32u, c.RA);
             // The loop runs for two table entries 4 bytes apart, with S1 counting 0 and then 1.
             while (true) {
                 Interrupts.Poll(c, m);
-                c.A0 = __psmem.ReadU32(c.S0 + 0u);
+                c.A0 = mem.ReadU32(c.S0 + 0u);
                 c.A1 = 0u;
                 c.RA = 2147564308u;
                 MediEvil_game.func_80049B64(c, m);
@@ -131,21 +131,21 @@ namespace Recompiled {
                 // func_8005BBE0's result is changed.
                 if (c.A0 != 0u) {
                     if (c.S3 != 0u) {
-                        c.V0 = __psmem.ReadU32(c.A0 + 72u);
-                        c.V1 = __psmem.ReadU32(c.A0 + 12u);
+                        c.V0 = mem.ReadU32(c.A0 + 72u);
+                        c.V1 = mem.ReadU32(c.A0 + 12u);
                         c.V0 = c.V0 & c.S2;
-                        __psmem.WriteU32(c.A0 + 72u, c.V0);
-                        c.V0 = __psmem.ReadU32(c.V1 + 40u);
+                        mem.WriteU32(c.A0 + 72u, c.V0);
+                        c.V0 = mem.ReadU32(c.V1 + 40u);
                         c.V0 = c.V0 & c.S2;
                         goto L0;
                     }
-                    c.V0 = __psmem.ReadU32(c.A0 + 72u);
-                    c.V1 = __psmem.ReadU32(c.A0 + 12u);
+                    c.V0 = mem.ReadU32(c.A0 + 72u);
+                    c.V1 = mem.ReadU32(c.A0 + 12u);
                     c.V0 = c.V0 | 8192u;
-                    __psmem.WriteU32(c.A0 + 72u, c.V0);
+                    mem.WriteU32(c.A0 + 72u, c.V0);
                 }
                 else {
-                    c.A0 = __psmem.ReadU32(c.S0 + 0u);
+                    c.A0 = mem.ReadU32(c.S0 + 0u);
                     c.RA = 2147564388u;
                     MediEvil_game.func_8005BBE0(c, m);
                     if (c.S3 == 0u) {
@@ -153,15 +153,15 @@ namespace Recompiled {
                     }
                     else {
                         c.V1 = c.V0;
-                        c.V0 = __psmem.ReadU32(c.V1 + 40u);
+                        c.V0 = mem.ReadU32(c.V1 + 40u);
                         c.V0 = c.V0 & c.S2;
                         goto L0;
                     }
                 }
-                c.V0 = __psmem.ReadU32(c.V1 + 40u);
+                c.V0 = mem.ReadU32(c.V1 + 40u);
                 c.V0 = c.V0 | 8192u;
                 L0: ;
-                __psmem.WriteU32(c.V1 + 40u, c.V0);
+                mem.WriteU32(c.V1 + 40u, c.V0);
                 c.S1 = c.S1 + 1u;
                 c.V0 = (uint)(c.S1 < 2u ? 1 : 0);
                 if (c.V0 == 0u) {
@@ -170,23 +170,23 @@ namespace Recompiled {
                 c.S0 = c.S0 + 4u;
             }
             c.S0 = c.S0 + 4u;
-            c.RA = __psmem.ReadU32(c.SP + 32u);
-            c.S3 = __psmem.ReadU32(c.SP + 28u);
-            c.S2 = __psmem.ReadU32(c.SP + 24u);
-            c.S1 = __psmem.ReadU32(c.SP + 20u);
-            c.S0 = __psmem.ReadU32(c.SP + 16u);
+            c.RA = mem.ReadU32(c.SP + 32u);
+            c.S3 = mem.ReadU32(c.SP + 28u);
+            c.S2 = mem.ReadU32(c.SP + 24u);
+            c.S1 = mem.ReadU32(c.SP + 20u);
+            c.S0 = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 40u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013BB4(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 2148466688u;
-            c.V0 = __psmem.ReadU32(c.V0 - 9432u);
+            c.V0 = mem.ReadU32(c.V0 - 9432u);
             c.SP = c.SP - 24u;
-            __psmem.WriteU32(c.SP + 16u, c.RA);
-            c.V1 = __psmem.ReadU16(c.V0 + 0u);
+            mem.WriteU32(c.SP + 16u, c.RA);
+            c.V1 = mem.ReadU16(c.V0 + 0u);
             c.V0 = 1u;
             // When the halfword read above is 1, func_80048548 runs first with A0 = 137 and A1 =
             // 1. func_80047210 is called on both paths, and A0 is set to 137 on both.
@@ -201,27 +201,27 @@ namespace Recompiled {
             }
             c.RA = 2147564516u;
             MediEvil_game.func_80047210(c, m);
-            c.RA = __psmem.ReadU32(c.SP + 16u);
+            c.RA = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013BF4_ac(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 32u;
-            __psmem.WriteU32(c.SP + 16u, c.S0);
+            mem.WriteU32(c.SP + 16u, c.S0);
             c.S0 = 528482304u;
-            c.V0 = __psmem.ReadU32(c.S0 + 164u);
-            __psmem.WriteU32(c.SP + 24u, c.RA);
-            __psmem.WriteU32(c.SP + 20u, c.S1);
+            c.V0 = mem.ReadU32(c.S0 + 164u);
+            mem.WriteU32(c.SP + 24u, c.RA);
+            mem.WriteU32(c.SP + 20u, c.S1);
             // S1 is callee-saved, so the +144 pointer survives the calls below and is used both as
             // an argument and as the target of the store at +20.
-            c.S1 = __psmem.ReadU32(c.V0 + 144u);
+            c.S1 = mem.ReadU32(c.V0 + 144u);
             c.RA = 2147564568u;
             MediEvil_game.func_80047FC8(c, m);
             c.A1 = 0u;
-            c.A0 = __psmem.ReadU32(c.S0 + 164u);
+            c.A0 = mem.ReadU32(c.S0 + 164u);
             c.A2 = c.A1;
             c.RA = 2147564584u;
             MediEvil_game.func_800361B4(c, m);
@@ -271,13 +271,13 @@ namespace Recompiled {
             }
             L0: ;
             c.V0 = 528482304u;
-            c.A0 = __psmem.ReadU32(c.V0 + 164u);
-            __psmem.WriteU16(c.S1 + 20u, (ushort)c.V1);
-            c.V0 = __psmem.ReadU32(c.A0 + 12u);
+            c.A0 = mem.ReadU32(c.V0 + 164u);
+            mem.WriteU16(c.S1 + 20u, (ushort)c.V1);
+            c.V0 = mem.ReadU32(c.A0 + 12u);
             // Byte +6 of the object at +12 selects the follow-up. A value of 0 copies the signed
             // halfword at S0+16 into +40. A value of 2 sets bits 1 and 4 at +80 and clears bits 2
             // and 3 of byte +52. Any other value does nothing.
-            c.V1 = __psmem.ReadU8(c.V0 + 6u);
+            c.V1 = mem.ReadU8(c.V0 + 6u);
             c.V0 = 1u;
             if (c.V1 == c.V0) {
                 c.V0 = (uint)((int)c.V1 < 2 ? 1 : 0);
@@ -294,53 +294,53 @@ namespace Recompiled {
                     }
                     goto L1;
                 }
-                c.V0 = (uint)(short)__psmem.ReadU16(c.S0 + 16u);
-                __psmem.WriteU32(c.A0 + 40u, c.V0);
+                c.V0 = (uint)(short)mem.ReadU16(c.S0 + 16u);
+                mem.WriteU32(c.A0 + 40u, c.V0);
                 goto L2;
                 L1: ;
-                c.V0 = __psmem.ReadU32(c.A0 + 80u);
-                c.V1 = __psmem.ReadU8(c.A0 + 52u);
+                c.V0 = mem.ReadU32(c.A0 + 80u);
+                c.V1 = mem.ReadU8(c.A0 + 52u);
                 // 18 is bits 1 and 4 together. 243 keeps every bit of the byte except bits 2 and
                 // 3.
                 c.V0 = c.V0 | 18u;
                 c.V1 = c.V1 & 243u;
-                __psmem.WriteU32(c.A0 + 80u, c.V0);
-                __psmem.WriteU8(c.A0 + 52u, (byte)c.V1);
+                mem.WriteU32(c.A0 + 80u, c.V0);
+                mem.WriteU8(c.A0 + 52u, (byte)c.V1);
             }
             L2: ;
-            c.RA = __psmem.ReadU32(c.SP + 24u);
-            c.S1 = __psmem.ReadU32(c.SP + 20u);
-            c.S0 = __psmem.ReadU32(c.SP + 16u);
+            c.RA = mem.ReadU32(c.SP + 24u);
+            c.S1 = mem.ReadU32(c.SP + 20u);
+            c.S0 = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 32u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013D04_ac(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             // This routine continues with the caller's registers. V0 must already hold the word
             // from A0+80. The 32-byte frame holding S0, S1 and RA must have been built by the
             // caller, and it is restored and released here.
-            c.V1 = __psmem.ReadU8(c.A0 + 52u);
+            c.V1 = mem.ReadU8(c.A0 + 52u);
             c.V0 = c.V0 | 18u;
             c.V1 = c.V1 & 243u;
-            __psmem.WriteU32(c.A0 + 80u, c.V0);
-            __psmem.WriteU8(c.A0 + 52u, (byte)c.V1);
-            c.RA = __psmem.ReadU32(c.SP + 24u);
-            c.S1 = __psmem.ReadU32(c.SP + 20u);
-            c.S0 = __psmem.ReadU32(c.SP + 16u);
+            mem.WriteU32(c.A0 + 80u, c.V0);
+            mem.WriteU8(c.A0 + 52u, (byte)c.V1);
+            c.RA = mem.ReadU32(c.SP + 24u);
+            c.S1 = mem.ReadU32(c.SP + 20u);
+            c.S0 = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 32u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013D2C(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 2148466688u;
-            c.V0 = __psmem.ReadU32(c.V0 - 9432u);
+            c.V0 = mem.ReadU32(c.V0 - 9432u);
             c.SP = c.SP - 24u;
-            __psmem.WriteU32(c.SP + 16u, c.RA);
-            c.V1 = __psmem.ReadU16(c.V0 + 0u);
+            mem.WriteU32(c.SP + 16u, c.RA);
+            c.V1 = mem.ReadU16(c.V0 + 0u);
             c.V0 = 1u;
             // Only a halfword of 1 makes the call through Dispatcher.Call. func_80047210 runs on
             // both paths.
@@ -350,24 +350,24 @@ namespace Recompiled {
             }
             c.RA = 2147564892u;
             MediEvil_game.func_80047210(c, m);
-            c.RA = __psmem.ReadU32(c.SP + 16u);
+            c.RA = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013D6C_ac(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 528482304u;
-            c.V1 = __psmem.ReadU32(c.V0 + 164u);
+            c.V1 = mem.ReadU32(c.V0 + 164u);
             c.SP = c.SP - 32u;
-            __psmem.WriteU32(c.SP + 24u, c.RA);
-            c.V0 = __psmem.ReadU32(c.V1 + 76u);
+            mem.WriteU32(c.SP + 24u, c.RA);
+            c.V0 = mem.ReadU32(c.V1 + 76u);
             // The routine only continues for objects with bit 5 (32) set in the word at +76.
             c.V0 = c.V0 & 32u;
             if (c.V0 != 0u) {
-                c.V0 = __psmem.ReadU32(c.V1 + 12u);
-                c.A0 = __psmem.ReadU32(c.V0 + 48u);
+                c.V0 = mem.ReadU32(c.V1 + 12u);
+                c.A0 = mem.ReadU32(c.V0 + 48u);
                 // The word at +48 of the object at +12 picks A1: 0 skips everything, 1 gives 7,
                 // and any other value gives 15.
                 if (c.A0 == 0u) {
@@ -382,29 +382,29 @@ namespace Recompiled {
                         c.A1 = 15u;
                         c.A1 = 7u;
                     }
-                    c.A2 = __psmem.ReadU16(c.V1 + 36u);
-                    c.A3 = __psmem.ReadU16(c.V1 + 40u);
-                    c.V0 = __psmem.ReadU16(c.V1 + 44u);
+                    c.A2 = mem.ReadU16(c.V1 + 36u);
+                    c.A3 = mem.ReadU16(c.V1 + 40u);
+                    c.V0 = mem.ReadU16(c.V1 + 44u);
                     c.A0 = 49u;
                     // The stack words at SP+16 and SP+20 carry the fifth and sixth arguments: the
                     // halfword from +44, and 0.
-                    __psmem.WriteU32(c.SP + 20u, 0u);
-                    __psmem.WriteU32(c.SP + 16u, c.V0);
+                    mem.WriteU32(c.SP + 20u, 0u);
+                    mem.WriteU32(c.SP + 16u, c.V0);
                     c.RA = 2147565008u;
                     MediEvil_game.func_80043434(c, m);
                     c.V1 = 2148466688u;
                     c.V1 = c.V1 - 5744u;
-                    c.V0 = __psmem.ReadU32(c.V1 + 40u);
+                    c.V0 = mem.ReadU32(c.V1 + 40u);
                     // 262144 is bit 18. It is set in the word at +40 after func_80043434 and
                     // before func_800434EC.
                     c.A0 = 262144u;
                     c.V0 = c.V0 | c.A0;
-                    __psmem.WriteU32(c.V1 + 40u, c.V0);
+                    mem.WriteU32(c.V1 + 40u, c.V0);
                     c.RA = 2147565036u;
                     MediEvil_game.func_800434EC(c, m);
                 }
             }
-            c.RA = __psmem.ReadU32(c.SP + 24u);
+            c.RA = mem.ReadU32(c.SP + 24u);
             c.SP = c.SP + 32u;
         }
 
@@ -415,16 +415,16 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013E04(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 528482304u;
-            c.V0 = __psmem.ReadU32(c.V0 + 164u);
+            c.V0 = mem.ReadU32(c.V0 + 164u);
             c.SP = c.SP - 24u;
-            __psmem.WriteU32(c.SP + 20u, c.RA);
-            __psmem.WriteU32(c.SP + 16u, c.S0);
-            c.A0 = __psmem.ReadU32(c.V0 + 116u);
-            c.S0 = __psmem.ReadU32(c.V0 + 144u);
-            c.A2 = __psmem.ReadU16(c.A0 + 38u);
-            c.V1 = __psmem.ReadU16(c.S0 + 20u);
+            mem.WriteU32(c.SP + 20u, c.RA);
+            mem.WriteU32(c.SP + 16u, c.S0);
+            c.A0 = mem.ReadU32(c.V0 + 116u);
+            c.S0 = mem.ReadU32(c.V0 + 144u);
+            c.A2 = mem.ReadU16(c.A0 + 38u);
+            c.V1 = mem.ReadU16(c.S0 + 20u);
             // The halfword at A0+38 moves toward the target at S0+20 by at most 2 per call,
             // compared as signed. A current value of 100 and a target of 90 give 98.
             c.A1 = c.A2 - 2u;
@@ -436,11 +436,11 @@ namespace Recompiled {
                     goto L0;
                 }
             }
-            __psmem.WriteU16(c.A0 + 38u, (ushort)c.A1);
+            mem.WriteU16(c.A0 + 38u, (ushort)c.A1);
             goto L2;
             // Once the value is within 2, the target is written exactly and a new target is drawn.
             L0: ;
-            __psmem.WriteU16(c.A0 + 38u, (ushort)c.V1);
+            mem.WriteU16(c.A0 + 38u, (ushort)c.V1);
             // One or two draws here only advance the random sequence; the new target comes from
             // the draws below.
             c.RA = 2147565144u;
@@ -473,10 +473,10 @@ namespace Recompiled {
             c.V0 = 32u;
             }
             L1: ;
-            __psmem.WriteU16(c.S0 + 20u, (ushort)c.V0);
+            mem.WriteU16(c.S0 + 20u, (ushort)c.V0);
             L2: ;
-            c.RA = __psmem.ReadU32(c.SP + 20u);
-            c.S0 = __psmem.ReadU32(c.SP + 16u);
+            c.RA = mem.ReadU32(c.SP + 20u);
+            c.S0 = mem.ReadU32(c.SP + 16u);
             // V0 is 0 on every return path.
             c.V0 = 0u;
             c.SP = c.SP + 24u;
@@ -485,20 +485,20 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013EC4_ac(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 48u;
-            __psmem.WriteU32(c.SP + 40u, c.S0);
+            mem.WriteU32(c.SP + 40u, c.S0);
             c.S0 = 528482304u;
-            c.V1 = __psmem.ReadU32(c.S0 + 164u);
-            __psmem.WriteU32(c.SP + 44u, c.RA);
+            c.V1 = mem.ReadU32(c.S0 + 164u);
+            mem.WriteU32(c.SP + 44u, c.RA);
             // The signed halfword at +24 drops by 256 per call and is clamped at 0. A value of 600
             // becomes 344 and bursts; 200 becomes 0 and nothing is emitted.
-            c.V0 = (uint)(short)__psmem.ReadU16(c.V1 + 24u);
+            c.V0 = (uint)(short)mem.ReadU16(c.V1 + 24u);
             c.V0 = c.V0 - 256u;
             if ((int)c.V0 < 0) {
                 c.V0 = 0u;
             }
-            __psmem.WriteU16(c.V1 + 24u, (ushort)c.V0);
+            mem.WriteU16(c.V1 + 24u, (ushort)c.V0);
             // Shifting left 16 tests only the stored 16 bits, so a burst happens only while that
             // value stays above zero.
             c.V0 = c.V0 << 16;
@@ -510,7 +510,7 @@ namespace Recompiled {
                 c.V0 = c.V0 & 31u;
                 c.V0 = c.V0 - 16u;
                 c.V0 = c.V0 << 15;
-                __psmem.WriteU32(c.SP + 16u, c.V0);
+                mem.WriteU32(c.SP + 16u, c.V0);
                 c.RA = 2147565340u;
                 MediEvil_game.func_800A43B8(c, m);
                 // The vertical speed comes from (r & 63) + 64, which lies in 64..127. Shifted <<
@@ -519,18 +519,18 @@ namespace Recompiled {
                 c.V0 = c.V0 + 64u;
                 c.V0 = c.V0 << 14;
                 c.V0 = 0u - c.V0;
-                __psmem.WriteU32(c.SP + 20u, c.V0);
+                mem.WriteU32(c.SP + 20u, c.V0);
                 c.RA = 2147565364u;
                 MediEvil_game.func_800A43B8(c, m);
                 c.V0 = c.V0 & 31u;
                 c.V0 = c.V0 - 16u;
                 c.V0 = c.V0 << 15;
-                c.A0 = __psmem.ReadU32(c.S0 + 164u);
+                c.A0 = mem.ReadU32(c.S0 + 164u);
                 c.A2 = 2147614720u;
-                __psmem.WriteU32(c.SP + 24u, c.V0);
-                c.A1 = __psmem.ReadU32(c.A0 + 132u);
-                c.V0 = __psmem.ReadU8(c.A2 - 16956u);
-                c.V1 = __psmem.ReadU8(c.A1 + 16u);
+                mem.WriteU32(c.SP + 24u, c.V0);
+                c.A1 = mem.ReadU32(c.A0 + 132u);
+                c.V0 = mem.ReadU8(c.A2 - 16956u);
+                c.V1 = mem.ReadU8(c.A1 + 16u);
                 {
                 // Each colour channel is the object byte times the table byte, >> 8. For example,
                 // 200 * 128 = 25600 gives 100, and 255 * 255 gives 254, so the result always fits
@@ -543,9 +543,9 @@ namespace Recompiled {
                 c.A1 = c.A1 + 16u;
                 c.T0 = c.LO;
                 c.V0 = (uint)((int)c.T0 >> 8);
-                __psmem.WriteU8(c.SP + 32u, (byte)c.V0);
-                c.V1 = __psmem.ReadU8(c.A1 + 1u);
-                c.V0 = __psmem.ReadU8(c.A2 + 1u);
+                mem.WriteU8(c.SP + 32u, (byte)c.V0);
+                c.V1 = mem.ReadU8(c.A1 + 1u);
+                c.V0 = mem.ReadU8(c.A2 + 1u);
                 {
                 long __x1_1 = (long)(int)c.V1 * (long)(int)c.V0;
                 c.LO = (uint)__x1_1;
@@ -553,9 +553,9 @@ namespace Recompiled {
                 }
                 c.T0 = c.LO;
                 c.V0 = (uint)((int)c.T0 >> 8);
-                __psmem.WriteU8(c.SP + 33u, (byte)c.V0);
-                c.V1 = __psmem.ReadU8(c.A1 + 2u);
-                c.V0 = __psmem.ReadU8(c.A2 + 2u);
+                mem.WriteU8(c.SP + 33u, (byte)c.V0);
+                c.V1 = mem.ReadU8(c.A1 + 2u);
+                c.V0 = mem.ReadU8(c.A2 + 2u);
                 {
                 long __x1_2 = (long)(int)c.V1 * (long)(int)c.V0;
                 c.LO = (uint)__x1_2;
@@ -570,12 +570,12 @@ namespace Recompiled {
                 c.A2 = 2u;
                 c.T0 = c.LO;
                 c.V0 = (uint)((int)c.T0 >> 8);
-                __psmem.WriteU8(c.SP + 34u, (byte)c.V0);
+                mem.WriteU8(c.SP + 34u, (byte)c.V0);
                 c.RA = 2147565504u;
                 func_80013FD4(c, m);
             }
-            c.RA = __psmem.ReadU32(c.SP + 44u);
-            c.S0 = __psmem.ReadU32(c.SP + 40u);
+            c.RA = mem.ReadU32(c.SP + 44u);
+            c.S0 = mem.ReadU32(c.SP + 40u);
             // V0 is always 0 on return.
             c.V0 = 0u;
             c.SP = c.SP + 48u;
@@ -584,22 +584,22 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80013FD4(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             c.V0 = 2148466688u;
-            c.V0 = __psmem.ReadU32(c.V0 - 5768u);
+            c.V0 = mem.ReadU32(c.V0 - 5768u);
             c.SP = c.SP - 48u;
-            __psmem.WriteU32(c.SP + 40u, c.RA);
-            __psmem.WriteU32(c.SP + 36u, c.S5);
-            __psmem.WriteU32(c.SP + 32u, c.S4);
-            __psmem.WriteU32(c.SP + 28u, c.S3);
-            __psmem.WriteU32(c.SP + 24u, c.S2);
-            __psmem.WriteU32(c.SP + 20u, c.S1);
-            __psmem.WriteU32(c.SP + 16u, c.S0);
-            c.V0 = __psmem.ReadU32(c.V0 + 0u);
+            mem.WriteU32(c.SP + 40u, c.RA);
+            mem.WriteU32(c.SP + 36u, c.S5);
+            mem.WriteU32(c.SP + 32u, c.S4);
+            mem.WriteU32(c.SP + 28u, c.S3);
+            mem.WriteU32(c.SP + 24u, c.S2);
+            mem.WriteU32(c.SP + 20u, c.S1);
+            mem.WriteU32(c.SP + 16u, c.S0);
+            c.V0 = mem.ReadU32(c.V0 + 0u);
             c.S3 = c.A0;
-            c.S1 = __psmem.ReadU32(c.V0 + 44u);
+            c.S1 = mem.ReadU32(c.V0 + 44u);
             c.S4 = c.A1;
-            c.V0 = __psmem.ReadU16(c.S1 + 2u);
+            c.V0 = mem.ReadU16(c.S1 + 2u);
             // Nothing is emitted when bit 1 of the halfword at +2 is set, or when the signed
             // halfword at +26 is zero.
             c.V0 = c.V0 & 2u;
@@ -607,14 +607,14 @@ namespace Recompiled {
                 c.S5 = c.A3;
             } else {
                 c.S5 = c.A3;
-                c.V0 = (uint)(short)__psmem.ReadU16(c.S1 + 26u);
+                c.V0 = (uint)(short)mem.ReadU16(c.S1 + 26u);
                 if (c.V0 == 0u) {
                     c.V0 = 46u;
                 } else {
                     c.V0 = 46u;
                     // Byte 3 of the word at A3 is forced to 46 before that word is copied into
                     // every slot.
-                    __psmem.WriteU8(c.S5 + 3u, (byte)c.V0);
+                    mem.WriteU8(c.S5 + 3u, (byte)c.V0);
                     // The loop runs A2 times. The count minus one is sign-extended from 16 bits,
                     // and the loop stops once it reaches -1. A count of 2 fills two slots, and 0
                     // fills none.
@@ -626,28 +626,28 @@ namespace Recompiled {
                     if (c.V0 != c.V1) {
                         do {
                             Interrupts.Poll(c, m);
-                            c.V1 = __psmem.ReadU16(c.S1 + 52u);
+                            c.V1 = mem.ReadU16(c.S1 + 52u);
                             c.A0 = c.V1 + 1u;
                             // The slot address is base + index * 40: index * 5 by shift-and-add,
                             // then << 3. Index 3 gives 15, which becomes 120 bytes in.
                             c.V0 = c.V1 << 2;
                             c.V0 = c.V0 + c.V1;
-                            c.V1 = __psmem.ReadU32(c.S1 + 32u);
+                            c.V1 = mem.ReadU32(c.S1 + 32u);
                             c.V0 = c.V0 << 3;
                             // The slot uses the old index, and the incremented index is stored
                             // before the wrap test. With a count of 8 at +24, index 7 fills slot
                             // 7, stores 8, and is then reset to 0.
-                            __psmem.WriteU16(c.S1 + 52u, (ushort)c.A0);
+                            mem.WriteU16(c.S1 + 52u, (ushort)c.A0);
                             c.S0 = c.V1 + c.V0;
-                            c.V0 = __psmem.ReadU16(c.S1 + 24u);
+                            c.V0 = mem.ReadU16(c.S1 + 24u);
                             c.A0 = c.A0 & 65535u;
                             if (c.A0 == c.V0) {
-                                __psmem.WriteU16(c.S1 + 52u, (ushort)0);
+                                mem.WriteU16(c.S1 + 52u, (ushort)0);
                             }
                             c.RA = 2147565712u;
                             MediEvil_game.func_800A43B8(c, m);
-                            c.A0 = __psmem.ReadU16(c.S1 + 28u);
-                            c.V1 = __psmem.ReadU16(c.S1 + 30u);
+                            c.A0 = mem.ReadU16(c.S1 + 28u);
+                            c.V1 = mem.ReadU16(c.S1 + 30u);
                             // The value stored at +32 is lo + rand % (hi - lo), with lo at +28 and
                             // hi at +30. For example, lo 10, hi 30 and a draw of 47 give 10 + 47 %
                             // 20 = 17.
@@ -667,49 +667,49 @@ namespace Recompiled {
                             }
                             c.V1 = c.HI;
                             c.A0 = c.A0 + c.V1;
-                            __psmem.WriteU32(c.S0 + 32u, c.A0);
-                            c.V0 = __psmem.ReadU32(c.S3 + 0u);
+                            mem.WriteU32(c.S0 + 32u, c.A0);
+                            c.V0 = mem.ReadU32(c.S3 + 0u);
                             // Each position word from A0 is shifted left 16 before it is stored.
                             // The words from A1 and A3 are copied unchanged.
                             c.V0 = c.V0 << 16;
-                            __psmem.WriteU32(c.S0 + 0u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S3 + 4u);
+                            mem.WriteU32(c.S0 + 0u, c.V0);
+                            c.V0 = mem.ReadU32(c.S3 + 4u);
                             c.V0 = c.V0 << 16;
-                            __psmem.WriteU32(c.S0 + 4u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S3 + 8u);
+                            mem.WriteU32(c.S0 + 4u, c.V0);
+                            c.V0 = mem.ReadU32(c.S3 + 8u);
                             c.V0 = c.V0 << 16;
-                            __psmem.WriteU32(c.S0 + 8u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S4 + 0u);
+                            mem.WriteU32(c.S0 + 8u, c.V0);
+                            c.V0 = mem.ReadU32(c.S4 + 0u);
                             c.V1 = c.S2 - 1u;
-                            __psmem.WriteU32(c.S0 + 16u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S4 + 4u);
+                            mem.WriteU32(c.S0 + 16u, c.V0);
+                            c.V0 = mem.ReadU32(c.S4 + 4u);
                             c.S2 = c.V1;
-                            __psmem.WriteU32(c.S0 + 20u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S4 + 8u);
+                            mem.WriteU32(c.S0 + 20u, c.V0);
+                            c.V0 = mem.ReadU32(c.S4 + 8u);
                             c.V1 = c.V1 << 16;
-                            __psmem.WriteU32(c.S0 + 24u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S5 + 0u);
+                            mem.WriteU32(c.S0 + 24u, c.V0);
+                            c.V0 = mem.ReadU32(c.S5 + 0u);
                             c.V1 = (uint)((int)c.V1 >> 16);
-                            __psmem.WriteU32(c.S0 + 36u, c.V0);
+                            mem.WriteU32(c.S0 + 36u, c.V0);
                             c.V0 = uint.MaxValue;
                         } while (c.V1 != c.V0);
                     }
                 }
             }
-            c.RA = __psmem.ReadU32(c.SP + 40u);
-            c.S5 = __psmem.ReadU32(c.SP + 36u);
-            c.S4 = __psmem.ReadU32(c.SP + 32u);
-            c.S3 = __psmem.ReadU32(c.SP + 28u);
-            c.S2 = __psmem.ReadU32(c.SP + 24u);
-            c.S1 = __psmem.ReadU32(c.SP + 20u);
-            c.S0 = __psmem.ReadU32(c.SP + 16u);
+            c.RA = mem.ReadU32(c.SP + 40u);
+            c.S5 = mem.ReadU32(c.SP + 36u);
+            c.S4 = mem.ReadU32(c.SP + 32u);
+            c.S3 = mem.ReadU32(c.SP + 28u);
+            c.S2 = mem.ReadU32(c.SP + 24u);
+            c.S1 = mem.ReadU32(c.SP + 20u);
+            c.S0 = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 48u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80014014_ac(CpuContext c, IMemory m) {
             // PSX region-based memory fast path.
-            PSMemory __psmem = (PSMemory)m;
+            PSMemory mem = (PSMemory)m;
             // This routine expects the state that func_80013FD4 builds first. V0 holds the
             // halfword from S1+2, A2 and A3 are set, and S1, S3 and S4 are loaded. S0..S5 and RA
             // are saved in a 48-byte frame, which is released here.
@@ -718,12 +718,12 @@ namespace Recompiled {
                 c.S5 = c.A3;
             } else {
                 c.S5 = c.A3;
-                c.V0 = (uint)(short)__psmem.ReadU16(c.S1 + 26u);
+                c.V0 = (uint)(short)mem.ReadU16(c.S1 + 26u);
                 if (c.V0 == 0u) {
                     c.V0 = 46u;
                 } else {
                     c.V0 = 46u;
-                    __psmem.WriteU8(c.S5 + 3u, (byte)c.V0);
+                    mem.WriteU8(c.S5 + 3u, (byte)c.V0);
                     c.V0 = c.A2 - 1u;
                     c.S2 = c.V0;
                     c.V0 = c.V0 << 16;
@@ -732,23 +732,23 @@ namespace Recompiled {
                     if (c.V0 != c.V1) {
                         do {
                             Interrupts.Poll(c, m);
-                            c.V1 = __psmem.ReadU16(c.S1 + 52u);
+                            c.V1 = mem.ReadU16(c.S1 + 52u);
                             c.A0 = c.V1 + 1u;
                             c.V0 = c.V1 << 2;
                             c.V0 = c.V0 + c.V1;
-                            c.V1 = __psmem.ReadU32(c.S1 + 32u);
+                            c.V1 = mem.ReadU32(c.S1 + 32u);
                             c.V0 = c.V0 << 3;
-                            __psmem.WriteU16(c.S1 + 52u, (ushort)c.A0);
+                            mem.WriteU16(c.S1 + 52u, (ushort)c.A0);
                             c.S0 = c.V1 + c.V0;
-                            c.V0 = __psmem.ReadU16(c.S1 + 24u);
+                            c.V0 = mem.ReadU16(c.S1 + 24u);
                             c.A0 = c.A0 & 65535u;
                             if (c.A0 == c.V0) {
-                                __psmem.WriteU16(c.S1 + 52u, (ushort)0);
+                                mem.WriteU16(c.S1 + 52u, (ushort)0);
                             }
                             c.RA = 2147565712u;
                             MediEvil_game.func_800A43B8(c, m);
-                            c.A0 = __psmem.ReadU16(c.S1 + 28u);
-                            c.V1 = __psmem.ReadU16(c.S1 + 30u);
+                            c.A0 = mem.ReadU16(c.S1 + 28u);
+                            c.V1 = mem.ReadU16(c.S1 + 30u);
                             c.V1 = c.V1 - c.A0;
                             if (c.V1 != 0u) {
                                 if (c.V0 == 2147483648u && c.V1 == uint.MaxValue) {
@@ -762,40 +762,40 @@ namespace Recompiled {
                             }
                             c.V1 = c.HI;
                             c.A0 = c.A0 + c.V1;
-                            __psmem.WriteU32(c.S0 + 32u, c.A0);
-                            c.V0 = __psmem.ReadU32(c.S3);
+                            mem.WriteU32(c.S0 + 32u, c.A0);
+                            c.V0 = mem.ReadU32(c.S3);
                             c.V0 = c.V0 << 16;
-                            __psmem.WriteU32(c.S0, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S3 + 4u);
+                            mem.WriteU32(c.S0, c.V0);
+                            c.V0 = mem.ReadU32(c.S3 + 4u);
                             c.V0 = c.V0 << 16;
-                            __psmem.WriteU32(c.S0 + 4u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S3 + 8u);
+                            mem.WriteU32(c.S0 + 4u, c.V0);
+                            c.V0 = mem.ReadU32(c.S3 + 8u);
                             c.V0 = c.V0 << 16;
-                            __psmem.WriteU32(c.S0 + 8u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S4);
+                            mem.WriteU32(c.S0 + 8u, c.V0);
+                            c.V0 = mem.ReadU32(c.S4);
                             c.V1 = c.S2 - 1u;
-                            __psmem.WriteU32(c.S0 + 16u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S4 + 4u);
+                            mem.WriteU32(c.S0 + 16u, c.V0);
+                            c.V0 = mem.ReadU32(c.S4 + 4u);
                             c.S2 = c.V1;
-                            __psmem.WriteU32(c.S0 + 20u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S4 + 8u);
+                            mem.WriteU32(c.S0 + 20u, c.V0);
+                            c.V0 = mem.ReadU32(c.S4 + 8u);
                             c.V1 = c.V1 << 16;
-                            __psmem.WriteU32(c.S0 + 24u, c.V0);
-                            c.V0 = __psmem.ReadU32(c.S5);
+                            mem.WriteU32(c.S0 + 24u, c.V0);
+                            c.V0 = mem.ReadU32(c.S5);
                             c.V1 = (uint)((int)c.V1 >> 16);
-                            __psmem.WriteU32(c.S0 + 36u, c.V0);
+                            mem.WriteU32(c.S0 + 36u, c.V0);
                             c.V0 = uint.MaxValue;
                         } while (c.V1 != c.V0);
                     }
                 }
             }
-            c.RA = __psmem.ReadU32(c.SP + 40u);
-            c.S5 = __psmem.ReadU32(c.SP + 36u);
-            c.S4 = __psmem.ReadU32(c.SP + 32u);
-            c.S3 = __psmem.ReadU32(c.SP + 28u);
-            c.S2 = __psmem.ReadU32(c.SP + 24u);
-            c.S1 = __psmem.ReadU32(c.SP + 20u);
-            c.S0 = __psmem.ReadU32(c.SP + 16u);
+            c.RA = mem.ReadU32(c.SP + 40u);
+            c.S5 = mem.ReadU32(c.SP + 36u);
+            c.S4 = mem.ReadU32(c.SP + 32u);
+            c.S3 = mem.ReadU32(c.SP + 28u);
+            c.S2 = mem.ReadU32(c.SP + 24u);
+            c.S1 = mem.ReadU32(c.SP + 20u);
+            c.S0 = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 48u;
         }
     }
