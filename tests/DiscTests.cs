@@ -132,8 +132,8 @@ public sealed class DiscTests : IDisposable
     public void CueWithAnAudioTrackFilePlacesItAfterTheData()
     {
         string cue = DiscImage.Write(_dir, new Dictionary<string, byte[]> { ["SCUS_942.27"] = Bytes(10, 7) });
-        int data = (int)(new FileInfo(Path.Combine(_dir, "disc.bin")).Length / DiscFs.RawSectorSize);
-        byte[] audio = Bytes(300 * DiscFs.RawSectorSize, 8);
+        int data = (int)(new FileInfo(Path.Combine(_dir, "disc.bin")).Length / 2352);
+        byte[] audio = Bytes(300 * 2352, 8);
         File.WriteAllBytes(Path.Combine(_dir, "audio.bin"), audio);
         File.AppendAllText(cue, "FILE \"audio.bin\" BINARY\n  TRACK 02 AUDIO\n    INDEX 00 00:00:00\n    INDEX 01 00:02:00\n");
         using DiscFs fs = DiscFs.Open(cue);
@@ -141,7 +141,7 @@ public sealed class DiscTests : IDisposable
         Assert.Equal([(2, data + 150, data + 299)], fs.AudioTracks);
         var raw = new byte[DiscFs.RawSectorSize];
         fs.ReadRawSector(data + 150, raw);
-        Assert.Equal(audio.AsSpan(150 * DiscFs.RawSectorSize, DiscFs.RawSectorSize).ToArray(), raw);
+        Assert.Equal(audio.AsSpan(150 * 2352, 2352).ToArray(), raw);
         Assert.True(fs.FileExists("SCUS_942.27"));
     }
 
