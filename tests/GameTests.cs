@@ -101,4 +101,20 @@ public class GameTests
         Assert.Equal(0x1234_5678u, c.S0);
         Assert.Equal(0x8001_0000u, c.RA);
     }
+
+    // The port code main.func_801BF944 gives a block maps back to that block through
+    // main.func_801BF97C, which reads the port from bits 0xF0.
+    [Fact]
+    public void PortCodesMapBackToTheirBlock()
+    {
+        var m = new PSMemory();
+        foreach (uint block in new[] { 0x801D_4DF0u, 0x801D_4EE0u })
+        {
+            var c = new CpuContext { SP = 0x801F_FF00u, A0 = block };
+            MediEvil_main.func_801BF944(c, m);
+            c.A0 = c.V0;
+            MediEvil_main.func_801BF97C(c, m);
+            Assert.Equal(block, c.V0);
+        }
+    }
 }

@@ -742,13 +742,13 @@ namespace Recompiled {
         }
 
         /// <summary>
-        /// Maps a block address to a port code. 0x801D4DF0 gives 16 (0x10), 0x801D4EE0 gives 32
-        /// (0x20), and any other address gives 255.
+        /// Maps a block address to a port code. 0x801D4DF0 gives 0 (0x00), 0x801D4EE0 gives 16
+        /// (0x10), and any other address gives 255.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801BF944(CpuContext c, IMemory m) {
             c.A1 = 0u;                                             /* or $a1, $zero, $zero */
-            c.A2 = 16u;                                            /* addiu $a2, $zero, 0x0010 */
+            c.A2 = 0u;                                             /* or $a2, $zero, $zero */
             c.V1 = 2149384192u;                                    /* lui $v1, 0x801D */
             c.V1 = c.V1 + 19952u;                                  /* addiu $v1, $v1, 0x4DF0 */
             while (true) {
